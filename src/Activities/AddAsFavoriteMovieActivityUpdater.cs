@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using Common.Containers;
+using Common.Datas;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject.Conversations;
+using Unity;
+
+namespace Common.Updaters.Activities
+{
+    public class AddAsFavoriteMovieActivityUpdater : UserActivityUpdater, IAddMovieActivityUpdater
+    {
+        private readonly IMovieActivityFinder _activityFinder;
+        public AddAsFavoriteMovieActivityUpdater(UserConversations user)
+            : base(user)
+        {
+            _activityFinder = UnityContainerCommon.GetContainer().Resolve<IMovieActivityFinder>(MovieActivityFinder.AddAsFavorite.ToString());
+        }
+
+        public void Add(string movieId)
+        {
+            var activity = _activityFinder.Find(User.Activities, movieId);
+            if (activity != null)
+            {
+                activity.Date = DateTime.Now;
+            }
+            else
+            {
+                activity = new AddAsFavoriteMovieData(ActivityFactory.Create(User.Id))
+                {
+                    MovieId = movieId
+                };
+                User.Activities.Add(activity);
+            }
+
+            UserUpdater.UpdateUser(User);
+            ActivityUpdater.Add(activity);
+        }
+
+        public void RemoveMovieActivity(string movieId)
+        {
+            var activity = _activityFinder.Find(User.Activities, movieId);
+            User.Activities.RemoveAll(a => _activityFinder.ActivityPredicate(a, movieId));
+            UserUpdater.UpdateUser(User);
+            if (activity == null)
+            {
+                return;
+            }
+            ActivityUpdater.Remove(activity.Id);
+        }
+    }
+
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Updaters.Activities.Critics
+{
+    public interface ICriticOnFilmActivityUpdater
+    {
+        void Add(Guid criticId, string filmId, string noterId, ICriticOnEnityType type);
+    }
+}

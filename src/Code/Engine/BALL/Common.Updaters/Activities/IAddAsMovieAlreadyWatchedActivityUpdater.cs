@@ -1,0 +1,10 @@
+using Common.SharedObject.Cinemas;
+
+namespace Common.Updaters.Activities
+{
+    public interface IAddAsMovieAreadyWatchedActivityUpdater
+    {
+        void Add(string movieId);
+        void Remove(string  movieId);
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Common.Updaters.Activities
+{
+    public interface ICommentOnCategoryNoteUpdater
+    {
+        void Add(Guid commentId, string movieId, Guid categoryNoteId, string commentatorId, string catategoryNoterId);
+        void Remove(Guid commentId);
+    }
+}

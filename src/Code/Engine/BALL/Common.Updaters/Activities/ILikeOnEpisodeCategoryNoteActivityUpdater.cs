@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Updaters.Activities
+{
+    public interface ILikeOnEpisodeCategoryNoteActivityUpdater : ILikeOnItemNoteActivityUpdater
+    {
+        void Add(string  seriesId, string seasonId, string episodeId, Guid categoryId, string likerId, string categoryNoterId);
+    }
+}

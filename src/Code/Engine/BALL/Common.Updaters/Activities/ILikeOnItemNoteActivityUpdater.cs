@@ -1,0 +1,10 @@
+using System;
+using Common.Notes;
+
+namespace Common.Updaters.Activities
+{
+    public interface ILikeOnItemNoteActivityUpdater
+    {
+        void Remove(Guid roleNoteId, string likerId, ElementNoterType type);
+    }
+}

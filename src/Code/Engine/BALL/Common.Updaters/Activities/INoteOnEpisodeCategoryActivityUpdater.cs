@@ -1,0 +1,10 @@
+using System;
+
+namespace Common.Updaters.Activities
+{
+    public interface INoteOnEpisodeCategoryActivityUpdater
+    {
+        void Add(string seriesId, string  seasonId, string episodeId, Guid categoryNoteId, string catategoryNoterId);
+        void Remove(Guid categoryNoteId);
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using Common.SharedObject.Cinemas;
+
+namespace Common.Updaters.Activities
+{
+    public interface INoteOnMovieCategoryActivityUpdater
+    {
+        void Add(string movieId, Guid categoryNoteId, string catategoryNoterId);
+        void Remove(Guid categoryNoteId);
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Common.Updaters.Activities
+{
+    public interface IReactionOnCommentRoleNoteUpdater
+    {
+        void Add(Guid reactionid, string movieId, Guid commentParentId, Guid roleNoteId, string reactionUserId, string roleNoterId, string commentatorParentId);
+        void Remove(Guid reactionid);
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Updaters.Activities
+{
+    
+    public interface IUserActivityUpdater
+    {
+        void Remove( string activityId);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evrifen.Bot.UI.Core.Prenouns.Memorizers
+{
+    public interface IPrenounMemorizer
+    {
+        void Save(IPrenounableItem item);
+        T GetResponse<T>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evrifen.Bot.UI.Core.Prenouns.Memorizers
+{
+    public interface IPrenounableItem
+    {
+        string GetKey();
+        string GetId();
+    }
+}

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Linq;
+using Common.Core.Activities.BulkLoaders;
+using Common.Core.Activities.Models;
+using Common.Core.Activities.Models.Critics;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject.ESeries;
+using Common.SharedObject.Conversations;
+using NLog;
+using Unity;
+
+namespace Common.Core.Activities.Builders.Critics
+{
+    public class CriticOnSeasonResponseBuilder : ActivityResponseBuilder
+    {
+        public CriticOnSeasonResponseBuilder(ILogger logger, ActivityData activity, ICollection<IActivitiesBulkLoader> loaders) : base(logger, activity, loaders)
+        {
+        }
+
+        public override ActivityResponse CreateActivityResponse()
+        {
+            CheckArgumentNullException();
+
+            var localActivity = ActivityData as CriticOnSeasonData;
+            if (localActivity == null) throw new System.InvalidCastException(nameof(ActivityData));
+
+            var seriesLoader = GetSeriesLoader();
+            var userLoader = GetUserLoader();
+
+            var series = seriesLoader.GetEntityItem(localActivity.SeriesId) as Series;
+            if (series == null)
+            {
+                throw new System.Exception($"series with {localActivity.SeriesId} does longer exist");
+            }
+
+            var userCritic = userLoader.GetEntityItem(localActivity.UserCritic) as UserConversations;
+            if (userCritic == null)
+            {
+                throw new System.Exception($"user with {localActivity.UserCritic} does longer exist");
+            }
+
+            var season = series.Seasons?.FirstOrDefault(a => a.Id == localActivity.SeasonId);
+            if (season == null)
+            {
+                throw new System.Exception($"season with {localActivity.SeasonId} id's of series {series.Id} does longer exist");
+            }
+
+            // Get true reference of critic from new season
+            var critic = season.Critics?.Find(a => a.Id == localActivity.CriticId);
+            if (critic == null)
+            {
+                Logger.Error($"activity with {localActivity.CriticId} related critic does longer exist");
+                return null;
+            }
+
+            var allPhotos = Container.Resolve<ISeasonAllPhotosProvider>().GetPhotos(season);
+            var activity = new CriticOnSeasonResponse(ActivityResponseFactory.Create(localActivity))
+            {
+                Series = SeriesDataReducer.GetSeries(series),
+                CriticUser = UserDataReducer.GetUser(userCritic),
+                Season = season,
+                Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(allPhotos, 3),
+                Critic = critic,
+            };
+
+            return activity;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Linq;
+using Common.SharedObject;
+using Common.SharedObject.ESeries;
+
+namespace Common.Core.Activities.Builders.Critics
+{
+    public class SeriesAllPhotosProvider : ISeriesAllPhotosProvider
+    {
+        public List<PhotoWithPersons> GetPhotos(Series series)
+        {
+            if (series == null)
+            {
+                return new List<PhotoWithPersons>();
+            }
+            
+            var photosInSeasons = series.Seasons?.SelectMany(a => a.Episodes)?.SelectMany(a => a.Photos) ?? new List<PhotoWithPersons>();
+            var userPhotos = series.Photos ?? new List<PhotoWithPersons>();
+            var photosOfSeasons = series.Seasons?.SelectMany(a => a.Photos) ?? new List<PhotoWithPersons>();
+            var alllPhotos = userPhotos.Union(photosOfSeasons).Union(photosInSeasons).ToList();
+
+            return alllPhotos;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+using Common.SharedObject.ESeries;
+
+namespace Common.Core.Activities.Models
+{
+	[DataContract]
+	public class CommentOnEpisodeResponse : ActivityResponse
+	{
+		public CommentOnEpisodeResponse (ActivityResponse parent)
+			: base (parent)
+		{
+			Type = ActivityModelType.CommentOnEpisode;
+		}
+
+        [DataMember]
+        public LocalComment Comment { get; set; }
+        [DataMember]
+        public Series Series { get; set; }
+        [DataMember]
+        public Season Season { get; set; }
+        [DataMember]
+        public Episode Episode { get; set; }
+
+        [DataMember]
+        public UserConversations Commentator { get; set; }
+    }
+}

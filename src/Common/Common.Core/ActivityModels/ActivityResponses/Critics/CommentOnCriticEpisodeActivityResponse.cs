@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+using Common.SharedObject.ESeries;
+
+namespace Common.Core.Activities.Models.Critics
+{
+    [DataContract]
+    public class CommentOnCriticEpisodeResponse : ActivityResponse
+    {
+        public CommentOnCriticEpisodeResponse(ActivityResponse parent)
+			: base(parent)
+		{
+			Type = ActivityModelType.CommentOnCriticEpisode;
+		}
+
+        [DataMember]
+        public EvaluatedItem Critic { get; set; }
+
+        [DataMember]
+        public LocalComment Comment { get; set; }
+        [DataMember]
+        public Series Series { get; set; }
+        [DataMember]
+        public Season Season { get; set; }
+        [DataMember]
+        public Episode Episode { get; set; }
+
+        [DataMember]
+        public UserConversations Commentator { get; set; }
+        [DataMember]
+        public UserConversations CriticUser { get; set; }
+        [DataMember]
+        public List<Photo> Photos { get; set; }
+    }
+}

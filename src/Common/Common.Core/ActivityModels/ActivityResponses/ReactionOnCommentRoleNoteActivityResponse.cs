@@ -1,0 +1,34 @@
+using System.Runtime.Serialization;
+using Common.SharedObject;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations;
+
+namespace Common.Core.Activities.Models
+{
+    [DataContract]
+    public class ReactionOnCommentRoleNoteResponse : ActivityResponse
+    {
+        public ReactionOnCommentRoleNoteResponse(ActivityResponse parent)
+			: base(parent)
+		{
+			Type = ActivityModelType.ReactionOnCommentRoleNote;
+		}
+
+        [DataMember]
+        public LocalComment Comment { get; set; }
+        [DataMember]
+        public LocalComment ParentComment { get; set; }
+
+        [DataMember]
+        public MovieWithUserGlobalNote Movie { get; set; }
+        [DataMember]
+        public UserConversations CommentatorParentUser { get; set; }
+        [DataMember]
+        public UserConversations Commentator { get; set; }
+
+        [DataMember]
+        public EvaluatedItem RoleNote { get; set; }
+        [DataMember]
+        public UserConversations RoleNoter { get; set; }
+    }
+}

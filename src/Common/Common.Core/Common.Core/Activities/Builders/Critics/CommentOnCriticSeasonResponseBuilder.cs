@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Core.Activities.BulkLoaders;
+using Common.Core.Activities.Models.Critics;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject;
+using Common.SharedObject.ESeries;
+using NLog;
+using Unity;
+
+namespace Common.Core.Activities.Builders.Critics
+{
+    public class CommentOnCriticSeasonResponseBuilder : ActivityResponseBuilder
+    {
+        public CommentOnCriticSeasonResponseBuilder(ILogger logger, ActivityData activity, ICollection<IActivitiesBulkLoader> loaders) : base(logger, activity, loaders)
+        {
+        }
+
+        public override Models.ActivityResponse CreateActivityResponse()
+        {
+            CheckArgumentNullException();
+
+            var localActivity = ActivityData as CommentOnCriticSeasonData;
+            if (localActivity == null)
+            {
+                throw new InvalidCastException(nameof(ActivityData));
+            }
+
+            var serialLoader = GetSeriesLoader();
+            var usersLoader = GetUserLoader();
+
+            var series = serialLoader.GetEntityItem(localActivity.SeriesId) as SharedObject.ESeries.Series;
+            if (series == null)
+            {
+                throw new Exception($"series with {localActivity.SeriesId} does longer exist");
+            }
+
+            var userCritic = usersLoader.GetEntityItem(localActivity.UserCritic) as SharedObject.Conversations.UserConversations;
+            if (userCritic == null)
+            {
+                throw new Exception($"user with {localActivity.UserCritic} does longer exist");
+            }
+
+            var userCommentator = usersLoader.GetEntityItem(localActivity.CommentatorId) as SharedObject.Conversations.UserConversations;
+            if (userCommentator == null)
+            {
+                throw new Exception($"user with {localActivity.CommentatorId} does longer exist");
+            }
+
+            var season = series.Seasons?.FirstOrDefault(a => a.Id == localActivity.SeasonId);
+            if (season == null)
+            {
+                throw new Exception($"season with {localActivity.SeasonId} id's of series {series.Id} does longer exist");
+            }
+
+            var critic = season.Critics?.Find(a => a.Id == localActivity.CriticId);
+            if (critic == null)
+            {
+                throw new Exception($"critic with {localActivity.CriticId} doesn't exist in series {series.Id} - season {season.Id}");
+            }
+
+            var photos = Container.Resolve<ISeasonAllPhotosProvider>().GetPhotos(season);
+
+            var comment = critic.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
+            if (comment != null)
+            {
+                var response = new CommentOnCriticSeasonResponse(ActivityResponseFactory.Create(localActivity))
+                {
+                    Series = SeriesDataReducer.GetSeries(series),
+                    Commentator = UserDataReducer.GetUser(userCommentator),
+                    Comment = comment,
+                    CriticUser = UserDataReducer.GetUser(userCritic),
+                    Critic = critic,
+                    Season = season,
+                    Photos = Container.Resolve<IPhotosRandomProvider>()
+                        .GetPhotos(photos, 3)
+                };
+
+                return response;
+            }
+
+            Logger.Error($"activity with {localActivity.CommentId} related comment does longer exist");
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using Common.Datas;
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+
+namespace Common.Updaters.Notes
+{
+    public abstract class RepositoryPusher
+    {
+        protected IAddableToUserElements ElementToAdd { get; set; }
+        protected string SimpleElementToAdd { get; set; }
+        protected UserConversations User { get; set; }
+
+        protected RepositoryPusher(UserConversations user)
+        {
+            User = user;
+        }
+        protected RepositoryPusher(UserConversations user,IAddableToUserElements result)
+            : this(user)
+        {
+            ElementToAdd = result;
+        }
+
+        protected RepositoryPusher(UserConversations user, string element)
+            : this(user)
+        {
+            SimpleElementToAdd = element;
+        }
+
+        public abstract bool AreadyExist();
+        public abstract void Push();
+        public abstract void Update();
+        public abstract void Remove();
+
+        protected virtual void Commit()
+        { 
+            MongoContext.Instance.UserConversationFactory.UpdateUser(User);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using OpenQA.Selenium.Chrome;
+using OpenQA.Selenium.Remote;
+
+namespace Common.PageParsers
+{
+    public static class ChromeOptionsProvider
+    {
+        public static ChromeOptions GetChromeOptions()
+        {
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            var options = new ChromeOptions();
+
+            DesiredCapabilities capabilities = DesiredCapabilities.Chrome();
+
+            options.AddArgument("--disable-popup-blocking");
+
+            capabilities.SetCapability(ChromeOptions.Capability, options);
+           
+            return options;
+        }
+    }
+}

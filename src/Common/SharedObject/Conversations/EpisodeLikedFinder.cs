@@ -1,0 +1,18 @@
+using System;
+using System.Linq;
+
+namespace Common.SharedObject.Conversations
+{
+    public class EpisodeLikedFinder : IEpisodeLikedFinder
+    {
+        public EpisodeLiked Find(UserConversations user, string seriesId, string seasonId, string episodeId)
+        {
+            if (user == null)
+            {
+                throw new ArgumentNullException(nameof(user));
+            }
+
+            return user.Series?.Elements?.FirstOrDefault(a => a.Series?.Id == seriesId)?.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId)?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId);
+        }
+    }
+}

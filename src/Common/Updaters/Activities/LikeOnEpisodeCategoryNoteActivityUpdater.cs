@@ -1,0 +1,28 @@
+using System;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject.Conversations;
+
+namespace Common.Updaters.Activities
+{
+    public class LikeOnEpisodeCategoryNoteActivityUpdater : LikeOnItemNoteActivityUpdater, ILikeOnEpisodeCategoryNoteActivityUpdater
+    {
+        public LikeOnEpisodeCategoryNoteActivityUpdater(UserConversations user)
+            : base(user)
+        {
+        }
+
+        public void Add(string seriesId, string seasonId, string episodeId, Guid categoryId, string likerId, string categoryNoterId)
+        {
+            var activyty = new LikeOnEpisodeCategoryNoteData(ActivityFactory.Create(User.Id))
+            {
+                SeriesId = seriesId,
+                SeasonId = seasonId,
+                EpisodeId = episodeId,
+                CategoryNoteId =  categoryId,
+                LikerId = likerId,
+                CategoryNoterId = categoryNoterId
+            };
+            Add(activyty);
+        }
+    }
+}

@@ -1,0 +1,212 @@
+using System;
+using System.Linq;
+using Common.Factories;
+using Common.Providers._Series;
+using Common.Providers.Users;
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+using Common.SharedObject.ESeries;
+using Common.Updaters.Activities;
+using Common.Updaters.Comments;
+using Common.Updaters.Movies;
+using Common.Updaters.Notes;
+using Common.Updaters.Users;
+using Unity;
+
+namespace Common.Updaters._Series
+{
+    public class SeriesCommentHandler : ItemCommentHandler, IEntityCommentHandler
+    {
+        public LocalComment AddComment(string identifier, string entityId, string comment)
+        {
+            var seriesProvider = Container.Resolve<ISeriesProvider>();
+            var series = seriesProvider.GetSeriesId(entityId);
+            if (series == null)
+            {
+                throw new Exception(string.Format("series with {0} does longer exist", entityId));
+            }
+
+            var userProvider = Container.Resolve<IUserProvider>();
+            var user = userProvider.GetUserByIdentifier(identifier);
+            if (user == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", identifier));
+            }
+
+            var seriesLikedAdderProvider = Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(user));
+            var seriesLiked = seriesLikedAdderProvider.GetSeries(series);
+
+            var localComment = Container.Resolve<ICommentFactory>().CreateComment(identifier, comment);
+
+            var elementCommentBuilder = Container.Resolve<IElementCommentBuilder>();
+            elementCommentBuilder.AddComment(series, localComment);
+            elementCommentBuilder.AddComment(seriesLiked, localComment);
+
+            Container.Resolve<IUserUpdater>().UpdateUser(user);
+            var seriesUpdater = Container.Resolve<ISeriesUpdater>();
+            seriesUpdater.Update(series);
+            var commentOnEntityActivityUpdater =
+                Container.Resolve<ICommentOnEntityActivityUpdater>(CommentOnEntityActivityUpdaterType.Series.ToString(),
+                    GetUserParameter(user));
+            commentOnEntityActivityUpdater.Add(localComment.Id, entityId, localComment.Commentator);
+
+            return localComment;
+        }
+
+        public void Remove(Guid id, string entityId)
+        {
+            var seriesProvider = Container.Resolve<ISeriesProvider>();
+            var series = seriesProvider.GetSeriesId(entityId);
+            if (series == null)
+            {
+                throw new Exception(string.Format("movie with {0} dose longer exist", entityId));
+            }
+
+            var comment = series.Comments?.FirstOrDefault(a => a.Id == id);
+            if (comment == null)
+            {
+                return;
+            }
+
+            var universaCommentBuilder = Container.Resolve<IElementCommentBuilder>();
+            var userProvider = Container.Resolve<IUserProvider>();
+            var user = userProvider.GetUserByIdentifier(comment.Commentator);
+            var movieLiked = user?.Movies.Elements.FirstOrDefault(a => a.GetLink() == series.GetLink());
+            if (movieLiked != null)
+            {
+                universaCommentBuilder.RemoveComment(movieLiked, id);
+                Container.Resolve<IUserUpdater>().UpdateUser(user);
+            }
+            universaCommentBuilder.RemoveComment(series, id);
+            Container.Resolve<ISeriesUpdater>().Update(series);
+
+            if (user == null)
+            {
+                return;
+            }
+
+            Container.Resolve<ICommentOnEntityActivityUpdater>(CommentOnEntityActivityUpdaterType.Series.ToString(),
+                GetUserParameter(user)).Remove(comment.Id);
+        }
+
+        public LocalComment AddCommentToComment(string entityId, Guid commentParentId, string commentator,
+            string comment)
+        {
+            var seriesProvider = Container.Resolve<ISeriesProvider>();
+            var series = seriesProvider.GetSeriesId(entityId);
+
+            if (series == null)
+            {
+                throw new Exception(string.Format("movie with {0} does longer exist", entityId));
+            }
+
+            var elementCommentBuilder = Container.Resolve<IElementCommentBuilder>();
+            var userProvider = Container.Resolve<IUserProvider>();
+            var localComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
+
+            //Add a comment to the series
+            var commentParent = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            if (commentParent != null)
+            {
+                elementCommentBuilder.AddComment(commentParent, localComment);
+                Container.Resolve<ISeriesUpdater>().Update(series);
+            }
+
+            //Add comment to liked series
+            var parentComment = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            if (parentComment == null)
+            {
+                throw new Exception(string.Format("comment with {0} does longer exist", commentParentId));
+            }
+
+            var parentCommentor = userProvider.GetUserByIdentifier(parentComment.Commentator);
+            if (parentCommentor == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", parentComment.Commentator));
+            }
+
+            var commentator2 = userProvider.GetUserByIdentifier(commentator);
+            if (commentator2 == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", commentator));
+            }
+
+            var seriesLikedAdderProvider =
+                Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(parentCommentor));
+            var seriesLiked = seriesLikedAdderProvider.GetSeries(series);
+
+            if (seriesLiked == null)
+            {
+                throw new Exception(string.Format("movieLiked with  {0} does longer exist", series.Link));
+            }
+
+            var myContainingComment = seriesLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            if (myContainingComment == null)
+            {
+                return localComment;
+            }
+
+            elementCommentBuilder.AddComment(myContainingComment, localComment);
+            Container.Resolve<IUserUpdater>().UpdateUser(parentCommentor);
+
+            return localComment;
+        }
+
+        public void RemoveCommentFromComment(Guid commentId, Guid commentParentId, string entityId)
+        {
+            var seriesProvider = Container.Resolve<ISeriesProvider>();
+            var series = seriesProvider.GetSeriesId(entityId);
+            if (series == null)
+            {
+                throw new Exception(string.Format("movie with {0} does longer exist", entityId));
+            }
+            var commentParent = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            if (commentParent == null)
+            {
+                throw new Exception(string.Format("comment with {0} does longer exist", commentParentId));
+            }
+
+            var comment = commentParent.Comments.FirstOrDefault(a => a.Id == commentId);
+            if (comment == null)
+            {
+                throw new Exception(string.Format("comment with {0} does longer contain comment with {1}",
+                    commentParentId, commentId));
+            }
+
+            //Remove comment from series
+            var universaCommentBuilder = Container.Resolve<IElementCommentBuilder>();
+            var userProvider = Container.Resolve<IUserProvider>();
+
+            universaCommentBuilder.RemoveComment(commentParent, commentId);
+            Container.Resolve<ISeriesUpdater>().Update(series);
+
+
+
+            //Remove comment from seriesLiked
+            var parentCommentor = userProvider.GetUserByIdentifier(commentParent.Commentator);
+            if (parentCommentor == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", commentParent.Commentator));
+            }
+
+            var seriesLikedAdderProvider =
+                Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(parentCommentor));
+            var seriesLiked = seriesLikedAdderProvider.GetSeries(series);
+            var myContainingComment = seriesLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
+
+            if (myContainingComment == null)
+            {
+                return;
+            }
+
+            universaCommentBuilder.RemoveComment(myContainingComment, commentId);
+            Container.Resolve<IUserUpdater>().UpdateUser(parentCommentor);
+
+            var commentor = userProvider.GetUserByIdentifier(comment.Commentator);
+            if (commentor == null)
+            {
+                throw new Exception(string.Format("user with {0} does longer exist", comment.Commentator));
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Common.SharedObject.Cinemas;
+using System;
+using System.Linq;
+using Common.SharedObject;
+using Evrifen.Service.Utilities;
+
+namespace Common.Core.Activities.Reducers
+{
+	public class MovieDataReducer : IMovieDataReducer
+	{
+		public Cinema GetMovie(Cinema movie)
+		{
+			var videos = movie.Videos.Where(a => a.Link.ToLower().Contains("youtube")).ToList();
+			if (videos.Count == 0 ) { videos = movie.Videos; }
+
+
+			return new Cinema
+				{
+					Id = movie.Id,
+					Name = movie.Name,
+					Link = movie.Link,
+					Photo = movie.Photo,
+					SeanceNumber = movie.SeanceNumber,
+					Videos = videos,
+					ReleaseDate = movie.ReleaseDate,
+					Actors = movie.Actors.Where(a => !a.Photo.IsNullOrEmpty() ).ToList(),
+					Directors = movie.Directors.Where(a => !a.Photo.IsNullOrEmpty()).ToList()
+				};
+		}
+	}
+}

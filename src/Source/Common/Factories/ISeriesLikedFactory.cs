@@ -1,0 +1,9 @@
+using Common.SharedObject.Conversations;
+
+namespace Common.Factories
+{
+    public interface ISeriesLikedFactory
+    {
+        SeriesLiked Create(Common.SharedObject.ESeries.Series series);
+    }
+}

@@ -1,0 +1,9 @@
+using Common.SharedObject;
+
+namespace Common.Factories
+{
+    public interface IVodWithImageFactory
+    {
+        VodWithImage Create(Vod vod);
+    }
+}

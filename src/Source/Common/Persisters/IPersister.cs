@@ -1,0 +1,8 @@
+namespace Common.Persisters
+{
+    public interface IPersister
+    {
+        bool IsReady();
+        void Persist();
+    }
+}

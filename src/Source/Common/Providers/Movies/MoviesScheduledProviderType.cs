@@ -1,0 +1,8 @@
+namespace Common.Providers.Movies
+{
+    public enum MoviesScheduledProviderType
+    {
+        ThisWeek,
+        AlwaysProjected
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Common.SharedObject.Conversations
+{
+    [DataContract]
+    [Serializable]
+    public enum ElementSystemLikedType
+    {
+        [EnumMember]
+        Category,
+        [EnumMember]
+        TagForMovies
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.SharedObject.Conversations
+{
+    public interface IElementLiked
+    {
+        bool HasThisDegree(int degree);
+
+        string GetName();
+    }
+}

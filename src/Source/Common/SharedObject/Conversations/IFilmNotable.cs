@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Common.SharedObject.Conversations
+{
+    public interface IFilmNotable
+    {
+        List<RoleLiked> Roles { get; set; }
+
+        FilmLikedEvaluatePack LocalCritics { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.SharedObject.Conversations
+{
+    public interface IRelaunchableElement
+    {
+        bool ToRePushAsk();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common.SharedObject.Conversations
+{
+    public enum ItemLikedFinderType
+    {
+        IdentifierMovieItem,
+        UserMovieItem,
+        IdentifierRoleLiked,
+        UserRoleLiked
+    }
+}

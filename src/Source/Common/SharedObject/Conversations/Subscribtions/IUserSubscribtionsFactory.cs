@@ -1,0 +1,7 @@
+namespace Common.SharedObject.Conversations.Subscribtions
+{
+    public interface IUserSubscribtionsFactory
+    {
+        UserSubscribtions Create();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.SharedObject.ESeries
+{
+    public interface IEpisodeFactory
+    {
+        Episode CreatEpisode(string link);
+    }
+}

@@ -1,0 +1,9 @@
+using Common.SharedObject.Cinemas;
+
+namespace Common.SharedObject
+{
+    public interface IFilmBaseFactory
+    {
+        IFilmBase Create(IFilmBase input);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common.SharedObject.Award
+{
+    public interface IAward
+    {
+        int EditionNumber { get; }
+    }
+
+    public interface IAwardClassification
+    {
+        int GetClassification(string name);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common.SharedObject.Cinemas
+{
+    public interface IFilmBase
+    {
+        string Id { get; }
+
+        string Link { get; }
+
+        string Name { get; }
+
+    }
+}

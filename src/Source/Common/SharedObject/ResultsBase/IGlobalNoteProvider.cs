@@ -1,0 +1,9 @@
+using Common.SharedObject.Conversations;
+
+namespace Common.SharedObject.Cinemas
+{
+    public interface IGlobalNoteProvider
+    {
+        double GetGlobalNote(IFilmNotable input);
+    }
+}

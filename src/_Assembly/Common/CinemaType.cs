@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Common
+{
+	[DataContract]
+	public enum CinemaPersistType
+	{
+		[EnumMember]
+		CinemaAll,
+		[EnumMember]
+		CinemaAlwaysShowing,
+		[EnumMember]
+		CinemaReleasesOfTheWeek,
+		[EnumMember]
+		CinemaNext
+	}
+}

@@ -1,0 +1,10 @@
+using Common.Core.Activities.Models;
+
+namespace Common.Core.Activities.Builders
+{
+
+	public interface IActivityResponseBuilder
+	{
+		ActivityResponse CreateActivityResponse();
+	}
+}

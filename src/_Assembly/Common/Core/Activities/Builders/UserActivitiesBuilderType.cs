@@ -1,0 +1,8 @@
+namespace Common.Core.Activities.Builders
+{
+	public enum UserActivitiesBuilderType
+	{
+		UserOnly,
+		UserCommunity
+	}
+}

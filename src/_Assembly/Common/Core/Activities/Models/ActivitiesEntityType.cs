@@ -1,0 +1,9 @@
+namespace Common.Core.Activities.Models
+{
+	public enum ActivitiesEntityType
+	{
+		User,
+		Movie,
+		Series
+	}
+}

@@ -1,0 +1,9 @@
+namespace Common.Core.Activities.Models
+{
+	public enum ActivityEntityType
+	{
+		User,
+		Movie,
+		Series
+	}
+}

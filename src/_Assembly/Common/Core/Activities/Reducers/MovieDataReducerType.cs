@@ -1,0 +1,8 @@
+namespace Common.Core.Activities.Reducers
+{
+	public enum MovieDataReducerType
+	{
+		Basic,
+		WithNote
+	}
+}

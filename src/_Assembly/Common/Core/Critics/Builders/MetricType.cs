@@ -1,0 +1,8 @@
+namespace Common.Core.Critics.Builders
+{
+	public enum MetricType
+	{
+		Average,
+		Max
+	}
+}

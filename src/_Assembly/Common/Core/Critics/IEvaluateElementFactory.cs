@@ -1,0 +1,9 @@
+using Common.SharedObject;
+
+namespace Common.Core.Critics
+{
+	public interface IEvaluateElementFactory
+	{
+		EvaluatedElement GetEvaluateElement();
+	}
+}

@@ -1,0 +1,8 @@
+using Common.SharedObject.Conversations;
+
+namespace Common.Core.Note.Builders {
+    public interface IItemLikedEntitiesChecker {
+        string GetMessage();
+        bool IsValid(UserConversations user);
+    }
+}

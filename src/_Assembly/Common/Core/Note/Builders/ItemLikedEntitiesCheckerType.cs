@@ -1,0 +1,8 @@
+namespace Common.Core.Note.Builders
+{
+	public enum ItemLikedEntitiesCheckerType
+	{
+		Series,
+		Movie
+	}
+}

@@ -1,0 +1,11 @@
+using Common.SharedObject;
+using System.Collections.Generic;
+
+namespace Common.Core.Searches
+{
+	public interface ISearcher
+	{
+		ISearcher Search();
+		List<Data> GetResults();
+	}
+}

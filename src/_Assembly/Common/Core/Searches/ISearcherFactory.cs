@@ -1,0 +1,7 @@
+namespace Common.Core.Searches
+{
+	public interface ISearcherFactory
+	{
+		ISearcher CreateSearcher(string query);
+	}
+}

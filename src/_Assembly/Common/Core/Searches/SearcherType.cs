@@ -1,0 +1,9 @@
+namespace Common.Core.Searches
+{
+	public enum SearcherType
+	{
+		Global,
+		Movie,
+		Person
+	}
+}

@@ -1,0 +1,10 @@
+using Common.SharedObject;
+using Common.SharedObject.Conversations;
+
+namespace Common.Core.Users.Preferences
+{
+	public interface IUserPreferenceBuilder
+    {
+        void Build(UserConversations user, string categoryLabel, int degree);
+    }
+}

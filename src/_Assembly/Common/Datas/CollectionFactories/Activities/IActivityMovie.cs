@@ -1,0 +1,7 @@
+namespace Common.Datas.CollectionFactories.Activities
+{
+	public interface IActivityMovie
+	{
+		string MovieId { get; }
+	}
+}

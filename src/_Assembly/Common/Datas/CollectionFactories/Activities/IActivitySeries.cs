@@ -1,0 +1,8 @@
+namespace Common.Datas.CollectionFactories.Activities
+{
+
+	public interface IActivitySeries
+	{
+		string SeriesId { get; }
+	}
+}

@@ -1,0 +1,8 @@
+using Common.SharedObject.Conversations;
+
+namespace Common.Factories
+{
+	public interface IItemLikedWithImageFactory {
+        FilmItemLikedWithImage Create(FilmItemLiked model);
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Linq;
+using Common.SharedObject.Conversations;
+
+namespace Common.Core.Users.Critics
+{
+    public class UserMovieCriticFinder : IUserFilmCriticFinder
+    {
+        public ElementBaseLiked Find(UserConversations user, string filmId, Guid criticId)
+        {
+            if (user == null) throw new ArgumentNullException("user");
+            var elementBaseLiked = user.Movies?.Elements?.FirstOrDefault(a => a.Movie?.Id == filmId)?.Critics?.Find(a =>
+            {
+                var id = criticId;
+                return a.Id == id;
+            });
+            return elementBaseLiked;
+        }
+    }
+}
