@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Common.SharedObject.Award;
-using Common.SharedObject.BoxOffice;
 using Common.SharedObject.Critics;
 using Common.SharedObject.ESeries;
 using Common.SharedObject.PersonBases;

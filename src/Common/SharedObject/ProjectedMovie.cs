@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Common.SharedObject.Updater;
 using Evrifen.Service.Utilities;
 
 namespace Common.SharedObject

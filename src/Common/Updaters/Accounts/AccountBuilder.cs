@@ -1,5 +1,4 @@
 using System;
-using Common.Datas.MongoModels.Accounts;
 using Common.SharedObject.Conversations;
 using Evrifen.Service.Utilities;
 using Common.Datas;

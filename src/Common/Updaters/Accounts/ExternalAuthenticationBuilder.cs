@@ -1,5 +1,4 @@
 using Common.Containers;
-using Common.Datas.CollectionFactories.Blogs;
 using Common.Providers.Users;
 using Common.SharedObject.Conversations;
 using Common.Updaters.Users;

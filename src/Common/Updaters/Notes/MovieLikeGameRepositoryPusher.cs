@@ -67,6 +67,17 @@ namespace Common.Updaters.Notes
 
             Commit();
         }
+
+        public override void Update()
+        {
+            Push();
+        }
+
+        public override void Remove()
+        {
+            Movie.Roles?.RemoveAll(a => a.Actor.GetLink() == _roleLiked.Person.GetLink());
+            Commit();
+        }
     }
 
 }

@@ -5,7 +5,6 @@ using Common.Containers;
 
 using Common.Core.Activities.BulkLoaders;
 using Common.Core.Activities.Models;
-using Common.Core.Activities.Readers;
 using Common.Core.Activities.Reducers;
 using Common.Datas.CollectionFactories.Activities;
 using Common.Factories;

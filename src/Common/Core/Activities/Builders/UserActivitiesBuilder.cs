@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Core.Activities.Models;
-using Common.Core.Activities.Readers;
 using Common.SharedObject.Conversations;
-using Common.Tools;
 using NLog;
 
 using Evrifen.Service.Utilities;

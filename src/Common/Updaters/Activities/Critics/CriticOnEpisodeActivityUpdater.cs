@@ -2,7 +2,6 @@ using Common.SharedObject.Conversations;
 using System;
 using Common.Datas.CollectionFactories.Activities;
 using Common.SharedObject.Critics;
-using Common.SharedObject.Movies;
 using MoreLinq;
 
 namespace Common.Updaters.Activities.Critics

@@ -1,6 +1,5 @@
 using Common.SharedObject.Conversations;
 using Common.Datas.CollectionFactories.Activities;
-using Common.SharedObject.Movies;
 using MoreLinq;
  
 namespace Common.Updaters.Activities.Critics

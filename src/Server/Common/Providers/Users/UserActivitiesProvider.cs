@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Datas;
 using Common.Datas.CollectionFactories.Activities;
-using Common.SharedObject.Users;
 
 namespace Common.Providers.Users
 {

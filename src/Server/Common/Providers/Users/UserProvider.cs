@@ -49,11 +49,11 @@ namespace Common.Providers.Users
             {
                 return MongoContext.Instance.UserConversationFactory.GetUserByUserId(identifier);
             }
-            else if (container.Resolve<IValidator>(ValidatorType.Email.ToString()).IsValid(identifier))
+            else if (container.Resolve<IValidator>(ValidatorType.Emails.ToString()).IsValid(identifier))
             {
                 return MongoContext.Instance.UserConversationFactory.GetUserByEmail(identifier);
             }
-            else if (container.Resolve<IValidator>(ValidatorType.Phone.ToString()).IsValid(identifier))
+            else if (container.Resolve<IValidator>(ValidatorType.PhoneNumber.ToString()).IsValid(identifier))
             {
                 return MongoContext.Instance.UserConversationFactory.GetUserByPhoneNumber(identifier);
             }

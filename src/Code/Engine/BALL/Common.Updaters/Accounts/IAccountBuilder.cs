@@ -1,5 +1,4 @@
 using Common.SharedObject.Conversations;
-using Common.SharedObject.Users;
 
 namespace Common.Updaters.Accounts
 {

@@ -1,6 +1,5 @@
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
-using Common.SharedObject.Users;
 
 namespace Common.Updaters.Movies
 {

@@ -1,5 +1,4 @@
 using Common.SharedObject.Cinemas;
-using Common.SharedObject.Users;
 
 namespace Common.Updaters.Movies
 {

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Common.CineData.CollectionFactory
 {
-    public class CategoryResumCollectionFactory : CollectionFactory<CategoryResum>
+    public class CategoryResumCollectionFactory : Datas.CollectionFactories.CollectionFactory<CategoryResum>
     {
         public CategoryResumCollectionFactory(MongoDatabaseBase db, string collectionName) : base(db, collectionName) { }
 

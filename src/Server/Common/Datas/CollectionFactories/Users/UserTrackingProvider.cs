@@ -1,5 +1,4 @@
 using Common.Datas.CollectionFactories.Users;
-using Common.SharedObject.Users;
 using Evrifen.Service.Utilities;
 using System;
 using System.Linq.Expressions;

@@ -1,6 +1,5 @@
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
-using Common.SharedObject.Users;
 
 namespace Common.Updaters.Notes
 {

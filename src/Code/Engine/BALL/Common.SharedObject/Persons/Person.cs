@@ -1,0 +1,6 @@
+namespace Common.SharedObject.Persons
+{
+    public class Person
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Suggestions.Movies
+{
+    public class RouteCycleModel
+    {
+    }
+}

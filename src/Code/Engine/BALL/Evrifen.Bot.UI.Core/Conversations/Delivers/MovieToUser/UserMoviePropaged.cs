@@ -1,0 +1,6 @@
+namespace Evrifen.Bot.UI.Core.Conversations.Delivers.MovieToUser
+{
+    public class UserMoviePropaged
+    {
+    }
+}

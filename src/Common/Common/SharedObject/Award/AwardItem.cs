@@ -1,0 +1,6 @@
+namespace Common.SharedObject.Award
+{
+    public class AwardItem
+    {
+    }
+}

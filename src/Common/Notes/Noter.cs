@@ -1,0 +1,6 @@
+namespace Common.Notes
+{
+    public class Noter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.PageParsers
+{
+    public class ContributionMoviesProvider
+    {
+    }
+}

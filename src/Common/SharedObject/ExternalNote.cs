@@ -1,0 +1,6 @@
+namespace Common.SharedObject
+{
+    public class ExternalNote
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Datas.CollectionFactories.Users
+{
+    public class UserTracking
+    {
+    }
+}

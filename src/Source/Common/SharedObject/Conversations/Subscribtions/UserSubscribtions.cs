@@ -1,0 +1,6 @@
+namespace Common.SharedObject.Conversations.Subscribtions
+{
+    public class UserSubscribtions
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.SharedObject.ENews
+{
+    public class News
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Core.Activities.BulkLoaders
+{
+    public interface IActivityEntityItem
+    {
+    }
+}

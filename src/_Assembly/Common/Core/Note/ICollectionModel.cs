@@ -1,0 +1,6 @@
+namespace Common.Core.Note
+{
+    public interface ICollectionModel
+    {
+    }
+}

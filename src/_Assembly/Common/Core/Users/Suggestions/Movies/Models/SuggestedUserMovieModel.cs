@@ -1,0 +1,6 @@
+namespace Common.Core.Users.Suggestions.Movies.Models
+{
+    public class SuggestedUserMovieModel
+    {
+    }
+}

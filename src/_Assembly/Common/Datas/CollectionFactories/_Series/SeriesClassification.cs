@@ -1,0 +1,6 @@
+namespace Common.Datas.CollectionFactories._Series
+{
+    public class SeriesClassification
+    {
+    }
+}
