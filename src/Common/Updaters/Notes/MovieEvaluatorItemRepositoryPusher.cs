@@ -20,7 +20,7 @@ namespace Common.Updaters.Notes
                 return;
 
             LocalCommentProvider = Container
-                .Resolve<ILocalCommentProvider>(new Unity.ParameterOverride("commentables", (ICommentables)ElementToEvaluate));
+                .Resolve<ILocalCommentProvider>(new Unity.Resolution.ParameterOverride("commentables", (ICommentables)ElementToEvaluate));
         }
 
         public override void Push()

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Common.Containers;
 using Common.Factories;
 using Common.Providers._Series;
 using Common.Providers.Users;
