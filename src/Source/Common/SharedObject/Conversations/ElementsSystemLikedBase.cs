@@ -1,6 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
 namespace Common.SharedObject.Conversations
 {
-    public class ElementsSystemLikedBase
+    /// <summary>
+    /// Degree queries over a user's liked elements (categories, tags ...).
+    /// </summary>
+    [Serializable, DataContract]
+    public abstract class ElementsSystemLikedBase : IElementsSystemLiked
     {
+        /// <summary>
+        /// The elements the degree queries look at; none unless the system holds <see cref="IElementLiked"/> elements.
+        /// </summary>
+        protected virtual IEnumerable<IElementLiked> GetLikedElements()
+        {
+            return Enumerable.Empty<IElementLiked>();
+        }
+
+        public bool HasElements(int? degree = null)
+        {
+            return GetValidElements().Any(a => degree == null || a.HasThisDegree(degree.Value));
+        }
+
+        public List<string> GetElements(int degree, List<string> tagsToRemoves = null)
+        {
+            return GetElements(new List<int> { degree })
+                .Where(a => tagsToRemoves == null || !tagsToRemoves.Any(b => string.Equals(a, b, StringComparison.CurrentCultureIgnoreCase)))
+                .ToList();
+        }
+
+        public List<string> GetElements(List<int> degree)
+        {
+            if (degree == null)
+                return new List<string>();
+
+            return GetValidElements()
+                .Where(a => degree.Any(a.HasThisDegree))
+                .Select(a => a.GetName())
+                .Where(a => !string.IsNullOrEmpty(a))
+                .Distinct(StringComparer.CurrentCultureIgnoreCase)
+                .ToList();
+        }
+
+        private IEnumerable<IElementLiked> GetValidElements()
+        {
+            return (GetLikedElements() ?? Enumerable.Empty<IElementLiked>()).Where(a => a != null);
+        }
     }
 }

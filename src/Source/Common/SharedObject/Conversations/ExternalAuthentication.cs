@@ -1,6 +1,21 @@
+using System;
+using System.Runtime.Serialization;
+
 namespace Common.SharedObject.Conversations
 {
+    [Serializable, DataContract]
     public class ExternalAuthentication
     {
+        /// <summary>
+        /// Identifier of the user at the external provider.
+        /// </summary>
+        [DataMember]
+        public string Id { get; set; }
+
+        [DataMember]
+        public ExternalAuthProvider Provider { get; set; }
+
+        [DataMember]
+        public DateTime CreateDate { get; set; }
     }
 }

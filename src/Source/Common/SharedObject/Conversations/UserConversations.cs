@@ -1,6 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+using Common.Core.Activities.BulkLoaders;
+using Common.Datas.CollectionFactories.Activities;
+using Common.SharedObject.Cinemas;
+using Common.SharedObject.Conversations.Contacts;
+using Common.SharedObject.Conversations.Subscribtions;
+using Common.Suggestions.Movies.FavoritesActors;
+using MongoDB.Bson.Serialization.Attributes;
+
 namespace Common.SharedObject.Conversations
 {
-    public class UserConversations
+    [Serializable, DataContract]
+    [BsonIgnoreExtraElements]
+    public class UserConversations : Data, IUserSuggestable, IActivityEntityItem
     {
+        public UserConversations()
+        {
+            Activities = new List<ActivityData>();
+            Movies = new MovieLikedEntities();
+            Series = new SeriesLikedEntities();
+            CategoriesLikedForMovies = new ElementLikedEntities();
+            TagsLikedForMovies = new ElementLikedEntities();
+            MoviesToRemind = new List<UserMovieToRemindModel>();
+            Contacts = new UserContactsSystem();
+            Subscribtions = new UserSubscribtions();
+        }
+
+        public UserConversations(string firstName, string lastName, string email, byte[] passwordHash, byte[] passwordSalt)
+            : this()
+        {
+            FirstName = firstName;
+            LastName = lastName;
+            Name = string.Join(" ", new[] { firstName, lastName }.Where(a => !string.IsNullOrWhiteSpace(a)));
+            Email = email;
+            PasswordHash = passwordHash;
+            PasswordSalt = passwordSalt;
+        }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public string FirstName { get; set; }
+
+        [DataMember]
+        public string LastName { get; set; }
+
+        [DataMember]
+        public string Email { get; set; }
+
+        [DataMember]
+        public string PhoneNumber { get; set; }
+
+        [DataMember]
+        public string Photo { get; set; }
+
+        public byte[] PasswordHash { get; set; }
+
+        public byte[] PasswordSalt { get; set; }
+
+        [DataMember]
+        public ExternalAuthentications Authentications { get; set; }
+
+        [DataMember]
+        public UserContactsSystem Contacts { get; set; }
+
+        [DataMember]
+        public UserSubscribtions Subscribtions { get; set; }
+
+        [DataMember]
+        public MovieLikedEntities Movies { get; set; }
+
+        [DataMember]
+        public SeriesLikedEntities Series { get; set; }
+
+        [DataMember]
+        public ElementLikedEntities CategoriesLikedForMovies { get; set; }
+
+        [DataMember]
+        public ElementLikedEntities TagsLikedForMovies { get; set; }
+
+        [DataMember]
+        public List<UserMovieToRemindModel> MoviesToRemind { get; set; }
+
+        [DataMember]
+        public List<ActivityData> Activities { get; set; }
+
+        public bool HasMovies()
+        {
+            return Movies?.Elements != null && Movies.Elements.Any();
+        }
+
+        public string GetLastMovieLink()
+        {
+            return HasMovies() ? Movies.Elements.Last().GetLink() : null;
+        }
+
+        /// <summary>
+        /// A movie is already suggested once it is present in the user's movies, whatever its pattern.
+        /// </summary>
+        public bool AreadySuggested(string link)
+        {
+            return HasMovies() && Movies.Elements.Any(a => a != null && a.GetLink() == link);
+        }
+
+        public IElementsSystemLiked GetTagsLiked()
+        {
+            return TagsLikedForMovies;
+        }
+
+        public IElementsSystemLiked GetCategoriesLiked()
+        {
+            return CategoriesLikedForMovies;
+        }
+
+        /// <summary>
+        /// Movies whose current pattern is <paramref name="type"/>; a favorite movie stays favorite
+        /// even when its pattern changed afterwards.
+        /// </summary>
+        public IList<IMovieLinkable> GetMovies(ElementFilmType type)
+        {
+            if (!HasMovies())
+                return new List<IMovieLinkable>();
+
+            var movies = type == ElementFilmType.AlreadySeenAndMyFavorite
+                ? Movies.GetFavoritesMovies()
+                : Movies.Elements.Where(a => a != null && a.Pattern == type.ToString()).ToList();
+
+            return movies.Cast<IMovieLinkable>().ToList();
+        }
+
+        public IList<IMovieLinkable> GetMovies()
+        {
+            if (!HasMovies())
+                return new List<IMovieLinkable>();
+
+            return Movies.Elements.Where(a => a != null).Cast<IMovieLinkable>().ToList();
+        }
+
+        /// <summary>
+        /// Actors whose roles the user liked in his favorite movies, with the movies where they were liked.
+        /// </summary>
+        public IEnumerable<IActorLiked> GetFavoritesActors()
+        {
+            var actors = new Dictionary<string, ActorWithMovieLiked>();
+            foreach (var movie in GetMovies(ElementFilmType.AlreadySeenAndMyFavorite))
+            {
+                var roles = movie.GetRoles();
+                if (roles == null)
+                    continue;
+
+                foreach (var role in roles.Where(a => a?.Actor != null))
+                {
+                    var key = !string.IsNullOrEmpty(role.Actor.Id) ? role.Actor.Id : role.Actor.GetLink();
+                    if (string.IsNullOrEmpty(key))
+                        continue;
+
+                    if (!actors.TryGetValue(key, out var actor))
+                    {
+                        actor = new ActorWithMovieLiked(role.Actor);
+                        actors.Add(key, actor);
+                    }
+
+                    if (actor.Movies.All(a => a.MovieLink != movie.GetLink()))
+                    {
+                        actor.Movies.Add(new ActorWithMovieLikedItem
+                        {
+                            MovieId = movie.GetId(),
+                            MovieLink = movie.GetLink(),
+                            MovieName = movie.Movie?.Name,
+                            Pattern = role.Pattern
+                        });
+                    }
+                }
+            }
+
+            return actors.Values.OrderByDescending(a => a.Movies.Count).ToList();
+        }
+
+        /// <summary>
+        /// Names of the categories and tags the user likes, the most liked first.
+        /// </summary>
+        public List<string> GetTagsNames(int limit = -1)
+        {
+            var elements = new List<ElementLiked>();
+            if (CategoriesLikedForMovies?.Elements != null)
+                elements.AddRange(CategoriesLikedForMovies.Elements);
+            if (TagsLikedForMovies?.Elements != null)
+                elements.AddRange(TagsLikedForMovies.Elements);
+
+            var names = elements
+                .Where(a => a != null && a.Degree > 0 && !string.IsNullOrEmpty(a.Name))
+                .OrderByDescending(a => a.Degree)
+                .ThenByDescending(a => a.UpdatedDate)
+                .Select(a => a.Name)
+                .Distinct(StringComparer.CurrentCultureIgnoreCase);
+
+            return (limit < 0 ? names : names.Take(limit)).ToList();
+        }
     }
 }

@@ -1,6 +1,19 @@
+using System;
+using System.Runtime.Serialization;
+using Common.SharedObject;
+
 namespace Evrifen.Bot.UI.Core.Conversations.Delivers.MovieToUser
 {
-    public class UserMoviePropaged
+    /// <summary>
+    /// A movie shared with or notified to another user.
+    /// </summary>
+    [Serializable, DataContract]
+    public class UserMoviePropaged : IAddableToUserElements
     {
+        [DataMember]
+        public string UserId { get; set; }
+
+        [DataMember]
+        public string MovieUrl { get; set; }
     }
 }
