@@ -89,6 +89,8 @@ namespace Common.SharedObject
 		[DataMember]
 		public List<string> Tags { get; set; }
 		[DataMember]
+		public List<string> ExtraNames { get; set; }
+		[DataMember]
 		public List<DeepTags> DeepTags { get; set; }
 		[DataMember]
 		public SpectatorCritics SpectatorCritics { get; set; }

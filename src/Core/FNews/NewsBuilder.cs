@@ -62,7 +62,7 @@ namespace Common.Core.FNews
                         item.FavoritesActors.Add(actorLiked as ActorWithMovieLiked);
                 });
 
-                if (item.Provider == NewPropertySource.Allocine)
+                if (item.Provider == NewsProviderType.Allocine)
                     item.ProviderLogo = Resources.ImagesResources.AllocineLogo;
             }
 

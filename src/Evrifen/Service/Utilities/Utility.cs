@@ -25,7 +25,7 @@ namespace Evrifen.Service.Utilities
         }
 
         /// <summary>Copies every readable property of the source that the target also has and can write.</summary>
-        public static void TransfertProperties(object source, object target)
+        public static void TransfertProperties(this object source, object target)
         {
             foreach (var property in source.GetType().GetProperties().Where(a => a.CanRead))
             {

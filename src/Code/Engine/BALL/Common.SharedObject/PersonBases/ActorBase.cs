@@ -1,6 +1,32 @@
+using System;
+using System.Runtime.Serialization;
+using MongoDB.Bson.Serialization.Attributes;
+
 namespace Common.SharedObject.PersonBases
 {
-    public class ActorBase
+    [Serializable]
+    [DataContract]
+    [BsonIgnoreExtraElements]
+    [BsonKnownTypes(typeof(Actor))]
+    [KnownType(typeof(Actor))]
+    public class ActorBase : PersonBase
     {
+        public ActorBase()
+        {
+        }
+
+        /// <summary>Keeps only the identity of the given person (id, name, link and photo).</summary>
+        public ActorBase(PersonBase person)
+        {
+            if (person == null)
+            {
+                throw new ArgumentNullException(nameof(person));
+            }
+
+            Id = person.Id;
+            FullName = person.FullName;
+            Link = person.Link;
+            Photo = person.Photo;
+        }
     }
 }

@@ -1,6 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+using MongoDB.Bson.Serialization.Attributes;
+
 namespace Common.SharedObject.PersonBases
 {
-    public class Director
+    [Serializable]
+    [DataContract]
+    [BsonIgnoreExtraElements]
+    public class Director : PersonBase
     {
     }
 }

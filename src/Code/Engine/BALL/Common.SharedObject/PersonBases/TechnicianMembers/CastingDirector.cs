@@ -1,6 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+using MongoDB.Bson.Serialization.Attributes;
+
 namespace Common.SharedObject.PersonBases.TechnicianMembers
 {
-    public class CastingDirector
+    [Serializable]
+    [DataContract]
+    [BsonIgnoreExtraElements]
+    public class CastingDirector : PersonBase
     {
     }
 }
