@@ -1,6 +1,20 @@
+using Common.Containers;
+using Unity;
+
 namespace Common.Notes
 {
-    public class Noter
+    public abstract class Noter
     {
+        protected readonly IUnityContainer Container;
+
+        protected Noter()
+        {
+            Container = UnityContainerCommon.GetContainer();
+        }
+
+        protected static ParameterOverride GetUserParameter(object user)
+        {
+            return new ParameterOverride("user", user);
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace Common.PageParsers
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             var options = new ChromeOptions();
 
-            DesiredCapabilities capabilities = DesiredCapabilities.Chrome();
+            DesiredCapabilities capabilities = new DesiredCapabilities();
 
             options.AddArgument("--disable-popup-blocking");
 

@@ -1,6 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+
 namespace Common.SharedObject
 {
-    public class EvaluatedFilmWithImage
-    {
-    }
+	[Serializable]
+	[DataContract]
+	public class EvaluatedFilmWithImage : EvaluatedItemFilm
+	{
+		public EvaluatedFilmWithImage(EvaluatedItemFilm parent) : base(parent)
+		{
+		}
+
+		[DataMember]
+		public string Image { get; set; }
+	}
 }

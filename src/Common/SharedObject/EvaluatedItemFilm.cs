@@ -1,6 +1,21 @@
+using System;
+using System.Runtime.Serialization;
+
 namespace Common.SharedObject
 {
-    public class EvaluatedItemFilm
-    {
-    }
+	[Serializable]
+	[DataContract]
+	public class EvaluatedItemFilm : EvaluatedItem
+	{
+		public EvaluatedItemFilm()
+		{
+		}
+
+		public EvaluatedItemFilm(EvaluatedItem parent) : base(parent)
+		{
+		}
+
+		[DataMember]
+		public EvaluateElementType Type { get; set; }
+	}
 }

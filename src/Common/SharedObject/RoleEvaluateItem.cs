@@ -1,6 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
 namespace Common.SharedObject
 {
-    public class RoleEvaluateItem
-    {
-    }
+	[Serializable]
+	[DataContract]
+	public class RoleEvaluateItem : EvaluatedItem
+	{
+		[DataMember]
+		public string ActorId { get; set; }
+	}
 }

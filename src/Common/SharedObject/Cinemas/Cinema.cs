@@ -18,13 +18,11 @@ namespace Common.SharedObject.Cinemas
 	[Serializable]
 	[DataContract]
 	[BsonIgnoreExtraElements]
-	public class Cinema : Film, ICinemaBase, IMovieSuggestable, IFilmFullCriticable, ICommentables, ILikeables, ILevelItemSearchable, IActivityEntityItem
+	public class Cinema : Film, ICinemaBase, IMovieSuggestable, IFilmFullCriticable, ILevelItemSearchable, IActivityEntityItem
 	{
 		public Cinema()
 		{
 			ProjectingDays = new List<DateTime>();
-			Comments = new List<LocalComment>();
-			Likes = new List<Like>();
 		}
 
 		[DataMember]
@@ -35,12 +33,6 @@ namespace Common.SharedObject.Cinemas
 
 		[DataMember]
 		public List<DateTime> ProjectingDays { get; set; }
-
-		[DataMember]
-		public List<LocalComment> Comments { get; set; }
-
-		[DataMember]
-		public List<Like> Likes { get; set; }
 
 		/// <summary>The pertinence given by the last search that returned this movie.</summary>
 		[DataMember]

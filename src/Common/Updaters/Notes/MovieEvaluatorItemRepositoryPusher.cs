@@ -3,6 +3,7 @@ using System.Linq;
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
 using Common.SharedObject.Conversations;
+using Unity;
 
 namespace Common.Updaters.Notes
 {

@@ -114,6 +114,9 @@ namespace Common.Datas.CollectionFactories.Activities
         public DateTime Date { get; set; }
 
         [DataMember]
+        public DateTime? UpdatedDate { get; set; }
+
+        [DataMember]
         public ActivityModelType Type { get; set; }
     }
 }
