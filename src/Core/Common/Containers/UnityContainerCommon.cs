@@ -93,6 +93,8 @@ namespace Common.Containers
 
         private static void RegisterTypes(IUnityContainer container)
         {
+            container.RegisterInstance<NLog.ILogger>(NLog.LogManager.GetLogger("Common"));
+
             #region Critics
 
             var constructorInjectionLogger = new InjectionConstructor(new ResolvedParameter<NLog.ILogger>());
@@ -216,6 +218,9 @@ namespace Common.Containers
             container.RegisterType<ILikeOnItemNoteActivityFinder, LikeOnRoleNoteActivityFinder>();
             container.RegisterType<ILikeOnEnityActivityFinder, LikeOnMovieActivityFinder>(LikeOnEnityActivityType.Movies.ToString());
             container.RegisterType<ILikeOnEnityActivityFinder, LikeOnNewsActivityFinder>(LikeOnEnityActivityType.News.ToString());
+            container.RegisterType<ILikeOnEnityActivityFinder, LikeOnSeriesActivityFinder>(LikeOnEnityActivityType.Series.ToString());
+            container.RegisterType<ILikeOnEnityActivityFinder, LikeOnSeasonActivityFinder>(LikeOnEnityActivityType.Season.ToString());
+            container.RegisterType<ILikeOnEnityActivityFinder, LikeOnEpisodeActivityFinder>(LikeOnEnityActivityType.Episode.ToString());
             container.RegisterType<ICriticOnEntityActivityFinder, CriticOnEntityActivityFinder>();
             container.RegisterType<ILikeCriticOnEntityActivityFinder, LikeCriticOnEntityActivityFinder>();
             container.RegisterType<ILikeOnItemNoteActivityFinder, LikeOnRoleNoteActivityFinder>(ElementNoterType.Actor.ToString());
@@ -407,6 +412,7 @@ namespace Common.Containers
             container.RegisterType<IEntityLiker, PersonLiker>(EntityLikerType.Person.ToString());
             container.RegisterType<IEntityLiker, SeriesLiker>(EntityLikerType.Series.ToString());
             container.RegisterType<IMoviesProvider, MoviesProvider>();
+            container.RegisterType<IUserMoviesProvider, UserMoviesProvider>();
             container.RegisterType<IValidator, EmailValidator>(ValidatorType.Emails.ToString());
             container.RegisterType<IValidator, PhoneNumberValidator>(ValidatorType.PhoneNumber.ToString());
             container.RegisterType<IUserInvitationsManager, UserInvitationsManager>();
