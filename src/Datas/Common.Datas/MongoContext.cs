@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using Common.Datas.CollectionFactories.Activities;
 using Common.Datas.CollectionFactories.Cinemas;
 using Common.Datas.CollectionFactories.News;
@@ -7,6 +8,7 @@ using Common.Datas.CollectionFactories.Persons;
 using Common.Datas.CollectionFactories.Questions;
 using Common.Datas.CollectionFactories.Users;
 using Common.Datas.CollectionFactories._Series;
+using MongoDB.Bson.Serialization;
 using MongoDB.Driver;
 
 namespace Common.Datas
@@ -20,6 +22,7 @@ namespace Common.Datas
 
         private MongoContext()
         {
+            RegisterActivityClassMaps();
             var client = new MongoClient(ConfigurationManager.AppSettings["mongo-connection-string"]);
             var db = (MongoDatabaseBase)client.GetDatabase(ConfigurationManager.AppSettings["mongo-database"]);
             UserConversationFactory = new UserConversationCollectionFactory(db, "UserConversations");
@@ -32,6 +35,18 @@ namespace Common.Datas
             SeriesFactory = new SeriesCollectionFactory(db, "Series");
             SeriesClassification = new SeriesClassificationCollectionFactory(db, "SeriesClassification");
             QuestionTagMoviesCollectionFactory = new QuestionTagMoviesCollectionFactory(db, "QuestionTagMovies");
+        }
+
+        /// <summary>The activity kinds are only built from an activity to copy: read them back from an empty one.</summary>
+        private static void RegisterActivityClassMaps()
+        {
+            foreach (var type in typeof(ActivityData).Assembly.GetTypes().Where(a => a.IsSubclassOf(typeof(ActivityData))))
+            {
+                var classMap = new BsonClassMap(type);
+                classMap.AutoMap();
+                classMap.SetCreator(() => Activator.CreateInstance(type, new ActivityData()));
+                BsonClassMap.RegisterClassMap(classMap);
+            }
         }
 
         public UserConversationCollectionFactory UserConversationFactory { get; }

@@ -1,15 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization.Attributes;
 
 namespace Common.Datas.CollectionFactories.Users
 {
+    /// <summary>A user's answers to the prompts: inviting contacts, the categories and tags investigations.</summary>
     [Serializable]
     [DataContract]
     [BsonIgnoreExtraElements]
     public class UserTracking
     {
+        public UserTracking()
+        {
+            InviteContactsDisplayedDates = new List<DateTime>();
+            InviteContactsClosingDates = new List<DateTime>();
+        }
+
         [DataMember]
         [BsonId]
         [BsonRepresentation(BsonType.ObjectId)]
@@ -17,5 +25,22 @@ namespace Common.Datas.CollectionFactories.Users
 
         [DataMember]
         public string UserId { get; set; }
+
+        /// <summary>When the invite-contacts prompt was shown.</summary>
+        [DataMember]
+        public List<DateTime> InviteContactsDisplayedDates { get; set; }
+
+        /// <summary>When the user closed the invite-contacts prompt.</summary>
+        [DataMember]
+        public List<DateTime> InviteContactsClosingDates { get; set; }
+
+        [DataMember]
+        public bool InviteContactsNeverToAsk { get; set; }
+
+        [DataMember]
+        public bool CategoriesInvestNeverToAsk { get; set; }
+
+        [DataMember]
+        public bool TagsInvestNeverToAsk { get; set; }
     }
 }
