@@ -35,6 +35,7 @@ namespace Common.Datas
             SeriesFactory = new SeriesCollectionFactory(db, "Series");
             SeriesClassification = new SeriesClassificationCollectionFactory(db, "SeriesClassification");
             QuestionTagMoviesCollectionFactory = new QuestionTagMoviesCollectionFactory(db, "QuestionTagMovies");
+            MoviesToSuggestFactory = new MoviesToSuggestCollectionFactory(db, "MoviesToSuggest");
         }
 
         /// <summary>The activity kinds are only built from an activity to copy: read them back from an empty one.</summary>
@@ -59,5 +60,6 @@ namespace Common.Datas
         public SeriesCollectionFactory SeriesFactory { get; }
         public SeriesClassificationCollectionFactory SeriesClassification { get; }
         public QuestionTagMoviesCollectionFactory QuestionTagMoviesCollectionFactory { get; }
+        public MoviesToSuggestCollectionFactory MoviesToSuggestFactory { get; }
     }
 }
