@@ -1,0 +1,36 @@
+using System;
+using System.Linq;
+using Common.SharedObject.Cinemas;
+
+namespace Common.SharedObject
+{
+	/// <summary>Finds, by its id, a note that a user gave to a category or to a role of a movie, as the movie holds it.</summary>
+	public class EvaluateItemFinder : IEvaluateItemFinder
+	{
+		private readonly Cinema _movie;
+
+		public EvaluateItemFinder(Cinema movie)
+		{
+			if (movie == null)
+				throw new ArgumentNullException("movie");
+
+			_movie = movie;
+		}
+
+		public EvaluatedItem FindCategory(Guid evaluteId)
+		{
+			return _movie.LocalCritics?.EvaluateElements?
+				.Where(a => a?.Items != null)
+				.SelectMany(a => a.Items)
+				.FirstOrDefault(a => a != null && a.Id == evaluteId);
+		}
+
+		public EvaluatedItem FindRole(Guid evaluteId)
+		{
+			return _movie.Actors?
+				.Where(a => a?.EvaluateElement?.Items != null)
+				.SelectMany(a => a.EvaluateElement.Items)
+				.FirstOrDefault(a => a != null && a.Id == evaluteId);
+		}
+	}
+}
