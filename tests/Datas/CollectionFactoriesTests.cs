@@ -184,7 +184,7 @@ namespace Common.Tests.Datas
         public void ActivitiesKeepTheirKindAreUpdatedAndRemoved()
         {
             var factory = _context.Activities;
-            var activity = new LikeOnMovieData { UserId = _key, MovieId = "movie" + _key, LikerId = _key, Date = DateTime.UtcNow };
+            var activity = new LikeOnMovieData(new ActivityData { UserId = _key, Date = DateTime.UtcNow }) { MovieId = "movie" + _key, LikerId = _key };
             factory.Add(activity);
 
             var stored = factory.GetCollectionQuery().First(a => a.Id == activity.Id);
