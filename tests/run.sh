@@ -10,6 +10,6 @@ fi
 port=$(grep -oP 'mongodb://127\.0\.0\.1:\K[0-9]+' tests/App.config)
 node stubs/mongo/server.js "$port" &
 mongo_pid=$!
-trap 'kill $mongo_pid' EXIT
+trap 'kill $mongo_pid 2>/dev/null || true' EXIT
 for _ in $(seq 50); do (echo > "/dev/tcp/127.0.0.1/$port") 2>/dev/null && break; sleep 0.2; done
 dotnet test tests/Common.Tests.csproj
