@@ -25,7 +25,7 @@ namespace Common.Providers.Movies
                     return input.OrderBy(a => a.SeanceNumber);
 
                 case MoviesSorterType.OrderByReleaseAndSeanceNumber:
-                    return input.OrderBy(a => a.SeanceNumber).ThenBy(a => a.ReleaseDate);
+                    return input.OrderBy(a => a.ReleaseDate).ThenBy(a => a.SeanceNumber);
 
                 case MoviesSorterType.OrderByDescendingSeanceNumber:
                     return input.OrderByDescending(a => a.SeanceNumber);

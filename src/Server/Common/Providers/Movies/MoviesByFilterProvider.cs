@@ -34,7 +34,7 @@ namespace Common.Providers.Movies
 
             IEnumerable<Cinema> movies = CinemaEntitiesCache.Instance.OrderByDescending(a => a.ReleaseDate)
                                 .Where(a => (!categories.Any() || a.Categories.Any(b => categories.Any(c => b.Name.ToLower() == c))) &&
-                                            (!tags.Any() || a.Tags != null && a.Tags.Any(b => tags.Any(c => b.ToLower() == c))) &&
+                                            (!tags.Any() || a.Tags != null && a.Tags.Any(b => tags.Any(c => b.ToLower() == c.ToLower()))) &&
                                             ((startDate == DateTime.MinValue && endDate == DateTime.MinValue) || (a.ReleaseDate >= startDate && a.ReleaseDate <= endDate)) &&
                                             (noteEntity == null ||
                                              (noteEntity.Operator == NoteOperatorEnum.Equal && a.SpectatorNote > noteEntity.Note && a.SpectatorNote < Math.Truncate(noteEntity.Note + 1)) ||
