@@ -40,7 +40,7 @@ namespace Common.SharedObject.Conversations
 
         public bool HasLastElements(int count, ElementFilmType type)
         {
-            return Elements.Any() && Elements.TakeLast(count).All(a => a.Pattern == ElementFilmType.NotInterested.ToString());
+            return Elements.Any() && Elements.TakeLast(count).All(a => a.Pattern == type.ToString());
         }
 
         [DataMember]

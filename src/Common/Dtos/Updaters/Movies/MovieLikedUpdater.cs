@@ -62,9 +62,9 @@ namespace Common.Updaters.Movies
             if (!_user.Movies.Elements.Any())
                 return;
             MovieLiked = _user.Movies.Elements.SingleOrDefault(a => a.Movie.Link == movie.GetLink());
-            MovieLiked?.StatusHistoricalItems.RemoveAll(a => a.Pattern != pattern);
+            MovieLiked?.StatusHistoricalItems.RemoveAll(a => a.Pattern == pattern);
             UnityContainerCommon.GetContainer()
-                .Resolve<IAddMovieActivityUpdater>(pattern).RemoveMovieActivity(movie.Id);
+                .Resolve<IAddMovieActivityUpdater>(pattern, new ParameterOverride("user", _user)).RemoveMovieActivity(movie.Id);
         }
     }
 }
