@@ -10,7 +10,7 @@ namespace Common.Updaters.Notes
         {
             if (parent == null)
                 throw new ArgumentNullException("parent");
-            if (parent == null)
+            if (child == null)
                 throw new ArgumentNullException("child");
             if (parent.Items == null)
                 parent.Items = new System.Collections.Generic.List<EvaluatedItem>();
