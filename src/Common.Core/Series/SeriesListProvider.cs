@@ -37,7 +37,7 @@ namespace Common.Core._Series
                 _logger.Error($"there is no series for type {type.ToString()}");
                 return new List<Series>();
             }
-            return _seriesProvider.GetSeriesListByIds(classification.Series.Skip(start).Take(offset).ToList()).Select(a =>
+            return _seriesProvider.GetSeriesListByIds(classification.Series.Skip(start).Take(offset).ToList()).OrderBy(a => classification.Series.IndexOf(a.Id)).Select(a =>
             {
                 a.Photo = !Utility.IsNullOrEmpty(a.Photo) ? a.Photo : ImagesResources.MoviePosterEmpty;
                 return a;
