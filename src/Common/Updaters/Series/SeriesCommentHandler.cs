@@ -71,7 +71,7 @@ namespace Common.Updaters._Series
             var universaCommentBuilder = Container.Resolve<IElementCommentBuilder>();
             var userProvider = Container.Resolve<IUserProvider>();
             var user = userProvider.GetUserByIdentifier(comment.Commentator);
-            var movieLiked = user?.Movies.Elements.FirstOrDefault(a => a.GetLink() == series.GetLink());
+            var movieLiked = user?.Series.Elements.FirstOrDefault(a => a.Series?.Id == series.Id);
             if (movieLiked != null)
             {
                 universaCommentBuilder.RemoveComment(movieLiked, id);
