@@ -601,7 +601,7 @@ namespace Common.Core._Series.Episodes.Notes
                     var commentatorUserSeasonComment = commentatorUserSeriesComments?.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId);
                     var commentatorUserEpisodeComment = commentatorUserSeasonComment?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId);
 
-                    var commentatorUserFilmElementNote = commentatorUserEpisodeComment?.LocalCritics?.Elements?.FirstOrDefault(a => a.Id == noteElementId);
+                    var commentatorUserFilmElementNote = commentatorUserEpisodeComment?.LocalCritics?.Elements?.FirstOrDefault(a => a.Type == episode.LocalCritics.EvaluateElements.First(b => b.Items.Contains(evaluatedItem)).Type);
 
 
                     if (commentatorUserFilmElementNote != null)
@@ -628,7 +628,7 @@ namespace Common.Core._Series.Episodes.Notes
             }
 
 
-            Container.Resolve<ICommentOnEpisodeRoleNoteUpdater>(GetUserParameter(commentatorUser)).Remove(comment.Id);
+            Container.Resolve<ICommentOnEpisodeCategoryNoteUpdater>(GetUserParameter(commentatorUser)).Remove(comment.Id);
 
 
 
@@ -740,7 +740,7 @@ namespace Common.Core._Series.Episodes.Notes
             LocalComment commentInside =
                 Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
-            builder.AddComment(evaluatedItem, commentInside);
+            builder.AddComment(to, commentInside);
 
 
 
