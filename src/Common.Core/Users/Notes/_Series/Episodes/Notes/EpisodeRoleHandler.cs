@@ -193,7 +193,7 @@ namespace Common.Core._Series.Episodes.Notes
 
             if (user == null)
             {
-                throw new UserNotExistException(ownerNote);
+                throw new UserNotExistException(liker);
             }
 
             var series = this.Container
@@ -286,7 +286,7 @@ namespace Common.Core._Series.Episodes.Notes
 
             if (user == null)
             {
-                throw new UserNotExistException(ownerNote);
+                throw new UserNotExistException(commentator);
             }
 
             var series = this.Container
@@ -403,7 +403,7 @@ namespace Common.Core._Series.Episodes.Notes
                     new Exception(string.Format("actor {0} for  episode {1} for season {2} for movie {3}  does longer exist" , actorId, episode, seasonId, seriesId));
             }
 
-            var elementItem = episode.LocalCritics?.EvaluateElements?.FirstOrDefault(a =>a.Type == EvaluateElementType.ActorGames)?.Items?.FirstOrDefault(a => a.Id == noteElementId);
+            var elementItem = actor.EvaluateElement?.Items?.FirstOrDefault(a => a.Id == noteElementId);
 
             var comment = elementItem?.Comments?.FirstOrDefault(a => a.Id == commentId);
 
@@ -424,7 +424,7 @@ namespace Common.Core._Series.Episodes.Notes
 
                 var episodeLiked = seasonLiked?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId);
 
-                var roleLiked = episodeLiked?.Roles?.FirstOrDefault(a => a.Actor?.Link == actorId);
+                var roleLiked = episodeLiked?.Roles?.FirstOrDefault(a => a.Actor?.Id == actorId);
 
                 if (roleLiked != null)
                 {
@@ -452,7 +452,7 @@ namespace Common.Core._Series.Episodes.Notes
 
             if (commentatorUser == null)
             {
-                throw new UserNotExistException(ownerNote);
+                throw new UserNotExistException(commentator);
             }
 
 
@@ -513,7 +513,7 @@ namespace Common.Core._Series.Episodes.Notes
             var commonObject = this.Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
             //Role film-element-item-comment
-            elementCommentBuilder.AddComment(evaluatedItem, commonObject);
+            elementCommentBuilder.AddComment(parentComment, commonObject);
 
             var seriesLiked = this.Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(commentatorUser)).GetSeries(series);
 
@@ -576,7 +576,7 @@ namespace Common.Core._Series.Episodes.Notes
                     new Exception(string.Format("actor {0} for  episode {1} for season {2} for movie {3}  does longer exist" , actorId, episode, seasonId, seriesId));
             }
 
-            var evaluatedElement = episode.LocalCritics.EvaluateElements.FirstOrDefault(a => a.Type == EvaluateElementType.ActorGames);
+            var evaluatedElement = actor.EvaluateElement;
 
             if (evaluatedElement == null)
             {
@@ -600,6 +600,10 @@ namespace Common.Core._Series.Episodes.Notes
 
             var comment = commont.Comments?.FirstOrDefault(a => a.Id == commentId);
 
+            if (comment == null)
+            {
+                return;
+            }
 
             var elementCommentBuilder = this.Container.Resolve<IElementCommentBuilder>();
 
