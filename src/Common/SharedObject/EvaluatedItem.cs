@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Evrifen.Service.Utilities;
 using Common.SharedObject.Conversations;
 using Common.Updaters.Notes;
 using MongoDB.Bson.Serialization.Attributes;
@@ -34,15 +35,7 @@ namespace Common.SharedObject
 				throw new ArgumentNullException(nameof(parent));
 			}
 
-			foreach (var info in parent.GetType().GetProperties())
-			{
-				var child = GetType().GetProperty(info.Name);
-				if (child != null && child.CanWrite && info.CanRead && info.GetIndexParameters().Length == 0
-					&& child.PropertyType.IsAssignableFrom(info.PropertyType))
-				{
-					child.SetValue(this, info.GetValue(parent, null), null);
-				}
-			}
+			Utility.TransfertProperties(parent, this);
 		}
 
 		[DataMember]

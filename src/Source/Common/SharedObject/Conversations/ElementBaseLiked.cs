@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Evrifen.Service.Utilities;
 using Common.Updaters.Notes;
 using MongoDB.Bson.Serialization.Attributes;
 
@@ -36,15 +37,7 @@ namespace Common.SharedObject.Conversations
                 throw new ArgumentNullException(nameof(parent));
             }
 
-            foreach (var info in parent.GetType().GetProperties())
-            {
-                var child = GetType().GetProperty(info.Name);
-                if (child != null && child.CanWrite && info.CanRead && info.GetIndexParameters().Length == 0
-                    && child.PropertyType.IsAssignableFrom(info.PropertyType))
-                {
-                    child.SetValue(this, info.GetValue(parent, null), null);
-                }
-            }
+            Utility.TransfertProperties(parent, this);
         }
 
         [DataMember]

@@ -145,39 +145,7 @@ namespace Common.SharedObject.Conversations
         /// </summary>
         public IEnumerable<IActorLiked> GetFavoritesActors()
         {
-            var actors = new Dictionary<string, ActorWithMovieLiked>();
-            foreach (var movie in GetMovies(ElementFilmType.AlreadySeenAndMyFavorite))
-            {
-                var roles = movie.GetRoles();
-                if (roles == null)
-                    continue;
-
-                foreach (var role in roles.Where(a => a?.Actor != null))
-                {
-                    var key = !string.IsNullOrEmpty(role.Actor.Id) ? role.Actor.Id : role.Actor.GetLink();
-                    if (string.IsNullOrEmpty(key))
-                        continue;
-
-                    if (!actors.TryGetValue(key, out var actor))
-                    {
-                        actor = new ActorWithMovieLiked(role.Actor);
-                        actors.Add(key, actor);
-                    }
-
-                    if (actor.Movies.All(a => a.MovieLink != movie.GetLink()))
-                    {
-                        actor.Movies.Add(new ActorWithMovieLikedItem
-                        {
-                            MovieId = movie.GetId(),
-                            MovieLink = movie.GetLink(),
-                            MovieName = movie.Movie?.Name,
-                            Pattern = role.Pattern
-                        });
-                    }
-                }
-            }
-
-            return actors.Values.OrderByDescending(a => a.Movies.Count).ToList();
+            return new FavoritesActorsBuider().GetActors(GetMovies(ElementFilmType.AlreadySeenAndMyFavorite));
         }
 
         /// <summary>
