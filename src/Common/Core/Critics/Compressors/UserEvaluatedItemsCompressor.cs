@@ -30,7 +30,8 @@ namespace Common.Core.Critics.Builders
                     var item = new EvaluatedItem
                     {
                         Noter = critic.Noter,
-                        Note = critic.Note
+                        Note = critic.Note,
+                        Comment = critic.Comment
                     };
 
                     if (result.All(a => a.Noter != critic.Noter))
