@@ -36,7 +36,7 @@ namespace Common.Core.Critics
       var series = _moviesProvider.GetMovieById(filmId);
 
       if (series == null)
-        throw new SeriesNotExistExeption(filmId);
+        throw new MovieNotExistException(filmId);
 
       var user = UserProvider.GetUserByIdentifier(noter);
 
