@@ -32,12 +32,12 @@ namespace Common.Core.Critics.Builders
             if (film == null) throw new ArgumentNullException(nameof(film));
 
             var userIds = this.UserIdsFromCriticsFinder.GetIds(film.Critics.ToList());
-            if (userIds.Count < offset)
+            if (userIds.Count < start + offset)
             {
                 userIds.AddRange(this._idsFromLocalCriticsFinder.GetIds(film.LocalCritics?.EvaluateElements));
             }
 
-            if (userIds.Count < offset)
+            if (userIds.Count < start + offset)
             {
                 userIds.AddRange(this._idsFromRolesFinder.GetIds(film.Actors));
             }
