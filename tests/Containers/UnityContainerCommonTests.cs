@@ -17,7 +17,7 @@ namespace Common.Tests.Containers
     public class UnityContainerCommonTests
     {
         [Fact]
-        public void EveryRegistrationResolves()
+        public void EveryRegistrationBuildsItsType()
         {
             var container = UnityContainerCommon.GetContainer();
             var movie = new Cinema { Id = "5f1d7f5e8b3c4a2d9e6f7a8b", Name = "A movie" };
@@ -41,7 +41,11 @@ namespace Common.Tests.Containers
             {
                 try
                 {
-                    container.Resolve(registration.RegisteredType, registration.Name, overrides);
+                    var resolved = container.Resolve(registration.RegisteredType, registration.Name, overrides);
+                    if (resolved.GetType() != registration.MappedToType)
+                    {
+                        failures.Add($"{registration.RegisteredType.Name} '{registration.Name}' -> {registration.MappedToType.Name}: built {resolved.GetType().Name}");
+                    }
                 }
                 catch (Exception ex)
                 {
