@@ -36,7 +36,7 @@ namespace Common.Core.Images.Recorders
 
         public override string GetLocalPathFile()
         {
-            return $"{ConfigurationManager.AppSettings["images-local-location"]}\\Movies\\{_request.MovieId}\\Seances\\{_request.Date}\\{_request.Room}\\{_request.Format}\\{_request.Time}.png";
+            return $"{ConfigurationManager.AppSettings["images-local-location"]}/Movies/{_request.MovieId}/Seances/{_request.Date}/{_request.Room}/{_request.Format}/{_request.Time}.png";
         }
 
         public override string GetPublicPathFile()

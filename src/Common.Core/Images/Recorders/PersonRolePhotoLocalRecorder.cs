@@ -23,7 +23,7 @@ namespace Common.Core.Images.Recorders
 
         public override string GetLocalPathFile()
         {
-            return $"{ConfigurationManager.AppSettings["images-local-location"]}\\Persons\\{_person.Id}\\Movies\\{_movie.Id}\\Roles\\{_roleEntity.Id}{GetExtension()}";
+            return $"{ConfigurationManager.AppSettings["images-local-location"]}/Persons/{_person.Id}/Movies/{_movie.Id}/Roles/{_roleEntity.Id}{GetExtension()}";
         }
 
         public override string GetPublicPathFile()

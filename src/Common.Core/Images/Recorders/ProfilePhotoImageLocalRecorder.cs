@@ -22,7 +22,7 @@ namespace Common.Core.Images.Recorders
 
         public override string GetLocalPathFile()
         {
-            return $"{ConfigurationManager.AppSettings["images-local-location"]}\\Persons\\{_person.Id}\\Profiles\\{_person.Id}{GetExtension()}";
+            return $"{ConfigurationManager.AppSettings["images-local-location"]}/Persons/{_person.Id}/Profiles/{_person.Id}{GetExtension()}";
         }
 
         public override string GetPublicPathFile()
