@@ -47,7 +47,7 @@ namespace Common.Core.Activities.Builders
                 Logger.Error($@"user {user.Id} : user.Subscription or user.Subscription.Subscriptions cannot be null");
 
 
-            var activityDatas = contacts.Union(subscriptionsUsers).SelectMany(a => a.Activities).OrderByDescending(a => a.Date).Skip(start).Take(offset).ToList();
+            var activityDatas = contacts.Union(subscriptionsUsers).GroupBy(a => a.Id).Select(a => a.First()).SelectMany(a => a.Activities).OrderByDescending(a => a.Date).Skip(start).Take(offset).ToList();
             return GetLocalActivityDatas(activityDatas);
         }
     }
