@@ -26,7 +26,7 @@ namespace Common.Tests.Others
         {
             Assert.Equal("http://images.example/Awards/palme-or.png", Image(CollectionLoaderType.Award, FilesResources.Awards, " Festival de Cannes : Palme d'or "));
             Assert.Equal("http://images.example/Vods/netflix.png", Image(CollectionLoaderType.Vod, FilesResources.Vods, "NETFLIX"));
-            Assert.Equal("http://images.example/Categories/science-fiction.png", Image(CollectionLoaderType.Category, FilesResources.Categories, "Science Fiction"));
+            Assert.Equal("http://images.example/Categories/special-effects.png", Image(CollectionLoaderType.Category, FilesResources.Categories, "SpecialEffects"));
             Assert.Equal("http://images.example/Awards/default.png", Image(CollectionLoaderType.Vod, FilesResources.Vods, "Unknown VOD"));
             Assert.Equal("http://images.example/Awards/default.png", Image(CollectionLoaderType.Category, FilesResources.Categories, "Western"));
             Assert.Throws<FileNotFoundException>(() => new AwardsCollectionLoader("/tmp/none/awards.json"));
