@@ -76,6 +76,17 @@ namespace Common.Tests.Users
         }
 
         [Fact]
+        public void OtherTagsLeaveOutAGivenTagStoredWithCapitals()
+        {
+            var questions = NewTagQuestions("Paris", "road movie");
+
+            var others = Resolve<ITagsProvider>().GetOtherTags(new List<string> { questions[0].Element }, 0, 100000).Select(a => a.Element).ToList();
+
+            Assert.DoesNotContain(questions[0].Element, others);
+            Assert.Contains(questions[1].Element, others);
+        }
+
+        [Fact]
         public void UserEntityTagsMarkTheTagsTheUserGaveADegree()
         {
             var questions = NewTagQuestions("liked", "unknown");

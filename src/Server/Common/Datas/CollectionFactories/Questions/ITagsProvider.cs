@@ -23,7 +23,7 @@ namespace Common.Providers.Tags
         public IEnumerable<QuestionOnTagMovies> GetOtherTags(List<string> tags, int start, int offset)
         {
             tags = tags.Select(a => a.ToLower()).ToList();
-            return Datas.MongoContext.Instance.QuestionTagMoviesCollectionFactory.GetCollectionQuery().Where(a => !tags.Contains(a.Element)).OrderBy(a => a.Position).Skip(start).Take(offset).ToList();
+            return Datas.MongoContext.Instance.QuestionTagMoviesCollectionFactory.GetCollectionQuery().Where(a => !tags.Contains(a.Element.ToLower())).OrderBy(a => a.Position).Skip(start).Take(offset).ToList();
         }
     }
 }
