@@ -121,6 +121,19 @@ namespace Common.Tests.Movies
         }
 
         [Fact]
+        public void EqualNoteFilterKeepsAMovieNotedExactlyTheNote()
+        {
+            var category = "Drama " + _key;
+            Movie(m => { m.Categories.Add(new CategoryBase { Name = category }); m.SpectatorNote = 3.4; });
+            var four = Movie(m => { m.Categories.Add(new CategoryBase { Name = category }); m.SpectatorNote = 4.0; });
+            Movie(m => { m.Categories.Add(new CategoryBase { Name = category }); m.SpectatorNote = 2.5; });
+
+            var list = new MoviesByFilterProvider().GetList(new List<string> { category }, null, DateTime.MinValue, DateTime.MinValue, null, new NoteArgumentEnity { Note = 4, Operator = NoteOperatorEnum.Equal }, MoviesSorterType.None);
+
+            Assert.Equal(new[] { four.Name }, list.Select(m => m.Name));
+        }
+
+        [Fact]
         public void CompleteMovieGivesEachAwardOnceWithItsImageTheMostPertinentFirst()
         {
             var movie = Movie(m =>

@@ -37,7 +37,7 @@ namespace Common.Providers.Movies
                                             (!tags.Any() || a.Tags != null && a.Tags.Any(b => tags.Any(c => b.ToLower() == c.ToLower()))) &&
                                             ((startDate == DateTime.MinValue && endDate == DateTime.MinValue) || (a.ReleaseDate >= startDate && a.ReleaseDate <= endDate)) &&
                                             (noteEntity == null ||
-                                             (noteEntity.Operator == NoteOperatorEnum.Equal && a.SpectatorNote > noteEntity.Note && a.SpectatorNote < Math.Truncate(noteEntity.Note + 1)) ||
+                                             (noteEntity.Operator == NoteOperatorEnum.Equal && a.SpectatorNote >= noteEntity.Note && a.SpectatorNote < Math.Truncate(noteEntity.Note + 1)) ||
                                              (noteEntity.Operator == NoteOperatorEnum.GreatThan && a.SpectatorNote > noteEntity.Note) ||
                                              (noteEntity.Operator == NoteOperatorEnum.LessThan && a.SpectatorNote < noteEntity.Note)) &&
                                             (!participants.Any() ||
