@@ -88,6 +88,19 @@ namespace Common.Tests.Movies
         }
 
         [Fact]
+        public void NotInterestedStatusIsRemovedFromTheStoredUser()
+        {
+            var user = TestData.NewUser();
+            var movie = TestData.NewMovie();
+            _container.Resolve<IMovieLikedUpdater>(new ParameterOverride("user", user)).Update(ElementFilmType.NotInterested.ToString(), movie);
+
+            _container.Resolve<IMovieLikedUpdater>(new ParameterOverride("user", TestData.Reload(user)))
+                .Remove(ElementFilmType.NotInterested.ToString(), movie);
+
+            Assert.Empty(UserMovie(user, movie).StatusHistoricalItems);
+        }
+
+        [Fact]
         public void ReminderPutsTheMovieToWatchAndRemindsIt()
         {
             var user = TestData.NewUser();

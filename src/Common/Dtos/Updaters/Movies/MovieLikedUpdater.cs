@@ -63,6 +63,7 @@ namespace Common.Updaters.Movies
                 return;
             MovieLiked = _user.Movies.Elements.SingleOrDefault(a => a.Movie.Link == movie.GetLink());
             MovieLiked?.StatusHistoricalItems.RemoveAll(a => a.Pattern == pattern);
+            _userUpdater.UpdateUser(_user);
             UnityContainerCommon.GetContainer()
                 .Resolve<IAddMovieActivityUpdater>(pattern, new ParameterOverride("user", _user)).RemoveMovieActivity(movie.Id);
         }
