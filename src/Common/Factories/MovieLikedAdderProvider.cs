@@ -9,7 +9,6 @@ using Unity;
 
 namespace Common.Factories
 {
-    /// <summary>Gives the element of the user's movies for a movie, adding it to the user's movies when it is not there yet.</summary>
     public class MovieLikedAdderProvider : IMovieLikedAdderProvider
     {
         private readonly IUnityContainer _container;

@@ -9,7 +9,6 @@ using Unity;
 
 namespace Common.Factories
 {
-    /// <summary>Gives the element of the user's series for a series, adding it to the user's series when it is not there yet.</summary>
     public class SeriesLikedAdderProvider : ISeriesLikedAdderProvider
     {
         private readonly IUnityContainer _container;

@@ -11,7 +11,6 @@ using Unity;
 
 namespace Common.Notes
 {
-    /// <summary>The note that a user gave to the role of an actor of a movie.</summary>
     public class MovieActorNoter : MovieElementNoter
     {
         private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
@@ -21,7 +20,6 @@ namespace Common.Notes
         {
         }
 
-        /// <param name="args">the link of the actor</param>
         public override ElementBaseLiked Note(Guid? elementId, int degree, string pattern, params object[] args)
         {
             var actorLink = args != null && args.Length > 0 ? args[0] as string : null;

@@ -10,7 +10,6 @@ using Unity;
 
 namespace Common.Notes
 {
-    /// <summary>The note that a user gave to a category (<see cref="EvaluateElementType"/>) of a movie.</summary>
     public class MovieCategoryNoter : MovieElementNoter
     {
         public MovieCategoryNoter(string noter, string movieId)
@@ -18,7 +17,6 @@ namespace Common.Notes
         {
         }
 
-        /// <param name="args">the <see cref="EvaluateElementType"/> of the category (or its name), used when the note is new</param>
         public override ElementBaseLiked Note(Guid? elementId, int degree, string pattern, params object[] args)
         {
             var noter = GetNoter();

@@ -12,10 +12,6 @@ using Unity;
 
 namespace Common.Notes
 {
-    /// <summary>
-    /// The note that a user (the noter) gave to an element of a movie, and what the users do on it. Each change is pushed
-    /// on the note kept in the noter's movies and on the note kept by the movie, then recorded in the activities.
-    /// </summary>
     public abstract class MovieElementNoter : Noter, IMovieElementNoter
     {
         private readonly string _noter;
@@ -154,16 +150,12 @@ namespace Common.Notes
             RemoveReactionActivity(commentator, commentId);
         }
 
-        /// <summary>The note of the noter's movies with the id <paramref name="elementId"/>, or null.</summary>
         protected abstract ElementBaseLiked FindElement(UserConversations noter, Cinema movie, Guid elementId);
 
-        /// <summary>The note of the movie with the id <paramref name="elementId"/>, or null.</summary>
         protected abstract EvaluatedItem FindEvaluatedItem(Cinema movie, Guid elementId);
 
-        /// <summary>Pushes the changes of <paramref name="element"/> on the noter's movies.</summary>
         protected abstract IEntityNoteActionor CreateUserPusher(UserConversations noter, ElementBaseLiked element, Cinema movie);
 
-        /// <summary>Pushes the changes of <paramref name="element"/> on the movie.</summary>
         protected abstract IEntityNoteActionor CreateMoviePusher(UserConversations noter, ElementBaseLiked element, Cinema movie);
 
         protected abstract void AddNoteActivity(UserConversations noter, Cinema movie, Guid elementId);

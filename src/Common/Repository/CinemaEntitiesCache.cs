@@ -5,7 +5,6 @@ using Common.SharedObject.Cinemas;
 
 namespace Common.Repository
 {
-    /// <summary>The stored movies, read once from the database and kept up to date by UpdateItem.</summary>
     public class CinemaEntitiesCache : List<Cinema>
     {
         private static readonly Lazy<CinemaEntitiesCache> Cache =

@@ -6,7 +6,6 @@ using Common.SharedObject.PersonBases;
 
 namespace Common.Repository
 {
-    /// <summary>The stored persons, read once from the database.</summary>
     public class PersonBaseEntitiesCache : List<PersonBase>
     {
         private static readonly Lazy<PersonBaseEntitiesCache> Cache =

@@ -3,7 +3,6 @@ using System.IO;
 
 namespace Common.Resources
 {
-    /// <summary>The data files that ship with the library, beside its assembly.</summary>
     public static class FilesResources
     {
         public static string Awards => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "awards.json");

@@ -2,7 +2,6 @@ using System.Configuration;
 
 namespace Common.Resources
 {
-    /// <summary>The public locations of the shipped images, under the images-public-location setting.</summary>
     public static class ImagesResources
     {
         private static string Location => ConfigurationManager.AppSettings["images-public-location"];

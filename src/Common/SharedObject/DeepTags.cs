@@ -4,7 +4,6 @@ using MongoDB.Bson.Serialization.Attributes;
 
 namespace Common.SharedObject
 {
-    /// <summary>A tag found in the texts about a movie, with the number of times it was found.</summary>
     [Serializable]
     [DataContract]
     [BsonIgnoreExtraElements]

@@ -4,9 +4,6 @@ using Common.SharedObject.Conversations;
 
 namespace Common.SharedObject
 {
-    /// <summary>
-    /// A category or a tag liked by a user, with the degree of the liking.
-    /// </summary>
     [Serializable, DataContract]
     public class ElementLiked : IElementLiked
     {

@@ -4,7 +4,6 @@ using Common.SharedObject.Cinemas;
 
 namespace Common.SharedObject
 {
-	/// <summary>Finds, by its id, a note that a user gave to a category or to a role of a movie, as the movie holds it.</summary>
 	public class EvaluateItemFinder : IEvaluateItemFinder
 	{
 		private readonly Cinema _movie;

@@ -8,7 +8,6 @@ namespace Common.SharedObject
 	[DataContract]
 	public class MovieWithUserGlobalNote : Cinema
 	{
-		/// <summary>The mean of the notes that a user gave to the movie.</summary>
 		[DataMember]
 		public double GlobalNote { get; set; }
 	}

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 
 namespace Common.SharedObject
 {
-    /// <summary>A filter on the spectator note of the movies: the note and how to compare with it.</summary>
     [Serializable]
     [DataContract]
     public class NoteArgumentEnity

@@ -13,7 +13,6 @@ using MongoDB.Driver;
 
 namespace Common.Datas
 {
-    /// <summary>The collections of the database that the mongo-connection-string and mongo-database settings name.</summary>
     public class MongoContext
     {
         private static readonly Lazy<MongoContext> Context = new Lazy<MongoContext>(() => new MongoContext());

@@ -9,7 +9,6 @@ using Unity;
 
 namespace Common.Notes.Patterns
 {
-    /// <summary>The element of the user's movies list for the movie, or null when the movie is not in it.</summary>
     public class MovieLikedByUserIdFinder : IMovieLikedByUserIdFinder
     {
         private readonly ILogger _logger;

@@ -5,7 +5,6 @@ using Evrifen.Service.Utilities;
 
 namespace Common.Notes.Patterns
 {
-    /// <summary>Gives the movie of the user's list its new pattern and degree, and keeps the pattern in its history.</summary>
     public class MovieLikedPatternBuilder : IMovieLikedPatternBuilder
     {
         public void Update(MovieLiked movie, string pattern, int degree)

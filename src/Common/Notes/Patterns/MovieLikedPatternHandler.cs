@@ -11,9 +11,6 @@ using Unity;
 
 namespace Common.Notes.Patterns
 {
-    /// <summary>
-    /// Gives a pattern and a degree to a movie of the user's list, adding the movie to his list when it is not in it yet.
-    /// </summary>
     public class MovieLikedPatternHandler : IMovieLikedPatternHandler
     {
         private readonly ILogger _logger;

@@ -34,12 +34,10 @@ namespace Common.SharedObject.Cinemas
 		[DataMember]
 		public List<DateTime> ProjectingDays { get; set; }
 
-		/// <summary>The pertinence given by the last search that returned this movie.</summary>
 		[DataMember]
 		[BsonIgnore]
 		public int SearchPertinence { get; set; }
 
-		/// <summary>A new, not yet evaluated role for each actor of the movie (one per actor link), holding the actor's identity only.</summary>
 		public List<RoleLiked> GetRoles()
 		{
 			if (!HasActors())

@@ -7,10 +7,6 @@ namespace Common.SharedObject.ExternalNotes
 {
     public static class ExternalNoteClassifier
     {
-        /// <summary>
-        /// The notes that have a source and a positive value, one per source (the best one),
-        /// from the best note to the worst.
-        /// </summary>
         public static List<ExternalNote> GetExternalNotesClassified(IEnumerable<ExternalNote> notes)
         {
             if (notes == null)

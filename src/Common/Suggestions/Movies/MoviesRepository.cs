@@ -43,7 +43,6 @@ namespace Common.Suggestions.Movies
             return new MoviesRepository(Items.Where(a => predicat(a.Link)));
         }
 
-        /// <summary>Each tag of the movies with the number of movies that carry it.</summary>
         public Dictionary<string, int> GetTagsGroupedByMovies()
         {
             return Items
@@ -52,7 +51,6 @@ namespace Common.Suggestions.Movies
                 .ToDictionary(a => a.Key, a => a.Count(), StringComparer.CurrentCultureIgnoreCase);
         }
 
-        /// <summary>The movies where at least one of the actors plays, those with the most of them first.</summary>
         public IMoviesRepository GetFavoritesMoviesByActors(IEnumerable<IActorLiked> actors)
         {
             var links = (actors ?? Enumerable.Empty<IActorLiked>())

@@ -6,11 +6,6 @@ using Common.SharedObject.Conversations;
 
 namespace Common.Suggestions.Movies
 {
-    /// <summary>
-    /// Picks, among the input movies, those to suggest to the user: first the movies carrying the categories and
-    /// tags he likes the most, then those where his favorites actors play. Movies already in his list and movies
-    /// carrying a category or a tag he dislikes are left out.
-    /// </summary>
     public class MoviesToSuggestHandler : IMoviesToSuggestHandler
     {
         private static readonly List<int> LikedDegrees = new List<int> { 4, 3, 2, 1 };
@@ -66,10 +61,6 @@ namespace Common.Suggestions.Movies
             }
         }
 
-        /// <summary>
-        /// The movies carrying a category or a tag the user likes, from the most liked degree to the least;
-        /// within a degree, the movies carrying the most of them first.
-        /// </summary>
         private IMoviesRepository CompileByTags(IMoviesRepository candidates)
         {
             var user = _request.User;

@@ -10,7 +10,6 @@ using Unity;
 
 namespace Common.Updaters.Users
 {
-    /// <summary>A user follows a movie: the movie's id goes in the subscriptions of the user's movies subscribtions.</summary>
     public class MoviesSubscribtionsManager : ISubscribtionsManager
     {
         private readonly IUnityContainer _container;

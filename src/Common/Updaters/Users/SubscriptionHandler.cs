@@ -5,7 +5,6 @@ using Evrifen.Service.Utilities;
 
 namespace Common.Updaters.Users
 {
-    /// <summary>Adds and removes ids in the subscribers and the subscriptions of one <see cref="SubscribtionItems"/>, each id once.</summary>
     public class SubscriptionHandler : ISubscriptionHandler
     {
         private readonly SubscribtionItems _items;

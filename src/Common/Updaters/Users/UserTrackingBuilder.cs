@@ -57,7 +57,6 @@ namespace Common.Updaters.Users
             Track(userid, tracking => tracking.TagsInvestNeverToAsk = true);
         }
 
-        /// <summary>Applies the change to the user's tracking, created on first use, and saves it.</summary>
         private void Track(string userid, Action<UserTracking> change)
         {
             if (userid.IsNullOrEmpty())

@@ -9,7 +9,6 @@ using Unity;
 
 namespace Common.Updaters.Users
 {
-    /// <summary>A user follows another user: the followed user goes in the subscriber's subscriptions, the subscriber in the followed user's subscribers.</summary>
     public class UsersSubscribtionsManager : ISubscribtionsManager
     {
         private readonly IUnityContainer _container;

@@ -5,7 +5,6 @@ namespace Evrifen.Service.Utilities
 {
     public static class FtpTools
     {
-        /// <summary>Creates the directory of the ftp url and each of its parents that does not exist yet.</summary>
         public static void MakeFtpDir(string directoryUrl, string user, string password)
         {
             var uri = new Uri(directoryUrl);

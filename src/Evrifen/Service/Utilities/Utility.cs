@@ -24,7 +24,6 @@ namespace Evrifen.Service.Utilities
             return ObjectId.TryParse(value, out _);
         }
 
-        /// <summary>Copies every readable property of the source that the target also has and can write.</summary>
         public static void TransfertProperties(this object source, object target)
         {
             foreach (var property in source.GetType().GetProperties().Where(a => a.CanRead))

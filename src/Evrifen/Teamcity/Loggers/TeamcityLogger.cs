@@ -9,7 +9,6 @@ namespace Evrifen.Teamcity.Loggers
         void Error(string message);
     }
 
-    /// <summary>Writes the providers' messages through the NLog logger it is given.</summary>
     public class TeamcityLogger : IProviderLogger
     {
         private readonly ILogger _logger;

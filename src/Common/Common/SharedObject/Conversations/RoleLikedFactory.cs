@@ -10,7 +10,6 @@ namespace Common.SharedObject.Conversations
             return new RoleLiked { Id = Guid.NewGuid(), Date = DateTime.Now };
         }
 
-        /// <summary>A role on <paramref name="actor"/>, holding the actor's identity only.</summary>
         public RoleLiked Create(ActorBase actor)
         {
             if (actor == null)

@@ -6,10 +6,6 @@ using Common.SharedObject.Conversations;
 
 namespace Common.Suggestions.Movies.FavoritesActors
 {
-    /// <summary>
-    /// The actors whose roles the user liked in the given movies, each with the movies where he liked them,
-    /// the actors liked in the most movies first.
-    /// </summary>
     public class FavoritesActorsBuider : IFavoritesActorsBuider
     {
         public IEnumerable<IActorWithMovieLiked> GetActors(IEnumerable<IMovieLinkable> movies)

@@ -12,7 +12,6 @@ namespace Common.Datas.CollectionFactories.Cinemas
         {
         }
 
-        /// <summary>The links of the movies projected as the type says; -1 as start or offset takes them all.</summary>
         public IEnumerable<string> GetLinkMovies(MovieProjectedType type, int start, int offset)
         {
             var links = GetCollectionQuery().Where(a => a.Type == type).Select(a => a.Link).ToList();

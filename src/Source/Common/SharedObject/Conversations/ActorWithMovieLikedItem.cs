@@ -3,9 +3,6 @@ using System.Runtime.Serialization;
 
 namespace Common.SharedObject.Conversations
 {
-    /// <summary>
-    /// A movie where the user liked an actor's role.
-    /// </summary>
     [Serializable, DataContract]
     public class ActorWithMovieLikedItem
     {
@@ -18,9 +15,6 @@ namespace Common.SharedObject.Conversations
         [DataMember]
         public string MovieName { get; set; }
 
-        /// <summary>
-        /// Pattern of the role liked.
-        /// </summary>
         [DataMember]
         public string Pattern { get; set; }
     }

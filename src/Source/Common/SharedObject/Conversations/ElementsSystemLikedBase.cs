@@ -5,15 +5,9 @@ using System.Runtime.Serialization;
 
 namespace Common.SharedObject.Conversations
 {
-    /// <summary>
-    /// Degree queries over a user's liked elements (categories, tags ...).
-    /// </summary>
     [Serializable, DataContract]
     public abstract class ElementsSystemLikedBase : IElementsSystemLiked
     {
-        /// <summary>
-        /// The elements the degree queries look at; none unless the system holds <see cref="IElementLiked"/> elements.
-        /// </summary>
         protected virtual IEnumerable<IElementLiked> GetLikedElements()
         {
             return Enumerable.Empty<IElementLiked>();

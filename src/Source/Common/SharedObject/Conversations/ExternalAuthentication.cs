@@ -6,9 +6,6 @@ namespace Common.SharedObject.Conversations
     [Serializable, DataContract]
     public class ExternalAuthentication
     {
-        /// <summary>
-        /// Identifier of the user at the external provider.
-        /// </summary>
         [DataMember]
         public string Id { get; set; }
 

@@ -51,7 +51,6 @@ namespace Common.SharedObject.Conversations
             return Roles ?? new List<RoleLiked>();
         }
 
-        /// <summary>True when the user has given at least one note (general or by category) to the movie.</summary>
         public bool HasLocalNote()
         {
             return LocalCritics?.Elements != null && LocalCritics.Elements.Any();

@@ -98,9 +98,6 @@ namespace Common.SharedObject.Conversations
             return HasMovies() ? Movies.Elements.Last().GetLink() : null;
         }
 
-        /// <summary>
-        /// A movie is already suggested once it is present in the user's movies, whatever its pattern.
-        /// </summary>
         public bool AreadySuggested(string link)
         {
             return HasMovies() && Movies.Elements.Any(a => a != null && a.GetLink() == link);
@@ -140,17 +137,11 @@ namespace Common.SharedObject.Conversations
             return Movies.Elements.Where(a => a != null).Cast<IMovieLinkable>().ToList();
         }
 
-        /// <summary>
-        /// Actors whose roles the user liked in his favorite movies, with the movies where they were liked.
-        /// </summary>
         public IEnumerable<IActorLiked> GetFavoritesActors()
         {
             return new FavoritesActorsBuider().GetActors(GetMovies(ElementFilmType.AlreadySeenAndMyFavorite));
         }
 
-        /// <summary>
-        /// Names of the categories and tags the user likes, the most liked first.
-        /// </summary>
         public List<string> GetTagsNames(int limit = -1)
         {
             var elements = new List<ElementLiked>();

@@ -15,9 +15,6 @@ namespace Common.SharedObject.Conversations
         [DataMember]
         public UserMovieToRemindSetterType Type { get; set; }
 
-        /// <summary>
-        /// When the user wants to be reminded.
-        /// </summary>
         [DataMember]
         public DateTime Date { get; set; }
 

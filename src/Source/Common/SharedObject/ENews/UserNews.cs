@@ -6,7 +6,6 @@ using Common.Suggestions.Movies.FavoritesActors;
 
 namespace Common.SharedObject.ENews
 {
-    /// <summary>A news as shown to a user, with the user's favorite movies and actors it mentions.</summary>
     [Serializable]
     [DataContract]
     public class UserNews : News
@@ -37,7 +36,6 @@ namespace Common.SharedObject.ENews
             Likes = news.Likes;
         }
 
-        /// <summary>The ids of the mentioned movies that the user has seen and likes.</summary>
         [DataMember]
         public List<string> FavoritesMovies { get; set; }
 

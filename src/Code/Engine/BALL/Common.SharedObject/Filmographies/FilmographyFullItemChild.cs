@@ -6,7 +6,6 @@ using MongoDB.Bson.Serialization.Attributes;
 
 namespace Common.SharedObject.Filmographies
 {
-    /// <summary>A filmography entry completed with the movie it refers to and the role the person plays in it.</summary>
     [Serializable]
     [DataContract]
     [BsonIgnoreExtraElements]
@@ -33,7 +32,6 @@ namespace Common.SharedObject.Filmographies
         [DataMember]
         public RoleEntity RoleEntity { get; set; }
 
-        /// <summary>The index of the person in the movie's cast, -1 when not an actor of it.</summary>
         [DataMember]
         public int RolePosition { get; set; }
     }

@@ -15,7 +15,6 @@ namespace Common.SharedObject.PersonBases
         {
         }
 
-        /// <summary>Keeps only the identity of the given person (id, name, link and photo).</summary>
         public ActorBase(PersonBase person)
         {
             if (person == null)

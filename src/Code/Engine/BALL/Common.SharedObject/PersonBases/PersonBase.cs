@@ -37,7 +37,6 @@ namespace Common.SharedObject.PersonBases
         [DataMember]
         public string Photo { get; set; }
 
-        /// <summary>The pertinence given by the last search that returned this person.</summary>
         [DataMember]
         [BsonIgnore]
         public int SearchPertinence { get; set; }

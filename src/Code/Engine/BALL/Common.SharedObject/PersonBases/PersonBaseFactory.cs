@@ -5,7 +5,6 @@ namespace Common.SharedObject.PersonBases
 {
     public class PersonBaseFactory : IPersonBaseFactory
     {
-        /// <summary>The identity of the person only (id, name, link and photo), without awards nor filmography.</summary>
         public PersonBase Create(Person person)
         {
             if (person == null)

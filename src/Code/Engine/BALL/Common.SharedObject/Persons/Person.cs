@@ -27,11 +27,9 @@ namespace Common.SharedObject.Persons
         [DataMember]
         public List<FilmographyItem> Filmography { get; set; }
 
-        /// <summary>True while the profile photo still has to be copied into the movies, series and users that show this person.</summary>
         [DataMember]
         public bool ToPropagePhoto { get; set; }
 
-        /// <summary>The weight of the person's awards plus the number of works in the filmography.</summary>
         public int GetPertinence()
         {
             var awards = Awards?.Where(a => a != null).Sum(a => a.GetPertinence()) ?? 0;

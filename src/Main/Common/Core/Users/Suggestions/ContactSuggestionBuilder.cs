@@ -11,10 +11,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions
 {
-    /// <summary>
-    /// Users to suggest as contacts: first those who like the user's categories, tags or movies, then the other active users;
-    /// never the user himself, his contacts nor the users he follows.
-    /// </summary>
     public class ContactSuggestionBuilder : IContactSuggestionBuilder
     {
         private readonly IUserProvider _userProvider;

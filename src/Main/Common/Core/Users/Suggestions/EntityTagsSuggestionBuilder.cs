@@ -14,7 +14,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions
 {
-    /// <summary>The tag questions the user has not answered yet, in their position order.</summary>
     public class EntityTagsSuggestionBuilder : IEntityTagsSuggestionBuilder
     {
         private readonly ILogger _logger;

@@ -8,7 +8,6 @@ using MoreLinq;
 
 namespace Common.Core.Users.Tags
 {
-    /// <summary>The sample movies of a tag, once each, kept to what shows them: id, name, link, poster and release date.</summary>
     public class TagSamplesFormator : ITagSamplesFormator
     {
         public List<Cinema> GetList(ICollection<Cinema> input)

@@ -13,7 +13,6 @@ using Unity;
 
 namespace Common.Core.Users.Tags
 {
-    /// <summary>The tag questions, each with the user's answer: selected when the user gave the tag a degree.</summary>
     public class UserEntityTagsBuilder : IUserEntityTagsBuilder
     {
         private readonly ILogger _logger;

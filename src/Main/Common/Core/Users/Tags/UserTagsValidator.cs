@@ -6,7 +6,6 @@ using NLog;
 
 namespace Common.Core.Users.Tags
 {
-    /// <summary>A user's tags are valid once he likes at least one tag (a tag with a positive degree).</summary>
     public class UserTagsValidator : IUserTagsValidator
     {
         private readonly ILogger _logger;

@@ -6,7 +6,6 @@ using MongoDB.Bson.Serialization.Attributes;
 
 namespace Common.Datas.CollectionFactories.Users
 {
-    /// <summary>A user's answers to the prompts: inviting contacts, the categories and tags investigations.</summary>
     [Serializable]
     [DataContract]
     [BsonIgnoreExtraElements]
@@ -26,11 +25,9 @@ namespace Common.Datas.CollectionFactories.Users
         [DataMember]
         public string UserId { get; set; }
 
-        /// <summary>When the invite-contacts prompt was shown.</summary>
         [DataMember]
         public List<DateTime> InviteContactsDisplayedDates { get; set; }
 
-        /// <summary>When the user closed the invite-contacts prompt.</summary>
         [DataMember]
         public List<DateTime> InviteContactsClosingDates { get; set; }
 

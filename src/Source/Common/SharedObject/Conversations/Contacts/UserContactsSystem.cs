@@ -16,9 +16,6 @@ namespace Common.SharedObject.Conversations.Contacts
             NotifiedMovies = new List<UserPropagatedItem>();
         }
 
-        /// <summary>
-        /// Ids of the user's contacts.
-        /// </summary>
         [DataMember]
         public List<string> Users { get; set; }
 

@@ -6,9 +6,6 @@ namespace Common.SharedObject.Conversations.Contacts
     [Serializable, DataContract]
     public class UserInvitedItem
     {
-        /// <summary>
-        /// Email or phone number of the invited person.
-        /// </summary>
         [DataMember]
         public string UserIdentifier { get; set; }
 

@@ -6,9 +6,6 @@ namespace Common.SharedObject.Conversations.Contacts
     [Serializable, DataContract]
     public class UserPropagatedItem
     {
-        /// <summary>
-        /// The contact the movie was exchanged with.
-        /// </summary>
         [DataMember]
         public string UserId { get; set; }
 

@@ -13,15 +13,9 @@ namespace Common.SharedObject.Conversations.Subscribtions
             Subscriptions = new List<string>();
         }
 
-        /// <summary>
-        /// Ids of those who follow the owner.
-        /// </summary>
         [DataMember]
         public List<string> Subscribers { get; set; }
 
-        /// <summary>
-        /// Ids of those the owner follows.
-        /// </summary>
         [DataMember]
         public List<string> Subscriptions { get; set; }
     }

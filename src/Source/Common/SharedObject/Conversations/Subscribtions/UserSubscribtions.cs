@@ -15,9 +15,6 @@ namespace Common.SharedObject.Conversations.Subscribtions
         [DataMember]
         public SubscribtionItems Users { get; set; }
 
-        /// <summary>
-        /// Ids of the movies the owner follows, in <see cref="SubscribtionItems.Subscriptions"/>.
-        /// </summary>
         [DataMember]
         public SubscribtionItems Movies { get; set; }
     }

@@ -6,7 +6,6 @@ using MongoDB.Bson.Serialization.Attributes;
 
 namespace Common.Datas.CollectionFactories._Series
 {
-    /// <summary>A ranking of series: the ids of the series in rank order.</summary>
     [Serializable]
     [DataContract]
     [BsonIgnoreExtraElements]

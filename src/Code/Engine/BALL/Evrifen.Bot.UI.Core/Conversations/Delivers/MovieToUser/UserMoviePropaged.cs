@@ -4,9 +4,6 @@ using Common.SharedObject;
 
 namespace Evrifen.Bot.UI.Core.Conversations.Delivers.MovieToUser
 {
-    /// <summary>
-    /// A movie shared with or notified to another user.
-    /// </summary>
     [Serializable, DataContract]
     public class UserMoviePropaged : IAddableToUserElements
     {

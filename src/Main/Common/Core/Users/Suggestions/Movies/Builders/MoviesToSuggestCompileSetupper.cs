@@ -9,9 +9,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {
-    /// <summary>
-    /// Marks the movies to suggest to the user as to compile again: the next suggestion request compiles them.
-    /// </summary>
     public class MoviesToSuggestCompileSetupper : IMoviesToSuggestCompileSetupper
     {
         private readonly IUserProvider _userProvider;

@@ -6,7 +6,6 @@ using Evrifen.Service.Utilities;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {
-    /// <summary>The movie's categories and tags the user's tags leave out.</summary>
     public class NoUserTagsBuilder : INoUserTagsBuilder
     {
         public List<string> GetUserTags(List<string> userTags, Cinema movie)

@@ -9,7 +9,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {
-    /// <summary>Gives each person the profile photo of the stored person with the same link, when that one has a photo.</summary>
     public class PersonsPhotoFixer : IPersonsPhotoFixer
     {
         private readonly IPersonsProvider _personsProvider;

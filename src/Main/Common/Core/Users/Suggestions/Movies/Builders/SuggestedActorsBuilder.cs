@@ -9,9 +9,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {
-    /// <summary>
-    /// The actors of the movie whose roles the user liked in his favorite movies, with those movies.
-    /// </summary>
     public class SuggestedActorsBuilder : ISuggestedActorsBuilder
     {
         private readonly IFavoritesActorsBuider _favoritesActorsBuider;

@@ -10,7 +10,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {
-    /// <summary>The awards with the image of their ceremony.</summary>
     public class SuggestedAwardsProvider : ISuggestedAwardsProvider
     {
         private readonly ICollectionLoader _collectionLoader;

@@ -16,11 +16,6 @@ using Unity;
 
 namespace Common.Core.Users.Suggestions.Movies.Builders
 {
-    /// <summary>
-    /// The movies suggested to the user, the most pertinent for him first. The list is compiled from his liked
-    /// categories and tags, kept in his <see cref="MoviesToSuggest"/>, and compiled again when it is marked to compile
-    /// or when he changed his liked categories or tags since; the movies he has put in his list meanwhile are left out.
-    /// </summary>
     public class SuggestedUserMoviesBuilder : ISuggestedUserMoviesBuilder
     {
         private readonly IUserProvider _userProvider;

@@ -7,7 +7,6 @@ using Common.Suggestions.Movies.FavoritesActors;
 
 namespace Common.Core.Users.Suggestions.Movies.Models
 {
-	/// <summary>A movie suggested to a user, with what makes it relevant for him.</summary>
 	[DataContract]
 	public class SuggestedUserMovieModel
 	{
@@ -38,11 +37,9 @@ namespace Common.Core.Users.Suggestions.Movies.Models
 		[DataMember]
 		public List<string> Categories { get; set; }
 
-		/// <summary>The tags of the movie that the user likes.</summary>
 		[DataMember]
 		public List<string> UserTags { get; set; }
 
-		/// <summary>The other tags of the movie.</summary>
 		[DataMember]
 		public List<string> OthersTags { get; set; }
 
