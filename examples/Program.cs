@@ -13,11 +13,6 @@ using Unity;
 
 namespace Example
 {
-    /// <summary>
-    /// Stores a movie, creates two accounts, has the first like the movie and comment on it,
-    /// the second reply to that comment, and prints the first user's activity feed.
-    /// Usage: mono Example.exe ["movie name"] ["comment"]
-    /// </summary>
     public static class Program
     {
         public static void Main(string[] args)

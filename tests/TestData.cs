@@ -13,7 +13,6 @@ using Xunit;
 
 namespace Common.Tests
 {
-    /// <summary>Stores the data that the job tests start from, through the data layer, each with a name of its own.</summary>
     public static class TestData
     {
         public static string Key()
@@ -48,7 +47,6 @@ namespace Common.Tests
             return MongoContext.Instance.CinemaFactory.GetCinemaById(movie.Id);
         }
 
-        /// <summary>A series with one season holding one episode.</summary>
         public static Series NewSeries(string name = "Dark Waters")
         {
             var key = Key();

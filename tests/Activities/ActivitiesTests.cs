@@ -31,10 +31,6 @@ using T = Common.Core.Activities.Models.ActivityModelType;
 
 namespace Common.Tests.Activities
 {
-    /// <summary>
-    /// Ann does, through the jobs, every kind of action that records an activity: on her own movie, series and news, her own notes
-    /// and critics, and likes, comments and replies on the notes, critics and comments of Bob. Each action keeps its undoing.
-    /// </summary>
     public class Everything
     {
         private static readonly IUnityContainer C = UnityContainerCommon.GetContainer();
@@ -46,7 +42,6 @@ namespace Common.Tests.Activities
         public readonly PhotoWithPersons ActorPhoto = new PhotoWithPersons { Id = TestData.Key(), Image = "cast.jpg" };
         public Season Season => Series.Seasons[0];
         public Episode Episode => Season.Episodes[0];
-        /// <summary>The comment, note or critic each of Ann's activities is about, and Bob's one it answers.</summary>
         public readonly Dictionary<T, Guid> Item = new Dictionary<T, Guid>(), Parent = new Dictionary<T, Guid>();
         public readonly List<Action> Undo = new List<Action>();
         public List<ActivityResponse> Feed;
@@ -146,7 +141,6 @@ namespace Common.Tests.Activities
                 (comment, critic) => C.Resolve<IEpisodeCriticCommentHandler>().Remove(comment, s, se, e, critic));
         }
 
-        /// <summary>Ann writes a critic on the film and likes and comments one of Bob.</summary>
         private void CriticsOf(string film, Func<string, Guid?, EvaluatedItem> write, Action<Guid, string, bool> like, Func<Guid, Guid> comment, Action<Guid, Guid> removeComment)
         {
             T Kind(string name) => (T)Enum.Parse(typeof(T), name + film);
@@ -195,7 +189,6 @@ namespace Common.Tests.Activities
             return data;
         }
 
-        /// <summary>What the response of each kind of activity carries: the film, the users and the comment, note or critic.</summary>
         private void Check(T type, ActivityResponse r)
         {
             string ann = _d.Ann.Id, bob = _d.Bob.Id, m = _d.Movie.Id, s = _d.Series.Id, se = _d.Season.Id, e = _d.Episode.Id, photo = _d.ActorPhoto.Id;

@@ -220,7 +220,6 @@ namespace Common.Tests.Critics
             Assert.Empty(empty.ItemCritics);
         }
 
-        /// <summary>One film of a kind, with the job entry points of that kind.</summary>
         private class Target
         {
             private static IUnityContainer Container => UnityContainerCommon.GetContainer();

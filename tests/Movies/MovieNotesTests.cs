@@ -50,7 +50,6 @@ namespace Common.Tests.Movies
             return TestData.Reload(_noter).Movies.Elements.Single(a => a.GetLink() == _movie.Link);
         }
 
-        /// <summary>Likes, comments and replies on a note, then takes them back, checking both copies of the note and the activities.</summary>
         private void LikeCommentAndReply(IMovieElementNoter noter, Guid noteId, Func<ElementBaseLiked> userNote, Func<EvaluatedItem> movieNote,
             ActivityModelType like, ActivityModelType comment, ActivityModelType reaction, Action<ActivityData> checkReaction)
         {

@@ -47,7 +47,6 @@ namespace Common.Tests.Movies
             return Movie(a => { a.Categories.Add(new CategoryBase { Name = category }); a.Tags.AddRange(tags); });
         }
 
-        /// <summary>A user who loves the polar category, likes heists, barely likes capers and dislikes gore.</summary>
         private UserConversations Fan()
         {
             var user = TestData.NewUser();

@@ -7,7 +7,6 @@ using Xunit;
 
 namespace Common.Tests.Others
 {
-    /// <summary>Records images on the FTP server the ftp-host, ftp-user and ftp-password settings name (started by tests/run.sh).</summary>
     public class ImageRecordersTests
     {
         private static readonly byte[] Png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 };

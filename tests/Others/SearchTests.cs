@@ -14,7 +14,6 @@ namespace Common.Tests.Others
     {
         private readonly string _word = "zq" + TestData.Key().Substring(0, 10);
 
-        /// <summary>A movie and a person whose names hold the searched word as a word, inside a word, or without an image.</summary>
         private Data[] NewMovieAndPerson(string name, bool withImage)
         {
             var movie = TestData.NewMovie(name);

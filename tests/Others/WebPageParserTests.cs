@@ -10,7 +10,6 @@ namespace Common.Tests.Others
 {
     public class WebPageParserTests
     {
-        /// <summary>A parser as its callers write one: it loads its page in headless Chromium (Debian's chromium and chromedriver) and reads the parsed page.</summary>
         private class MoviesPageParser : WebPageParser
         {
             private readonly string _url;

@@ -18,7 +18,6 @@ namespace Common.Tests._Series
     {
         private static readonly IUnityContainer Container = UnityContainerCommon.GetContainer();
 
-        /// <summary>A series whose only episode has one actor, played by a stored person.</summary>
         private static SharedObject.ESeries.Series NewSeriesWithActor()
         {
             var person = TestData.NewPerson();

@@ -34,7 +34,6 @@ namespace Common.Tests.Users
             return user;
         }
 
-        /// <summary>Stores tag questions named after a common key, in the given order.</summary>
         private static List<QuestionOnTagMovies> NewTagQuestions(params string[] elements)
         {
             var key = TestData.Key();
