@@ -11,7 +11,12 @@ namespace Common.Updaters.Users
 
         public SubscriptionHandler(SubscribtionItems items)
         {
-            _items = items ?? throw new ArgumentNullException(nameof(items));
+            if (items == null)
+            {
+                throw new ArgumentNullException(nameof(items));
+            }
+
+            _items = items;
         }
 
         public void AddSubscriber(string contact)

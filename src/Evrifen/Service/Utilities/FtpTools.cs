@@ -19,8 +19,13 @@ namespace Evrifen.Service.Utilities
                 {
                     request.GetResponse().Close();
                 }
-                catch (WebException ex) when ((ex.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                catch (WebException ex)
                 {
+                    if ((ex.Response as FtpWebResponse)?.StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable)
+                    {
+                        throw;
+                    }
+
                     // the directory exists already
                 }
             }
