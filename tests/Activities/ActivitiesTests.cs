@@ -40,8 +40,17 @@ namespace Common.Tests.Activities
         public readonly News News = TestData.NewNews();
         public readonly Actor Actor;
         public readonly PhotoWithPersons ActorPhoto = new PhotoWithPersons { Id = TestData.Key(), Image = "cast.jpg" };
-        public Season Season => Series.Seasons[0];
-        public Episode Episode => Season.Episodes[0];
+
+        public Season Season
+        {
+            get { return Series.Seasons[0]; }
+        }
+
+        public Episode Episode
+        {
+            get { return Season.Episodes[0]; }
+        }
+
         public readonly Dictionary<T, Guid> Item = new Dictionary<T, Guid>(), Parent = new Dictionary<T, Guid>();
         public readonly List<Action> Undo = new List<Action>();
         public List<ActivityResponse> Feed;
@@ -170,7 +179,10 @@ namespace Common.Tests.Activities
             return Container.Resolve<IUserActivitiesBuilder>(UserActivitiesBuilderType.UserOnly.ToString(), Logger).GetActivityDatas(userId, start, offset);
         }
 
-        private static object[] Of(params object[] entities) => entities;
+        private static object[] Of(params object[] entities)
+        {
+            return entities;
+        }
 
         private static void Is<TResponse>(ActivityResponse response, Func<TResponse, object[]> entities, params object[] expected)
         {

@@ -222,14 +222,29 @@ namespace Common.Tests.Critics
 
         private class Target
         {
-            private static IUnityContainer Container => UnityContainerCommon.GetContainer();
-            private static ParameterOverride Logger => new ParameterOverride("logger", NLog.LogManager.GetLogger("tests"));
+            private static IUnityContainer Container
+            {
+                get { return UnityContainerCommon.GetContainer(); }
+            }
+
+            private static ParameterOverride Logger
+            {
+                get { return new ParameterOverride("logger", NLog.LogManager.GetLogger("tests")); }
+            }
 
             public string Kind;
             public Cinema Movie;
             public Series Series;
-            private string SeasonId => Series.Seasons[0].Id;
-            private string EpisodeId => Series.Seasons[0].Episodes[0].Id;
+
+            private string SeasonId
+            {
+                get { return Series.Seasons[0].Id; }
+            }
+
+            private string EpisodeId
+            {
+                get { return Series.Seasons[0].Episodes[0].Id; }
+            }
 
             public static Target New(string kind)
             {

@@ -10,7 +10,10 @@ namespace Common.Repository
         private static readonly Lazy<CinemaEntitiesCache> Cache =
             new Lazy<CinemaEntitiesCache>(() => new CinemaEntitiesCache(MongoContext.Instance.CinemaFactory.GetItems()));
 
-        public static CinemaEntitiesCache Instance => Cache.Value;
+        public static CinemaEntitiesCache Instance
+        {
+            get { return Cache.Value; }
+        }
 
         private CinemaEntitiesCache(IEnumerable<Cinema> movies) : base(movies)
         {

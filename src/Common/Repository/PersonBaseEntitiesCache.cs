@@ -11,7 +11,10 @@ namespace Common.Repository
         private static readonly Lazy<PersonBaseEntitiesCache> Cache =
             new Lazy<PersonBaseEntitiesCache>(() => new PersonBaseEntitiesCache(MongoContext.Instance.PersonFactory.GetItems()));
 
-        public static PersonBaseEntitiesCache Instance => Cache.Value;
+        public static PersonBaseEntitiesCache Instance
+        {
+            get { return Cache.Value; }
+        }
 
         private PersonBaseEntitiesCache(IEnumerable<PersonBase> persons) : base(persons)
         {

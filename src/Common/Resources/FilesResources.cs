@@ -5,10 +5,19 @@ namespace Common.Resources
 {
     public static class FilesResources
     {
-        public static string Awards => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "awards.json");
+        public static string Awards
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "awards.json"); }
+        }
 
-        public static string Vods => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "vods.json");
+        public static string Vods
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "vods.json"); }
+        }
 
-        public static string Categories => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "categories.json");
+        public static string Categories
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "categories.json"); }
+        }
     }
 }

@@ -15,7 +15,10 @@ namespace Common.Datas.CollectionFactories
             CollectionName = collectionName;
         }
 
-        protected IMongoCollection<T> Collection => Db.GetCollection<T>(CollectionName);
+        protected IMongoCollection<T> Collection
+        {
+            get { return Db.GetCollection<T>(CollectionName); }
+        }
 
         public IQueryable<T> GetCollectionQuery()
         {

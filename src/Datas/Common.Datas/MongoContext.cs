@@ -17,7 +17,10 @@ namespace Common.Datas
     {
         private static readonly Lazy<MongoContext> Context = new Lazy<MongoContext>(() => new MongoContext());
 
-        public static MongoContext Instance => Context.Value;
+        public static MongoContext Instance
+        {
+            get { return Context.Value; }
+        }
 
         private MongoContext()
         {

@@ -34,7 +34,10 @@ namespace Common.SharedObject.Conversations
         [DataMember]
         public List<FilmLikedStatusHistoricalItem> StatusHistoricalItems { get; set; }
 
-        IFilmBase IMovieLinkable.Movie => Movie;
+        IFilmBase IMovieLinkable.Movie
+        {
+            get { return Movie; }
+        }
 
         public string GetLink()
         {

@@ -13,6 +13,9 @@ namespace Common.SharedObject.Conversations
         public ActorBase Person { get; set; }
 
         [BsonIgnore]
-        public ActorBase Actor => Person;
+        public ActorBase Actor
+        {
+            get { return Person; }
+        }
     }
 }
