@@ -5,13 +5,15 @@ using Common.SharedObject.Cinemas;
 
 namespace Common.Repository
 {
-    /// <summary>The stored movies, read once from the database and kept up to date by UpdateItem.</summary>
     public class CinemaEntitiesCache : List<Cinema>
     {
         private static readonly Lazy<CinemaEntitiesCache> Cache =
             new Lazy<CinemaEntitiesCache>(() => new CinemaEntitiesCache(MongoContext.Instance.CinemaFactory.GetItems()));
 
-        public static CinemaEntitiesCache Instance => Cache.Value;
+        public static CinemaEntitiesCache Instance
+        {
+            get { return Cache.Value; }
+        }
 
         private CinemaEntitiesCache(IEnumerable<Cinema> movies) : base(movies)
         {

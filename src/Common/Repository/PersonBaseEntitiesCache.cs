@@ -6,13 +6,15 @@ using Common.SharedObject.PersonBases;
 
 namespace Common.Repository
 {
-    /// <summary>The stored persons, read once from the database.</summary>
     public class PersonBaseEntitiesCache : List<PersonBase>
     {
         private static readonly Lazy<PersonBaseEntitiesCache> Cache =
             new Lazy<PersonBaseEntitiesCache>(() => new PersonBaseEntitiesCache(MongoContext.Instance.PersonFactory.GetItems()));
 
-        public static PersonBaseEntitiesCache Instance => Cache.Value;
+        public static PersonBaseEntitiesCache Instance
+        {
+            get { return Cache.Value; }
+        }
 
         private PersonBaseEntitiesCache(IEnumerable<PersonBase> persons) : base(persons)
         {

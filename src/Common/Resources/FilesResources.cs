@@ -3,13 +3,21 @@ using System.IO;
 
 namespace Common.Resources
 {
-    /// <summary>The data files that ship with the library, beside its assembly.</summary>
     public static class FilesResources
     {
-        public static string Awards => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "awards.json");
+        public static string Awards
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "awards.json"); }
+        }
 
-        public static string Vods => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "vods.json");
+        public static string Vods
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "vods.json"); }
+        }
 
-        public static string Categories => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "categories.json");
+        public static string Categories
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "categories.json"); }
+        }
     }
 }

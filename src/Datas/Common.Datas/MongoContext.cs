@@ -13,12 +13,14 @@ using MongoDB.Driver;
 
 namespace Common.Datas
 {
-    /// <summary>The collections of the database that the mongo-connection-string and mongo-database settings name.</summary>
     public class MongoContext
     {
         private static readonly Lazy<MongoContext> Context = new Lazy<MongoContext>(() => new MongoContext());
 
-        public static MongoContext Instance => Context.Value;
+        public static MongoContext Instance
+        {
+            get { return Context.Value; }
+        }
 
         private MongoContext()
         {

@@ -5,14 +5,18 @@ using Evrifen.Service.Utilities;
 
 namespace Common.Updaters.Users
 {
-    /// <summary>Adds and removes ids in the subscribers and the subscriptions of one <see cref="SubscribtionItems"/>, each id once.</summary>
     public class SubscriptionHandler : ISubscriptionHandler
     {
         private readonly SubscribtionItems _items;
 
         public SubscriptionHandler(SubscribtionItems items)
         {
-            _items = items ?? throw new ArgumentNullException(nameof(items));
+            if (items == null)
+            {
+                throw new ArgumentNullException(nameof(items));
+            }
+
+            _items = items;
         }
 
         public void AddSubscriber(string contact)

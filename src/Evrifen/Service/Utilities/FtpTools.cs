@@ -5,7 +5,6 @@ namespace Evrifen.Service.Utilities
 {
     public static class FtpTools
     {
-        /// <summary>Creates the directory of the ftp url and each of its parents that does not exist yet.</summary>
         public static void MakeFtpDir(string directoryUrl, string user, string password)
         {
             var uri = new Uri(directoryUrl);
@@ -20,8 +19,13 @@ namespace Evrifen.Service.Utilities
                 {
                     request.GetResponse().Close();
                 }
-                catch (WebException ex) when ((ex.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                catch (WebException ex)
                 {
+                    if ((ex.Response as FtpWebResponse)?.StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable)
+                    {
+                        throw;
+                    }
+
                     // the directory exists already
                 }
             }

@@ -34,7 +34,10 @@ namespace Common.SharedObject.Conversations
         [DataMember]
         public List<FilmLikedStatusHistoricalItem> StatusHistoricalItems { get; set; }
 
-        IFilmBase IMovieLinkable.Movie => Movie;
+        IFilmBase IMovieLinkable.Movie
+        {
+            get { return Movie; }
+        }
 
         public string GetLink()
         {
@@ -51,7 +54,6 @@ namespace Common.SharedObject.Conversations
             return Roles ?? new List<RoleLiked>();
         }
 
-        /// <summary>True when the user has given at least one note (general or by category) to the movie.</summary>
         public bool HasLocalNote()
         {
             return LocalCritics?.Elements != null && LocalCritics.Elements.Any();
