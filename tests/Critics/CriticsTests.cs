@@ -201,6 +201,26 @@ namespace Common.Tests.Critics
         }
 
         [Fact]
+        public void MovieCriticsPagesOfOne_FollowTheFullList_WithTheAuthorsOfCategoryNotes()
+        {
+            var film = Target.New("Movie");
+            UserConversations lina = TestData.NewUser("Lina"), mei = TestData.NewUser("Mei"), tomas = TestData.NewUser("Tomas"), ravi = TestData.NewUser("Ravi");
+            film.Write(lina.Id, 4, "Great");
+            film.Write(mei.Id, 3, "Fine");
+            film.Write(tomas.Id, 2, null);
+            var movie = TestData.Reload(film.Movie);
+            var comedy = new EvaluatedElement { Type = EvaluateElementType.Comedy };
+            comedy.Items.Add(new EvaluatedItem { Id = Guid.NewGuid(), Noter = ravi.Id, Note = 4, Comment = "Very funny" });
+            movie.LocalCritics.EvaluateElements.Add(comedy);
+            UnityContainerCommon.GetContainer().Resolve<IMovieUpdater>().Update(movie);
+
+            var pages = Enumerable.Range(0, 4).Select(a => Assert.Single(film.List(a, 1)).CriticUser.Id);
+
+            Assert.Equal(new[] { lina.Id, mei.Id, ravi.Id, tomas.Id }, film.List(0, 10).Select(a => a.CriticUser.Id));
+            Assert.Equal(new[] { lina.Id, mei.Id, ravi.Id, tomas.Id }, pages);
+        }
+
+        [Fact]
         public void SummariseCritics_BucketsByUpperBound_CountsEachAuthorOnce_LeavesOutZeroNotes()
         {
             var film = Target.New("Series");

@@ -32,15 +32,8 @@ namespace Common.Core.Critics.Builders
             if (film == null) throw new ArgumentNullException(nameof(film));
 
             var userIds = this.UserIdsFromCriticsFinder.GetIds(film.Critics.ToList());
-            if (userIds.Count < start + offset)
-            {
-                userIds.AddRange(this._idsFromLocalCriticsFinder.GetIds(film.LocalCritics?.EvaluateElements));
-            }
-
-            if (userIds.Count < start + offset)
-            {
-                userIds.AddRange(this._idsFromRolesFinder.GetIds(film.Actors));
-            }
+            userIds.AddRange(this._idsFromLocalCriticsFinder.GetIds(film.LocalCritics?.EvaluateElements));
+            userIds.AddRange(this._idsFromRolesFinder.GetIds(film.Actors));
 
             var usersWithCritics = Container.Resolve<IUserProvider>().GetUsers(userIds.Select(a => a.Item1))
                 .Select(a => new { userData = a, hasCritic = (userIds.FirstOrDefault(b => b.Item1 == a.Id)?.Item2 ?? false) }).ToList();
