@@ -61,6 +61,26 @@ namespace Common.Tests._Series
         }
 
         [Fact]
+        public void NotingACategoryAfterLikingANoteOnIt_NotesTheUsersOwnCopy()
+        {
+            var owner = TestData.NewUser();
+            var liker = TestData.NewUser("Bob");
+            var series = TestData.NewSeries();
+            string seasonId = series.Seasons[0].Id, episodeId = series.Seasons[0].Episodes[0].Id;
+            var handler = Container.Resolve<IEpisodeCategoryHandler>();
+            var ownerNote = handler.Note(owner.Id, series.Id, seasonId, episodeId, null, 4, "light", EvaluateElementType.Comedy);
+            handler.Like(owner.Id, series.Id, seasonId, episodeId, ownerNote.Id.Value, liker.Id, true);
+
+            var note = handler.Note(liker.Id, series.Id, seasonId, episodeId, null, 2, "flat", EvaluateElementType.Comedy);
+            handler.AddDescription(liker.Id, series.Id, seasonId, episodeId, note.Id.Value, "Not my humour");
+
+            var copy = UsersCategory(liker, series);
+            Assert.Equal((note.Id, 2.0, "Not my humour"), (copy.Id, copy.Degree, copy.Comment));
+            var stored = StoredNote(series, note.Id.Value);
+            Assert.Equal((liker.Id, "Not my humour"), (stored.Noter, stored.Comment));
+        }
+
+        [Fact]
         public void EpisodeCategoryNoteIsCommentedRepliedThenBothRemoved()
         {
             var owner = TestData.NewUser();

@@ -84,7 +84,7 @@ namespace Common.Core._Series.Episodes.Notes
 
                 var userElementNote = noteElementId.HasValue
                     ? Container.Resolve<IEpisodeItemFinder>().Find(user,seriesId,seasonId,episodeId,noteElementId.Value)
-                    : Container.Resolve<IFilmItemLikedFactory>().Create(degree, pattern,type);
+                    : episodeLiked.LocalCritics?.Elements?.FirstOrDefault(a => a.Type == type) ?? Container.Resolve<IFilmItemLikedFactory>().Create(degree, pattern,type);
                
             
                 userElementNote.Degree = degree;
