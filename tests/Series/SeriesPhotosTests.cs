@@ -46,6 +46,21 @@ namespace Common.Tests._Series
         }
 
         [Fact]
+        public void AnImageInTheSeriesItsSeasonAndItsEpisode_IsOnePhoto()
+        {
+            var series = TestData.NewSeries();
+            var photo = NewPhoto();
+            series.Photos.Add(photo);
+            series.Seasons[0].Photos.Add(new PhotoWithPersons(photo));
+            series.Seasons[0].Episodes[0].Photos.Add(new PhotoWithPersons(photo));
+            Container.Resolve<ISeriesUpdater>().Update(series);
+            var stored = TestData.Reload(series);
+
+            Assert.Equal(new[] { photo.Image }, Container.Resolve<ISeriesAllPhotosProvider>().GetPhotos(stored).Select(a => a.Image));
+            Assert.Equal(new[] { photo.Image }, Container.Resolve<ISeasonAllPhotosProvider>().GetPhotos(stored.Seasons[0]).Select(a => a.Image));
+        }
+
+        [Fact]
         public void RandomPhotosAreAtMostTheCountAskedFromTheList()
         {
             var photos = new List<PhotoWithPersons> { NewPhoto(), NewPhoto(), NewPhoto(), NewPhoto() };

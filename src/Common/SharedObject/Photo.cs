@@ -63,6 +63,16 @@ namespace Common.SharedObject
 
 			return Image.Equals(other.Image);
 		}
+
+		public override bool Equals(object obj)
+		{
+			return Equals(obj as Photo);
+		}
+
+		public override int GetHashCode()
+		{
+			return Image?.GetHashCode() ?? 0;
+		}
 	}
 
 	[DataContract]
