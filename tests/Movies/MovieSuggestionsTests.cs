@@ -80,8 +80,8 @@ namespace Common.Tests.Movies
             user = TestData.Reload(user);
             _container.Resolve<IMovieLikedUpdater>(new ParameterOverride("user", user)).Update(ElementFilmType.AreadySeen.ToString(), heist);
             user.TagsLikedForMovies.Elements.Single(a => a.Name == _caper).Degree = 4;
-            user.TagsLikedForMovies.Elements.Single(a => a.Name == _caper).UpdatedDate = DateTime.Now;
             MongoContext.Instance.UserConversationFactory.UpdateUser(user);
+            _container.Resolve<IMoviesToSuggestCompileSetupper>().Setup(user.Id);
 
             Assert.Equal(new[] { caper.Name, older.Name }, builder.GetMovies(user.Id, 0, 10).Select(a => a.Name));
             Assert.Throws<UserNotExistException>(() => builder.GetMovies("nobody@mail.example", 0, 10));

@@ -18,8 +18,8 @@ namespace Common.Core.Users.Suggestions.Movies.Builders
 {
     /// <summary>
     /// The movies suggested to the user, the most pertinent for him first. The list is compiled from his liked
-    /// categories and tags, kept in his <see cref="MoviesToSuggest"/>, and compiled again when it is marked to compile
-    /// or when he changed his liked categories or tags since; the movies he has put in his list meanwhile are left out.
+    /// categories and tags, kept in his <see cref="MoviesToSuggest"/>, and compiled again when it is marked to compile;
+    /// the movies he has put in his list meanwhile are left out.
     /// </summary>
     public class SuggestedUserMoviesBuilder : ISuggestedUserMoviesBuilder
     {
@@ -53,7 +53,7 @@ namespace Common.Core.Users.Suggestions.Movies.Builders
             #endregion
 
             var moviesToSuggest = MongoContext.Instance.MoviesToSuggestFactory.GetByUserId(user.Id);
-            if (moviesToSuggest == null || moviesToSuggest.ToCompute() || HasChangedTastes(user, moviesToSuggest.CreationDate))
+            if (moviesToSuggest == null || moviesToSuggest.ToCompute())
                 moviesToSuggest = Compile(user, moviesToSuggest);
 
             var links = moviesToSuggest.Items
@@ -92,17 +92,6 @@ namespace Common.Core.Users.Suggestions.Movies.Builders
             moviesToSuggest.LockCompile();
             factory.Update(moviesToSuggest);
             return moviesToSuggest;
-        }
-
-        private static bool HasChangedTastes(UserConversations user, DateTime date)
-        {
-            var elements = new List<ElementLiked>();
-            if (user.CategoriesLikedForMovies?.Elements != null)
-                elements.AddRange(user.CategoriesLikedForMovies.Elements);
-            if (user.TagsLikedForMovies?.Elements != null)
-                elements.AddRange(user.TagsLikedForMovies.Elements);
-
-            return elements.Any(a => a != null && (a.Date > date || a.UpdatedDate > date));
         }
     }
 }
