@@ -18,7 +18,7 @@ namespace Common.Notes
         {
         }
 
-        /// <param name="args">the <see cref="EvaluateElementType"/> of the category (or its name), used when the note is new</param>
+        /// <param name="args">the <see cref="EvaluateElementType"/> of the category, used when the note is new</param>
         public override ElementBaseLiked Note(Guid? elementId, int degree, string pattern, params object[] args)
         {
             var noter = GetNoter();
@@ -115,11 +115,6 @@ namespace Common.Notes
         {
             var arg = args?.FirstOrDefault();
             if (arg is EvaluateElementType category)
-            {
-                return category;
-            }
-
-            if (arg is string name && Enum.TryParse(name, out category))
             {
                 return category;
             }
