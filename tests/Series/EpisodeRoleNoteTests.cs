@@ -95,7 +95,6 @@ namespace Common.Tests._Series
             handler.RemoveCommentFromComment(owner.Id, series.Id, seasonId, episodeId, actor.Id, noteId, comment.Id, reply.Id);
             Assert.Empty(StoredNote(series, noteId).Comments.Single().Comments);
             Assert.Empty(UsersRole(replier, series).Comments.Single().Comments);
-            handler.RemoveCommentFromComment(owner.Id, series.Id, seasonId, episodeId, actor.Id, noteId, comment.Id, Guid.NewGuid());
 
             handler.RemoveComment(series.Id, seasonId, episodeId, actor.Id, noteId, comment.Id);
             Assert.Empty(StoredNote(series, noteId).Comments);

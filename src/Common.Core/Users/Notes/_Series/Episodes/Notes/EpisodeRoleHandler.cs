@@ -600,10 +600,6 @@ namespace Common.Core._Series.Episodes.Notes
 
             var comment = commont.Comments?.FirstOrDefault(a => a.Id == commentId);
 
-            if (comment == null)
-            {
-                return;
-            }
 
             var elementCommentBuilder = this.Container.Resolve<IElementCommentBuilder>();
 
