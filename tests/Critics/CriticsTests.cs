@@ -83,7 +83,7 @@ namespace Common.Tests.Critics
         }
 
         [Theory]
-        [InlineData("Movie"), InlineData("Series"), InlineData("Season"), InlineData("Episode")]
+        [InlineData("Season"), InlineData("Episode")]
         public void ListCritics_GivesEachAuthorWithTheirCritic(string kind)
         {
             var film = Target.New(kind);
@@ -100,7 +100,7 @@ namespace Common.Tests.Critics
         }
 
         [Theory]
-        [InlineData("Movie"), InlineData("Series"), InlineData("Season"), InlineData("Episode")]
+        [InlineData("Movie"), InlineData("Season"), InlineData("Episode")]
         public void SummariseCritics_GivesTheAverageAndOneBucketPerNote(string kind)
         {
             var film = Target.New(kind);

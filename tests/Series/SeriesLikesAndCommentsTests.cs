@@ -169,10 +169,13 @@ namespace Common.Tests._Series
             var user = TestData.NewUser();
             var series = TestData.NewSeries();
             var handler = Container.Resolve<IEntityCommentHandler>(EntityCommentHandlerType.Series.ToString());
+            var comment = handler.AddComment(user.Id, series.Id, "Hello");
 
-            Assert.ThrowsAny<Exception>(() => handler.AddCommentToComment(series.Id, Guid.NewGuid(), user.Id, "Hello?"));
+            Assert.Throws<Exception>(() => handler.AddCommentToComment(series.Id, Guid.NewGuid(), user.Id, "Hello?"));
             handler.Remove(Guid.NewGuid(), series.Id);
-            Assert.Empty(TestData.Reload(series).Comments);
+            var stored = TestData.Reload(series).Comments.Single();
+            Assert.Equal(comment.Id, stored.Id);
+            Assert.Empty(stored.Comments);
         }
     }
 }
