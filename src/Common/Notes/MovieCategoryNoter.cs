@@ -117,11 +117,6 @@ namespace Common.Notes
                 return category;
             }
 
-            if (arg is string name && Enum.TryParse(name, out category))
-            {
-                return category;
-            }
-
             throw new ArgumentException("the category of the note is expected", nameof(args));
         }
     }

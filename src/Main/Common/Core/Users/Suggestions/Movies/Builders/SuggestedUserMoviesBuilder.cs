@@ -48,7 +48,7 @@ namespace Common.Core.Users.Suggestions.Movies.Builders
             #endregion
 
             var moviesToSuggest = MongoContext.Instance.MoviesToSuggestFactory.GetByUserId(user.Id);
-            if (moviesToSuggest == null || moviesToSuggest.ToCompute() || HasChangedTastes(user, moviesToSuggest.CreationDate))
+            if (moviesToSuggest == null || moviesToSuggest.ToCompute())
                 moviesToSuggest = Compile(user, moviesToSuggest);
 
             var links = moviesToSuggest.Items
@@ -87,17 +87,6 @@ namespace Common.Core.Users.Suggestions.Movies.Builders
             moviesToSuggest.LockCompile();
             factory.Update(moviesToSuggest);
             return moviesToSuggest;
-        }
-
-        private static bool HasChangedTastes(UserConversations user, DateTime date)
-        {
-            var elements = new List<ElementLiked>();
-            if (user.CategoriesLikedForMovies?.Elements != null)
-                elements.AddRange(user.CategoriesLikedForMovies.Elements);
-            if (user.TagsLikedForMovies?.Elements != null)
-                elements.AddRange(user.TagsLikedForMovies.Elements);
-
-            return elements.Any(a => a != null && (a.Date > date || a.UpdatedDate > date));
         }
     }
 }
