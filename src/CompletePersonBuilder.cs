@@ -62,7 +62,7 @@ namespace Common.Core.Persons.Builders
                 .ToList<AwardForPerson>();
 
             person.Awards = awards
-                .DistinctBy(a => a.Name)
+                .DistinctBy(a => a.Name.Trim())
                 .OrderByDescending(a => a.GetPertinence())
                 .Select(a =>
                 {

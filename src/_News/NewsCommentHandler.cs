@@ -96,7 +96,12 @@ namespace Common.Updaters._News
             {
                 throw new Exception(string.Format("comment with {0} does longer exist", commentParentId));
             }
-            var localComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
+            var user = Container.Resolve<IUserProvider>().GetUserByIdentifier(commentator);
+            if (user == null)
+            {
+                throw new UserNotExistException(commentator);
+            }
+            var localComment = Container.Resolve<ICommentFactory>().CreateComment(user.Id, comment);
             Container.Resolve<IElementCommentBuilder>().AddComment(commentParent, localComment);
             Container.Resolve<INewsUpdater>().Update(news);
             return localComment;

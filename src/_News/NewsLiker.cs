@@ -29,13 +29,13 @@ namespace Common.Updaters._News
             {
                 throw new NewsNotExistException(entityId);
             }
-            Container.Resolve<IElementLikeBuilder>().BuildLike(news, liker, tolike);
-            Container.Resolve<INewsUpdater>().Update(news);
             var user = Container.Resolve<IUserProvider>().GetUserByIdentifier(liker);
             if (user == null)
             {
                 throw new UserNotExistException(liker);
             }
+            Container.Resolve<IElementLikeBuilder>().BuildLike(news, liker, tolike);
+            Container.Resolve<INewsUpdater>().Update(news);
             if (tolike)
             {
                 Container.Resolve<ILikeOnEntityActivityUpdater>(LikeOnEnityActivityType.News.ToString(), GetUserParameter(user)).Add(entityId, liker);

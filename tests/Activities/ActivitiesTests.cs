@@ -329,6 +329,26 @@ namespace Common.Tests.Activities
             Assert.IsType<LikeOnMovieResponse>(feed[0]);
             Assert.Equal(_d.Feed[0].Id, community.GetActivityDatas(cid.Id, 1, 1).Single().Id);
             Assert.Empty(community.GetActivityDatas(dan.Id, 0, 10));
+            var eve = TestData.NewUser("Eve");
+            eve.Subscribtions.Users.Subscriptions.Add(dan.Id);
+            MongoContext.Instance.UserConversationFactory.UpdateUser(eve);
+            Assert.Equal(new[] { dansLike }, community.GetActivityDatas(eve.Id, 0, 10).Select(a => a.Id));
+        }
+
+        [Fact]
+        public void AlreadyWatchedMovie_GivesTheUsersRoleNotes_WithoutACategoryNote()
+        {
+            var dan = TestData.NewUser("Dan");
+            var movie = TestData.NewMovie();
+            movie.Actors.Add(new Actor { FullName = "Lee Roe", Link = "/persons/" + TestData.Key() });
+            Container.Resolve<IMovieUpdater>().Update(movie);
+            Container.Resolve<IMovieLikedUpdater>(new ParameterOverride("user", dan)).Update(ElementFilmType.AreadySeen.ToString(), movie);
+            var role = Container.Resolve<IMovieElementNoter>(ElementNoterType.Actor.ToString(), new ParameterOverride("noter", dan.Id), new ParameterOverride("movieId", movie.Id))
+                .Note(null, 4, "fine", movie.Actors[0].Link);
+
+            var watched = Own(dan.Id, 0, 10).OfType<AddAsMovieAreadyWatchedResponse>().Single();
+
+            Assert.Equal(role.Id, Assert.Single(watched.Notes).Id);
         }
 
         [Fact]

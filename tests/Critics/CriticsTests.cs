@@ -83,6 +83,20 @@ namespace Common.Tests.Critics
         }
 
         [Theory]
+        [InlineData("Movie"), InlineData("Season"), InlineData("Episode")]
+        public void CommentAMissingCritic_ThrowsAndSavesNothingInTheCommentatorsCopy(string kind)
+        {
+            var film = Target.New(kind);
+            var commentator = TestData.NewUser("Bob");
+
+            Assert.ThrowsAny<Exception>(() => film.Comment(TestData.NewUser().Id, Guid.NewGuid(), commentator.Id, "Which critic?"));
+
+            var stored = TestData.Reload(commentator);
+            Assert.Empty(stored.Movies.Elements);
+            Assert.Empty(stored.Series.Elements);
+        }
+
+        [Theory]
         [InlineData("Season"), InlineData("Episode")]
         public void ListCritics_GivesEachAuthorWithTheirCritic(string kind)
         {

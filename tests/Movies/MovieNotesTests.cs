@@ -2,10 +2,12 @@ using System;
 using System.Linq;
 using Common.Containers;
 using Common.Core.Activities.Models;
+using Common.Core.Critics.Builders;
 using Common.Core.Note.Builders;
 using Common.Datas;
 using Common.Datas.CollectionFactories.Activities;
 using Common.Exceptions;
+using Common.Factories;
 using Common.Notes;
 using Common.SharedObject;
 using Common.SharedObject.Cinemas;
@@ -153,6 +155,37 @@ namespace Common.Tests.Movies
             Assert.Throws<Exception>(() => category.LikeNote(Guid.NewGuid(), _fan.Id));
             var note = category.Note(null, 3, "p", EvaluateElementType.Comedy);
             Assert.Throws<UserNotExistException>(() => category.AddCommentToNote(note.Id.Value, "nobody@mail.example", "Hi"));
+        }
+
+        [Fact]
+        public void AnActorWithAnEmptyEvaluation_IsSummarisedThenNoted()
+        {
+            _movie.Actors[0].EvaluateElement = new EvaluatedElement { Type = EvaluateElementType.ActorGames, Items = null };
+            _container.Resolve<IMovieUpdater>().Update(_movie);
+            var summary = _container.Resolve<IMovieCriticsSummaryResponseBuilder>(new ParameterOverride("logger", NLog.LogManager.GetLogger("tests")));
+
+            Assert.Null(summary.Build(_movie.Id).GlobalCritic);
+            var note = Noter(ElementNoterType.Actor).Note(null, 4, "moving", _actorLink);
+
+            Assert.Equal(note.Id, TestData.Reload(_movie).Actors.Single().EvaluateElement.Items.Single().Id);
+        }
+
+        [Fact]
+        public void AMovieTheUserListsTwice_IsNotedInItsFirstCopy()
+        {
+            var user = TestData.Reload(_noter);
+            foreach (var pattern in new[] { ElementFilmType.MustToSee, ElementFilmType.AreadySeen })
+            {
+                var movieLiked = _container.Resolve<IMovieLikedFactory>().Create(_movie);
+                movieLiked.Pattern = pattern.ToString();
+                new RepositoryUserMoviesPusher(user, movieLiked).Push();
+            }
+
+            var note = Noter(ElementNoterType.Category).Note(null, 4, "fun", EvaluateElementType.Comedy);
+
+            var copies = TestData.Reload(_noter).Movies.Elements;
+            Assert.Equal(note.Id, copies[0].LocalCritics.Elements.Single().Id);
+            Assert.Empty(copies[1].LocalCritics.Elements);
         }
 
         [Fact]

@@ -92,6 +92,7 @@ namespace Common.Tests._Series
             Assert.Single(TestData.Reload(commentator).Activities.OfType<CommentOnEpisodeRoleNoteData>(), a => a.CommentId == comment.Id);
 
             handler.RemoveCommentFromComment(owner.Id, series.Id, seasonId, episodeId, actor.Id, noteId, comment.Id, reply.Id);
+            handler.RemoveCommentFromComment(owner.Id, series.Id, seasonId, episodeId, actor.Id, noteId, comment.Id, reply.Id);
             Assert.Empty(StoredNote(series, noteId).Comments.Single().Comments);
             Assert.Empty(UsersRole(replier, series).Comments.Single().Comments);
 

@@ -61,6 +61,21 @@ namespace Common.Tests._Series
         }
 
         [Fact]
+        public void ASeasonWithoutEpisodesOrPhotos_AndPhotosWithoutAnImage_AreTakenAsTheyCome()
+        {
+            var series = TestData.NewSeries();
+            var photo = NewPhoto();
+            series.Photos.AddRange(new[] { photo, new PhotoWithPersons() });
+            series.Seasons[0].Photos.Add(new PhotoWithPersons());
+            series.Seasons.Add(new SharedObject.ESeries.Season { Id = TestData.Key(), Position = 2, Episodes = null, Photos = null });
+            Container.Resolve<ISeriesUpdater>().Update(series);
+
+            var photos = Container.Resolve<ISeriesAllPhotosProvider>().GetPhotos(TestData.Reload(series));
+
+            Assert.Equal(new[] { photo.Image, null }, photos.Select(a => a.Image));
+        }
+
+        [Fact]
         public void RandomPhotosAreAtMostTheCountAskedFromTheList()
         {
             var photos = new List<PhotoWithPersons> { NewPhoto(), NewPhoto(), NewPhoto(), NewPhoto() };

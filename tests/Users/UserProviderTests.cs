@@ -60,6 +60,7 @@ namespace Common.Tests.Users
 
             var ranked = provider.GetUsers(0, complete.Count).Select(a => a.Id).ToList();
             Assert.True(ranked.IndexOf(active.Id) < ranked.IndexOf(quiet.Id));
+            Assert.Equal(provider.GetCompleteUsers().ToList().Max(a => a.Activities.Count), provider.GetUsers(0, 1).Single().Activities.Count);
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace Common.Core._Series
             var prepared = foundSeries.Awards.Where(a => !Utility.IsNullOrEmpty(a.Name))
                 .Select(awardForFilm => new AwardForFilmWithImage(awardForFilm) { Image = _collectionLoader.GetImage(awardForFilm.Name) }).Cast<AwardForFilm>().ToList();
 
-            foundSeries.Awards = prepared.DistinctBy(a => a.Name).OrderByDescending(a => a.GetPertinence()).Select(a =>
+            foundSeries.Awards = prepared.DistinctBy(a => a.Name.Trim()).OrderByDescending(a => a.GetPertinence()).Select(a =>
             {
                 a.Name = a.Name.Trim();
                 return a;

@@ -130,7 +130,7 @@ namespace Common.SharedObject
 		public string GetTagChainNames()
 		{
 			return Tags.Count > 1
-				? Tags.Take(Tags.Count - 1).Aggregate((a, b) => "'" + a + "', '" + b + "'") + " et " + Tags.Last()
+				? string.Join(", ", Tags.Take(Tags.Count - 1).Select(a => "'" + a + "'")) + " et '" + Tags.Last() + "'"
 				: Tags.FirstOrDefault();
 		}
 

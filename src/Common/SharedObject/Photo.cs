@@ -61,7 +61,7 @@ namespace Common.SharedObject
 			if (ReferenceEquals(this, other))
 				return true;
 
-			return Image.Equals(other.Image);
+			return Equals(Image, other.Image);
 		}
 
 		public override bool Equals(object obj)

@@ -36,7 +36,7 @@ namespace Common.Core.Critics.Builders
             userIds.AddRange(this._idsFromRolesFinder.GetIds(film.Actors));
 
             var usersWithCritics = Container.Resolve<IUserProvider>().GetUsers(userIds.Select(a => a.Item1))
-                .Select(a => new { userData = a, hasCritic = (userIds.FirstOrDefault(b => b.Item1 == a.Id)?.Item2 ?? false) }).ToList();
+                .Select(a => new { userData = a, hasCritic = userIds.Any(b => b.Item1 == a.Id && b.Item2) }).ToList();
             var results = new List<FullCriticResponse>();
             foreach (var user in usersWithCritics.OrderByDescending(a => a.hasCritic).Skip(start).Take(offset))
             {

@@ -101,7 +101,10 @@ namespace Common.Core.Images.Recorders
             SetExtension(extension);
             var filedata = Convert.FromBase64String(base64Data);
             MakeFtpDir();
-            GetClient().UploadData(GetFtpFilePath(), filedata);
+            using (var client = GetClient())
+            {
+                client.UploadData(GetFtpFilePath(), filedata);
+            }
         }
 
         private void SetExtension(string extension)

@@ -51,7 +51,7 @@ namespace Common.Core.Critics
             if (season == null)
                 throw new Exception($"season with {seasonId} doesn't exist");
 
-            var episode = season.Episodes.FirstOrDefault(a => a.Id == episodeId);
+            var episode = season.Episodes?.FirstOrDefault(a => a.Id == episodeId);
 
             if (episode == null)
                 throw new Exception($"season with {episodeId} doesn't exist");

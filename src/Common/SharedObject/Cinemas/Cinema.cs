@@ -65,7 +65,7 @@ namespace Common.SharedObject.Cinemas
 
 		public bool HasActor(string link)
 		{
-			return HasActors() && Actors.Any(a => a.Link == link);
+			return HasActors() && Actors.Any(a => a?.Link == link);
 		}
 
 		public void SetsearchPertinence(int value)

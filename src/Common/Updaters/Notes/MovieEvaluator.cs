@@ -53,7 +53,7 @@ namespace Common.Updaters.Notes
 
         protected sealed override EvaluatedItem GetItemToEvaluate()
         {
-            return GetActor().EvaluateElement.Items
+            return GetActor().EvaluateElement?.Items?
                 .SingleOrDefault(a => a.Id == _roleLiked.Id);
         }
 

@@ -14,7 +14,7 @@ namespace Common.Updaters.Notes
 
         public override bool AreadyExist()
         {
-            return Movie.LocalCritics.Elements
+            return Movie.LocalCritics?.Elements != null && Movie.LocalCritics.Elements
                 .Any(a =>
                 {
                     var elementLiked = ElementToAdd as FilmItemLiked;
@@ -61,7 +61,7 @@ namespace Common.Updaters.Notes
 
         public override void Remove()
         {
-            if (Movie.LocalCritics.Elements == null)
+            if (Movie.LocalCritics?.Elements == null)
                 return;
             Movie.LocalCritics.Elements.RemoveAll(a =>
                                                   {

@@ -104,14 +104,6 @@ namespace Common.Updaters._Series
             var userProvider = Container.Resolve<IUserProvider>();
             var localComment = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
-            //Add a comment to the series
-            var commentParent = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
-            if (commentParent != null)
-            {
-                elementCommentBuilder.AddComment(commentParent, localComment);
-                Container.Resolve<ISeriesUpdater>().Update(series);
-            }
-
             //Add comment to liked series
             var parentComment = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
             if (parentComment == null)
@@ -129,6 +121,14 @@ namespace Common.Updaters._Series
             if (commentator2 == null)
             {
                 throw new Exception(string.Format("user with {0} does longer exist", commentator));
+            }
+
+            //Add a comment to the series
+            var commentParent = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            if (commentParent != null)
+            {
+                elementCommentBuilder.AddComment(commentParent, localComment);
+                Container.Resolve<ISeriesUpdater>().Update(series);
             }
 
             var seriesLikedAdderProvider =
@@ -205,7 +205,7 @@ namespace Common.Updaters._Series
             var commentor = userProvider.GetUserByIdentifier(comment.Commentator);
             if (commentor == null)
             {
-                throw new Exception(string.Format("user with {0} does longer exist", comment.Commentator));
+                return;
             }
         }
     }

@@ -27,6 +27,7 @@ namespace Evrifen.Service.Utilities
                     }
 
                     // the directory exists already
+                    ex.Response.Close();
                 }
             }
         }

@@ -85,6 +85,11 @@ namespace Common.Core._Series.Episodes.Notes
                 var userElementNote = noteElementId.HasValue
                     ? Container.Resolve<IEpisodeItemFinder>().Find(user,seriesId,seasonId,episodeId,noteElementId.Value)
                     : episodeLiked.LocalCritics?.Elements?.FirstOrDefault(a => a.Type == type) ?? Container.Resolve<IFilmItemLikedFactory>().Create(degree, pattern,type);
+
+                if (userElementNote == null)
+                {
+                    throw new Exception($"note {noteElementId} for episode {episodeId} for season {seasonId} for movie {seriesId} not found");
+                }
                
             
                 userElementNote.Degree = degree;

@@ -29,10 +29,10 @@ namespace Common.Core.Activities.Builders
             if (user.Contacts == null)
                 throw new NullReferenceException($@"{nameof(user.Contacts)} cannot be null");
 
-            if (user.Contacts.Users == null || !user.Contacts.Users.Any())
+            if ((user.Contacts.Users == null || !user.Contacts.Users.Any()) && user.Subscribtions?.Users?.Subscriptions?.Any() != true)
                 return new List<ActivityResponse>();
 
-            var contacts = UserProvider.GetUserContacts(user);
+            var contacts = user.Contacts.Users == null ? new List<UserConversations>() : UserProvider.GetUserContacts(user);
 
             IList<UserConversations> subscriptionsUsers;
             if (user.Subscribtions?.Users?.Subscriptions != null)

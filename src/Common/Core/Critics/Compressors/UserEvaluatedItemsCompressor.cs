@@ -54,7 +54,7 @@ namespace Common.Core.Critics.Builders
             {
                 foreach (var actor in film.Actors)
                 {
-                    if (actor.EvaluateElement != null)
+                    if (actor.EvaluateElement?.Items != null)
                         _container.Resolve<IUserEvaluatedItemsProcessor>().Compute(result, actor.EvaluateElement.Items);
                 }
             }

@@ -19,7 +19,7 @@ namespace Common.Core.Searches.Classifiers
         /// <returns>List&lt;ILevelItemSearchable&gt;.</returns>
         public List<ILevelItemSearchable> GetHighLevels(List<ILevelItemSearchable> items, string query)
         {
-            return items.Where(a => a.GetName().Split(' ').Any(b => b.ToLower() == query) && !Utility.IsNullOrEmpty(a.GetImage())).Select(a =>
+            return items.Where(a => (a.GetName().Split(' ').Any(b => b.ToLower() == query) || a.GetName().ToLower() == query) && !Utility.IsNullOrEmpty(a.GetImage())).Select(a =>
             {
                 a.SetsearchPertinence(3);
                 return a;
@@ -33,7 +33,7 @@ namespace Common.Core.Searches.Classifiers
         /// <returns>List&lt;ILevelItemSearchable&gt;.</returns>
         public List<ILevelItemSearchable> GetMiddleLevels(List<ILevelItemSearchable> items, string query)
         {
-            return items.Where(a => a.GetName().Split(' ').All(b => b.ToLower() != query) && !Utility.IsNullOrEmpty(a.GetImage())).Select(a =>
+            return items.Where(a => a.GetName().Split(' ').All(b => b.ToLower() != query) && a.GetName().ToLower() != query && !Utility.IsNullOrEmpty(a.GetImage())).Select(a =>
             {
                 a.SetsearchPertinence(1);
                 return a;

@@ -32,7 +32,7 @@ namespace Common.Updaters.Movies
 
         public MovieLiked Update(string pattern, Cinema movie)
         {
-            MovieLiked = _user.Movies.Elements.SingleOrDefault(a => a.Movie.Link == movie.GetLink());
+            MovieLiked = _user.Movies.Elements.FirstOrDefault(a => a.Movie.Link == movie.GetLink());
             if (MovieLiked == null)
             {
                 MovieLiked = _movieLikedFactory.Create(movie);
@@ -61,7 +61,7 @@ namespace Common.Updaters.Movies
         {
             if (!_user.Movies.Elements.Any())
                 return;
-            MovieLiked = _user.Movies.Elements.SingleOrDefault(a => a.Movie.Link == movie.GetLink());
+            MovieLiked = _user.Movies.Elements.FirstOrDefault(a => a.Movie.Link == movie.GetLink());
             MovieLiked?.StatusHistoricalItems.RemoveAll(a => a.Pattern == pattern);
             _userUpdater.UpdateUser(_user);
             UnityContainerCommon.GetContainer()

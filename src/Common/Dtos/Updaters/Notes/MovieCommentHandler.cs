@@ -90,12 +90,6 @@ namespace Common.Updaters.Movies
             var userProvider = Container.Resolve<IUserProvider>();
             var commentLocal = Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
-            var commentMovie = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
-            if (commentMovie != null)
-            {
-                builder.AddComment(commentMovie, commentLocal);
-                Container.Resolve<IMovieUpdater>().Update(movie);
-            }
             var parentComment = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
             if (parentComment == null)
                 throw new Exception($"comment with {commentParentId} does longer exist");
@@ -106,6 +100,13 @@ namespace Common.Updaters.Movies
             var commenter = userProvider.GetUserByIdentifier(commentator);
             if (commenter == null)
                 throw new Exception($"user with {commentator} does longer exist");
+
+            var commentMovie = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
+            if (commentMovie != null)
+            {
+                builder.AddComment(commentMovie, commentLocal);
+                Container.Resolve<IMovieUpdater>().Update(movie);
+            }
 
             var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             if (movieLiked == null)
@@ -152,7 +153,7 @@ namespace Common.Updaters.Movies
             Container.Resolve<IUserUpdater>().UpdateUser(user);
             var commenter = userProvider.GetUserByIdentifier(comment.Commentator);
             if (commenter == null)
-                throw new Exception($"user with {comment.Commentator} does longer exist");
+                return;
             Container.Resolve<IReactionOnCommentMovieUpdater>(GetUserParameter(commenter)).Remove(commentId);
         }
     }

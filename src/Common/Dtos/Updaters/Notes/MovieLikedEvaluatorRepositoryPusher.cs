@@ -21,7 +21,7 @@ namespace Common.Updaters.Notes
                 throw new Exception("User.Movies is null");
 
             Movie =
-                User.Movies.Elements.SingleOrDefault(a => a.GetLink() == movieUrl);
+                User.Movies.Elements.FirstOrDefault(a => a.GetLink() == movieUrl);
 
             if (Movie == null)
                 throw new Exception($"{movieUrl} is not exist from user's movie list");

@@ -117,14 +117,6 @@ namespace Common.Updaters._Series.Seasons
             var userProvider = Container.Resolve<Providers.Users.IUserProvider>();
 
             var localComment = Container.Resolve<Updaters.Notes.ICommentFactory>().CreateComment(commentator, comment);
-            var item =  season.Comments.FirstOrDefault(a => a.Id == commentParentId);
-
-            if (item != null)
-            {
-                localCommentBuilder.AddComment(item, localComment);
-                Container.Resolve<ISeriesUpdater>().Update(series);
-            }
-
             var parentComment = season.Comments.FirstOrDefault(a => a.Id == commentParentId);
 
             if (parentComment == null)
@@ -144,6 +136,14 @@ namespace Common.Updaters._Series.Seasons
             if (commentatorSource == null)
             {
                 throw new Exception($"user with {commentator} does longer exist");
+            }
+
+            var item =  season.Comments.FirstOrDefault(a => a.Id == commentParentId);
+
+            if (item != null)
+            {
+                localCommentBuilder.AddComment(item, localComment);
+                Container.Resolve<ISeriesUpdater>().Update(series);
             }
 
             var seriesLiked = Container.Resolve<Factories.ISeriesLikedAdderProvider>( GetUserParameter(parentCommentator)).GetSeries(series);
@@ -218,7 +218,7 @@ namespace Common.Updaters._Series.Seasons
 
             if (source == null)
             {
-                throw new Exception($"user with {commentOn.Commentator} does longer exist");
+                return;
             }
         }
     }

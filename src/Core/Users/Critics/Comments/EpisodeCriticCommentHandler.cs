@@ -37,6 +37,13 @@ namespace Common.Core.Users.Critics.Comments
                 throw new Exception($"user with {commentatorId} does longer exist");
             }
 
+            var evalutedItem = episode.Critics?.FirstOrDefault(a => a.Id == criticId);
+
+            if (evalutedItem == null)
+            {
+                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
+            }
+
             var seriesLiked = Container.Resolve<Factories.ISeriesLikedAdderProvider>(GetUserParameter(user)).GetSeries(series);
 
             var seasonElement = Container.Resolve<ISeasonAdderProvider>().GetSeason(seriesLiked, season);
@@ -50,13 +57,6 @@ namespace Common.Core.Users.Critics.Comments
             Container.Resolve<Updaters.Notes.IElementCommentBuilder>().AddComment(critic, comm);
 
             Container.Resolve<Updaters.Users.IUserUpdater>().UpdateUser(user);
-
-            var evalutedItem = episode.Critics?.FirstOrDefault(a => a.Id == criticId);
-
-            if (evalutedItem == null)
-            {
-                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
-            }
 
             Container.Resolve<Updaters.Notes.IElementCommentBuilder>().AddComment(evalutedItem, comm);
 

@@ -27,16 +27,16 @@ namespace Common.Core.Users.Critics.Comments
             var commenter = Container.Resolve<IUserProvider>().GetUserByIdentifier(commentatorId);
             if (commenter == null) throw new Exception($"user with {commentatorId} does longer exist");
 
+            var critic = movie.Critics?.FirstOrDefault(a => a.Id == criticId);
+            if (critic == null)
+                throw new Exception($"critic {criticId} for movie {movie.Id} does longer exist");
+
             var element = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(commenter)).GetMovie(movie);
             var like = Container.Resolve<ICriticAdderProvider>().GetCritic(element, criticId);
 
             var addComment = Container.Resolve<ICommentFactory>().CreateComment(commentatorId, comment);
             Container.Resolve<IElementCommentBuilder>().AddComment(like, addComment);
             Container.Resolve<IUserUpdater>().UpdateUser(commenter);
-
-            var critic = movie.Critics?.FirstOrDefault(a => a.Id == criticId);
-            if (critic == null)
-                throw new Exception($"critic {criticId} for movie {movie.Id} does longer exist");
 
             Container.Resolve<IElementCommentBuilder>().AddComment(critic, addComment);
             Container.Resolve<IMovieUpdater>().Update(movie);

@@ -31,6 +31,13 @@ namespace Common.Core.Users.Critics.Comments
                 throw new Exception($"user with {commentatorId} does longer exist");
             }
 
+            var evalutedItem = season.Critics?.FirstOrDefault(a => a.Id == criticId);
+
+            if (evalutedItem == null)
+            {
+                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
+            }
+
             var seriesLiked = Container.Resolve<Factories.ISeriesLikedAdderProvider>(GetUserParameter(user)).GetSeries(series);
 
             var seasonElement = Container.Resolve<ISeasonAdderProvider>().GetSeason(seriesLiked, season);
@@ -42,13 +49,6 @@ namespace Common.Core.Users.Critics.Comments
             Container.Resolve<Updaters.Notes.IElementCommentBuilder>().AddComment(critic, comm);
 
             Container.Resolve<Updaters.Users.IUserUpdater>().UpdateUser(user);
-
-            var evalutedItem = season.Critics?.FirstOrDefault(a => a.Id == criticId);
-
-            if (evalutedItem == null)
-            {
-                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
-            }
 
             Container.Resolve<Updaters.Notes.IElementCommentBuilder>().AddComment(evalutedItem, comm);
 

@@ -24,16 +24,16 @@ namespace Common.Core.Users.Critics.Comments
             var commenter = Container.Resolve<IUserProvider>().GetUserByIdentifier(commentatorId);
             if (commenter == null) throw new Exception($"user with {commentatorId} does longer exist");
 
+            var critic = series.Critics?.FirstOrDefault(a => a.Id == criticId);
+            if (critic == null)
+                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
+
             var element = Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(commenter)).GetSeries(series);
             var like = Container.Resolve<ICriticAdderProvider>().GetCritic(element, criticId);
 
             var addComment = Container.Resolve<ICommentFactory>().CreateComment(commentatorId, comment);
             Container.Resolve<IElementCommentBuilder>().AddComment(like, addComment);
             Container.Resolve<IUserUpdater>().UpdateUser(commenter);
-
-            var critic = series.Critics?.FirstOrDefault(a => a.Id == criticId);
-            if (critic == null)
-                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
 
             Container.Resolve<IElementCommentBuilder>().AddComment(critic, addComment);
             Container.Resolve<ISeriesUpdater>().Update(series);

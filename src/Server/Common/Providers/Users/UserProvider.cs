@@ -28,7 +28,7 @@ namespace Common.Providers.Users
 
         public IList<UserConversations> GetUsers(int start, int offset)
         {
-            return (from a in GetCompleteUsers().Skip(start).Take(offset).ToList() orderby a.Activities.Count descending select a).ToList();
+            return (from a in GetCompleteUsers().ToList() orderby a.Activities.Count descending select a).Skip(start).Take(offset).ToList();
         }
 
         public IQueryable<UserConversations> GetCompleteUsers()

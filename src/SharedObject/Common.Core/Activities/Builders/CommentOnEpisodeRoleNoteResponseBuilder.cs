@@ -59,6 +59,11 @@ namespace Common.Core.Activities.Builders
             }
 
             var roleResponse = Container.Resolve<IEpisodeRoleItemFinder>().Find(localRoleNoter, localActivity.SeriesId, localActivity.SeasonId, localActivity.EpisodeId, localActivity.RoleNote);
+            if (roleResponse == null)
+            {
+                Logger.Error($"activity with {localActivity.RoleNote} exist but related roleNote does longer exist");
+                return null;
+            }
 
             var rolesComment = Container.Resolve<IEvaluatedRoleFinder>().Find(localEpisode.Actors, localActivity.RoleNote);
 

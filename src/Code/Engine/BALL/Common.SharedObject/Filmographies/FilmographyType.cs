@@ -8,16 +8,16 @@ namespace Common.SharedObject.Filmographies
     public enum FilmographyType
     {
         [EnumMember]
-        Director,
+        Director = 1,
         [EnumMember]
-        Actor,
+        Actor = 2,
         [EnumMember]
-        ScriptWriter,
+        ScriptWriter = 4,
         [EnumMember]
-        Producer,
+        Producer = 8,
         [EnumMember]
-        Music,
+        Music = 16,
         [EnumMember]
-        Participant
+        Participant = 32
     }
 }

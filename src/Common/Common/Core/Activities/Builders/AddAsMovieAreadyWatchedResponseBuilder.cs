@@ -33,7 +33,7 @@ namespace Common.Core.Activities.Builders
 
             var notes = new List<ElementBaseLiked>();
             var item = user.Movies.Elements.Find(a => a.GetLink() == movie.GetLink());
-            if (item != null && item.HasLocalNote())
+            if (item != null)
             {
                 if (item.HasLocalNote()) item.LocalCritics.Elements.ForEach(notes.Add);
                 if (item.Roles != null) item.GetRoles().ForEach(notes.Add);

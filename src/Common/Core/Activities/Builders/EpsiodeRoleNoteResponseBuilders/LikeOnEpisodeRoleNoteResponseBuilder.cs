@@ -50,6 +50,11 @@ namespace Common.Core.Activities.Builders
                 throw new Exception($@"user {localActivity.RoleNoterId} has not note on episode {localActivity.EpisodeId} - season {localActivity.SeasonId} - series {localActivity.SeriesId}");
 
             var role = Container.Resolve<IEpisodeRoleItemFinder>().Find(roleNoter, localActivity.SeriesId, localActivity.SeasonId, localActivity.EpisodeId, localActivity.RoleNote);
+            if (role == null)
+            {
+                Logger.Error($@"activity with {localActivity.RoleNote} exist but related roleNote does longer exist");
+                return null;
+            }
 
             var like = roleItem.Likes.FirstOrDefault(a => a.Liker == localActivity.LikerId);
             if (like == null)

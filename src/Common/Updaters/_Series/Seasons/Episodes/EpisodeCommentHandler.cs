@@ -193,15 +193,6 @@ namespace Common.Updaters._Series.Seasons.Episodes
 
             LocalComment localComment = commentFactory.CreateComment(commentator, comment);
 
-            LocalComment parentComment = episode.Comments.FirstOrDefault(a => a.Id == commentParentId);
-
-            if (parentComment != null)
-            {
-                commentBuilder.AddComment(parentComment, localComment);
-                ISeriesUpdater seriesUpdater = this.Container.Resolve<ISeriesUpdater>();
-                seriesUpdater.Update(series);
-            }
-
             LocalComment parent = episode.Comments.FirstOrDefault(a => a.Id == commentParentId);
 
             if (parent == null)
@@ -221,6 +212,15 @@ namespace Common.Updaters._Series.Seasons.Episodes
             if (conversationsUser == null)
             {
                 throw new Exception($"user with {commentator} does longer exist");
+            }
+
+            LocalComment parentComment = episode.Comments.FirstOrDefault(a => a.Id == commentParentId);
+
+            if (parentComment != null)
+            {
+                commentBuilder.AddComment(parentComment, localComment);
+                ISeriesUpdater seriesUpdater = this.Container.Resolve<ISeriesUpdater>();
+                seriesUpdater.Update(series);
             }
 
             ISeriesLikedAdderProvider seriesLikedAdder = this.Container.Resolve<ISeriesLikedAdderProvider>(this.GetUserParameter(parentUser));
@@ -321,7 +321,7 @@ namespace Common.Updaters._Series.Seasons.Episodes
 
             if (conversationsUser == null)
             {
-                throw new Exception($"user with {commentToRemove.Commentator} does longer exist");
+                return;
             }
         }
     }

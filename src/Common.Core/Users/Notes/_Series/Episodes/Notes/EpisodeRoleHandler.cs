@@ -600,6 +600,10 @@ namespace Common.Core._Series.Episodes.Notes
 
             var comment = commont.Comments?.FirstOrDefault(a => a.Id == commentId);
 
+            if (comment == null)
+            {
+                return;
+            }
 
             var elementCommentBuilder = this.Container.Resolve<IElementCommentBuilder>();
 

@@ -74,6 +74,14 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
+            var episodeCritic = episode.Critics?.FirstOrDefault(a =>
+            {
+                var id = criticId;
+                return a.Id == id;
+            });
+            if (episodeCritic == null)
+                throw new Exception($"critic {criticId} for  episode {episodeId} for season {seasonId} for series {filmId}  does longer exist");
+
             #region updateUser
 
             Container.Resolve<Updaters.Users.IUserUpdater>().UpdateUser(user);
@@ -82,13 +90,6 @@ namespace Common.Core.Users.Critics.Likes
 
             #region likeEpisodeCritic
 
-            var episodeCritic = episode.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            if (episodeCritic == null)
-                throw new Exception($"critic {criticId} for  episode {episodeId} for season {seasonId} for series {filmId}  does longer exist");
             builder.BuildLike(episodeCritic, liker, toLike);
 
             #endregion

@@ -45,6 +45,14 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
+            var movieCritic = movie.Critics?.FirstOrDefault(a =>
+            {
+                var id = criticId;
+                return a.Id == id;
+            });
+            if (movieCritic == null)
+                throw new Exception($"critic {criticId} for movie {movie.Id} does longer exist");
+
             #region updateUser
 
             Container.Resolve<Updaters.Users.IUserUpdater>().UpdateUser(user);
@@ -53,13 +61,6 @@ namespace Common.Core.Users.Critics.Likes
 
             #region likeMovieCritic
 
-            var movieCritic = movie.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            if (movieCritic == null)
-                throw new Exception($"critic {criticId} for movie {movie.Id} does longer exist");
             builder.BuildLike(movieCritic, likerId, toLike);
 
             #endregion

@@ -62,6 +62,14 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
+            var seasonCritic = season.Critics?.FirstOrDefault(a =>
+            {
+                var id = criticId;
+                return a.Id == id;
+            });
+            if (seasonCritic == null)
+                throw new Exception($"critic {criticId} for season {seasonId} for movie {filmId} does longer exist");
+
             #region updateUser
 
             Container.Resolve<Updaters.Users.IUserUpdater>().UpdateUser(user);
@@ -70,13 +78,6 @@ namespace Common.Core.Users.Critics.Likes
 
             #region likeSeasonCritic
 
-            var seasonCritic = season.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            if (seasonCritic == null)
-                throw new Exception($"critic {criticId} for season {seasonId} for movie {filmId} does longer exist");
             builder.BuildLike(seasonCritic, liker, toLike);
 
             #endregion

@@ -46,6 +46,14 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
+            var seriesCritic = series.Critics?.FirstOrDefault(a =>
+            {
+                var id = criticId;
+                return a.Id == id;
+            });
+            if (seriesCritic == null)
+                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
+
             #region updateUser
 
             Container.Resolve<Updaters.Users.IUserUpdater>().UpdateUser(user);
@@ -54,13 +62,6 @@ namespace Common.Core.Users.Critics.Likes
 
             #region likeSeriesCritic
 
-            var seriesCritic = series.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            if (seriesCritic == null)
-                throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
             builder.BuildLike(seriesCritic, likerId, toLike);
 
             #endregion
