@@ -40,7 +40,7 @@ namespace Common.Core.Movies.Builders
                 Image = _collectionLoader.GetImage(awardForFilm.Name)
             }).Cast<AwardForFilm>().ToList();
 
-            movie.Awards = awards.DistinctBy(a => a.Name).OrderByDescending(a => a.GetPertinence()).Select(a =>
+            movie.Awards = awards.DistinctBy(a => a.Name.Trim()).OrderByDescending(a => a.GetPertinence()).Select(a =>
             {
                 a.Name = a.Name.Trim();
                 return a;
