@@ -124,12 +124,8 @@ namespace Common.Updaters._Series
             }
 
             //Add a comment to the series
-            var commentParent = series.Comments.FirstOrDefault(a => a.Id == commentParentId);
-            if (commentParent != null)
-            {
-                elementCommentBuilder.AddComment(commentParent, localComment);
-                Container.Resolve<ISeriesUpdater>().Update(series);
-            }
+            elementCommentBuilder.AddComment(parentComment, localComment);
+            Container.Resolve<ISeriesUpdater>().Update(series);
 
             var seriesLikedAdderProvider =
                 Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(parentCommentor));

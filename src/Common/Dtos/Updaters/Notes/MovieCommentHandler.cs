@@ -101,12 +101,8 @@ namespace Common.Updaters.Movies
             if (commenter == null)
                 throw new Exception($"user with {commentator} does longer exist");
 
-            var commentMovie = movie.Comments?.FirstOrDefault(a => a.Id == commentParentId);
-            if (commentMovie != null)
-            {
-                builder.AddComment(commentMovie, commentLocal);
-                Container.Resolve<IMovieUpdater>().Update(movie);
-            }
+            builder.AddComment(parentComment, commentLocal);
+            Container.Resolve<IMovieUpdater>().Update(movie);
 
             var movieLiked = Container.Resolve<IMovieLikedAdderProvider>(GetUserParameter(user)).GetMovie(movie);
             if (movieLiked == null)

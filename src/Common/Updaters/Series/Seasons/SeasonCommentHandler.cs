@@ -138,13 +138,8 @@ namespace Common.Updaters._Series.Seasons
                 throw new Exception($"user with {commentator} does longer exist");
             }
 
-            var item =  season.Comments.FirstOrDefault(a => a.Id == commentParentId);
-
-            if (item != null)
-            {
-                localCommentBuilder.AddComment(item, localComment);
-                Container.Resolve<ISeriesUpdater>().Update(series);
-            }
+            localCommentBuilder.AddComment(parentComment, localComment);
+            Container.Resolve<ISeriesUpdater>().Update(series);
 
             var seriesLiked = Container.Resolve<Factories.ISeriesLikedAdderProvider>( GetUserParameter(parentCommentator)).GetSeries(series);
             var seasonLiked = Container.Resolve<Core.Users.Critics.ISeasonAdderProvider>().GetSeason(seriesLiked, season);

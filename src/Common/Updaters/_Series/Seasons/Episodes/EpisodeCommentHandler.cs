@@ -214,14 +214,9 @@ namespace Common.Updaters._Series.Seasons.Episodes
                 throw new Exception($"user with {commentator} does longer exist");
             }
 
-            LocalComment parentComment = episode.Comments.FirstOrDefault(a => a.Id == commentParentId);
-
-            if (parentComment != null)
-            {
-                commentBuilder.AddComment(parentComment, localComment);
-                ISeriesUpdater seriesUpdater = this.Container.Resolve<ISeriesUpdater>();
-                seriesUpdater.Update(series);
-            }
+            commentBuilder.AddComment(parent, localComment);
+            ISeriesUpdater seriesUpdater = this.Container.Resolve<ISeriesUpdater>();
+            seriesUpdater.Update(series);
 
             ISeriesLikedAdderProvider seriesLikedAdder = this.Container.Resolve<ISeriesLikedAdderProvider>(this.GetUserParameter(parentUser));
             ISeasonAdderProvider seasonAdderProvider = this.Container.Resolve<ISeasonAdderProvider>();
