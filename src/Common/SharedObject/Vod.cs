@@ -20,10 +20,10 @@ namespace Common.SharedObject
 	{
 		public VodWithImage(Vod parent)
 		{
-			foreach (var info in parent.GetType().GetProperties())
+			foreach (var property in parent.GetType().GetProperties())
 			{
-				var child = GetType().GetProperty(info.Name);
-				child?.SetValue(this, info.GetValue(parent, null), null);
+				var ownProperty = GetType().GetProperty(property.Name);
+				ownProperty?.SetValue(this, property.GetValue(parent, null), null);
 			}
 		}
 
