@@ -46,14 +46,14 @@ namespace Common.SharedObject.ESeries
                 Photos = episode.Photos?.Take(1).ToList()
             };
 
-            var response = _container.Resolve<IEpisodeLikedFinder>().Find(user, seriesId, seasonId, episode.Id);
+            var episodeLiked = _container.Resolve<IEpisodeLikedFinder>().Find(user, seriesId, seasonId, episode.Id);
 
-            if (response == null)
+            if (episodeLiked == null)
             {
                 throw new EpisodeLikedNotExistException(user.Id, seriesId, seasonId, episode.Id);
             }
 
-            result.GlobalNote = _container.Resolve<IGlobalNoteProvider>().GetGlobalNote(response);
+            result.GlobalNote = _container.Resolve<IGlobalNoteProvider>().GetGlobalNote(episodeLiked);
             
             return result;
         }
