@@ -118,10 +118,10 @@ namespace Common.SharedObject
 		public List<AwardForFilm> GetAward(AwardType type)
 		{
 			var awards = new List<AwardForFilm>();
-			Awards.Where(a => a.Items.Any(b => b.Status == type)).ForEach(b =>
+			Awards.Where(a => a.Items.Any(b => b.Status == type)).ForEach(filmAward =>
 			{
 				var award = new AwardForFilm();
-				b.Items.Where(a => a.Status == type).DistinctBy(a => a).ForEach(c => award.Items.Add(c));
+				filmAward.Items.Where(a => a.Status == type).DistinctBy(a => a).ForEach(item => award.Items.Add(item));
 				awards.Add(award);
 			});
 			return awards.DistinctBy(a => a.GetKey()).ToList();
