@@ -16,20 +16,20 @@ namespace Common.SharedObject
 			_movie = movie;
 		}
 
-		public EvaluatedItem FindCategory(Guid evaluteId)
+		public EvaluatedItem FindCategory(Guid evaluateId)
 		{
 			return _movie.LocalCritics?.EvaluateElements?
 				.Where(a => a?.Items != null)
 				.SelectMany(a => a.Items)
-				.FirstOrDefault(a => a != null && a.Id == evaluteId);
+				.FirstOrDefault(a => a != null && a.Id == evaluateId);
 		}
 
-		public EvaluatedItem FindRole(Guid evaluteId)
+		public EvaluatedItem FindRole(Guid evaluateId)
 		{
 			return _movie.Actors?
 				.Where(a => a?.EvaluateElement?.Items != null)
 				.SelectMany(a => a.EvaluateElement.Items)
-				.FirstOrDefault(a => a != null && a.Id == evaluteId);
+				.FirstOrDefault(a => a != null && a.Id == evaluateId);
 		}
 	}
 }

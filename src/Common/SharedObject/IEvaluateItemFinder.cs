@@ -4,7 +4,7 @@ namespace Common.SharedObject
 {
     public interface IEvaluateItemFinder
     {
-        EvaluatedItem FindCategory(Guid evaluteId);
-        EvaluatedItem FindRole(Guid evaluteId);
+        EvaluatedItem FindCategory(Guid evaluateId);
+        EvaluatedItem FindRole(Guid evaluateId);
     }
 }
