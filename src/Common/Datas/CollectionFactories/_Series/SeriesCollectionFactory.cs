@@ -61,7 +61,7 @@ namespace Common.Datas.CollectionFactories._Series
             return GetSeriesByName(seriesName)?.Creators;
         }
         
-        public List<Writer> GetWriters(string entity)
+        public List<Writer> GetWriters(string seriesName)
         {
             return null;
         }
