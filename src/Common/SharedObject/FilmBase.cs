@@ -7,13 +7,13 @@ namespace Common.SharedObject
 {
 	public class FilmBaseFactory : IFilmBaseFactory
 	{
-		public IFilmBase Create(IFilmBase input)
+		public IFilmBase Create(IFilmBase film)
 		{
 			return new FilmBase
 			{
-				Id = input.Id,
-				Name = input.Name,
-				Link = input.Link
+				Id = film.Id,
+				Name = film.Name,
+				Link = film.Link
 			};
 		}
 	}

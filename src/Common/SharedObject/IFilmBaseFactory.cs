@@ -4,6 +4,6 @@ namespace Common.SharedObject
 {
     public interface IFilmBaseFactory
     {
-        IFilmBase Create(IFilmBase input);
+        IFilmBase Create(IFilmBase film);
     }
 }
