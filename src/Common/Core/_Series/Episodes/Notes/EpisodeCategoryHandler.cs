@@ -66,16 +66,16 @@ namespace Common.Core._Series.Episodes.Notes
             }
             
             
-            SeriesLiked seriesComment = Container.Resolve<ISeriesLikedAdderProvider>(new ParameterOverride("user", user))
+            SeriesLiked seriesLiked = Container.Resolve<ISeriesLikedAdderProvider>(new ParameterOverride("user", user))
                 .GetSeries(series);
 
-            SeasonLiked seasonLikeds = Container.Resolve<ISeasonAdderProvider>()
-                .GetSeason(seriesComment , season);
+            SeasonLiked seasonLiked = Container.Resolve<ISeasonAdderProvider>()
+                .GetSeason(seriesLiked , season);
 
          
             
             EpisodeLiked episodeLiked = Container.Resolve<IEpisodeAdderProvider>()
-                .GetEpisode(seasonLikeds , episode);
+                .GetEpisode(seasonLiked , episode);
             
             
             
@@ -201,20 +201,20 @@ namespace Common.Core._Series.Episodes.Notes
 
 
 
-            var containerForBrouse = episode.LocalCritics;
-            var evaluatedListForBrouse = containerForBrouse.EvaluateElements;
-            var theEvaluatedItem =
-                evaluatedListForBrouse.FirstOrDefault(
+            var localCritics = episode.LocalCritics;
+            var evaluatedElements = localCritics.EvaluateElements;
+            var evaluatedElement =
+                evaluatedElements.FirstOrDefault(
                     a => a.Type == userElementNote.Type);
 
 
-            if (theEvaluatedItem == null)
+            if (evaluatedElement == null)
             {
                 throw new Exception($"impossible to find {typeof(EvaluatedElement)} of type  {userElementNote.Type} for episode {episodeId} for season {seasonId} for series {seriesId}");
             }
 
             var evaluatedItem =
-                       theEvaluatedItem.Items?.FirstOrDefault(
+                       evaluatedElement.Items?.FirstOrDefault(
                            a => a.Id == noteElementId);
            
             if (evaluatedItem == null)
@@ -311,13 +311,13 @@ namespace Common.Core._Series.Episodes.Notes
             SeriesLiked seriesLiked = Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(likerUser))
                 .GetSeries(series);
 
-            SeasonLiked seasonLikeds = Container.Resolve<ISeasonAdderProvider>()
+            SeasonLiked seasonLiked = Container.Resolve<ISeasonAdderProvider>()
                 .GetSeason(seriesLiked , season);
 
 
 
             EpisodeLiked episodeLiked = Container.Resolve<IEpisodeAdderProvider>()
-                .GetEpisode(seasonLikeds, episode);
+                .GetEpisode(seasonLiked, episode);
 
 
 
@@ -337,29 +337,29 @@ namespace Common.Core._Series.Episodes.Notes
             var builder = Container.Resolve<IElementLikeBuilder>();
             builder.BuildLike(roleLiked , liker , toLike);
 
-            var careInObserved = episode.LocalCritics;
+            var localCritics = episode.LocalCritics;
 
-            var evaluatedItem =
-                       careInObserved.EvaluateElements.FirstOrDefault(
+            var evaluatedElement =
+                       localCritics.EvaluateElements.FirstOrDefault(
                            a => a.Type == filmElementUserNote.Type);
 
 
 
-            if (evaluatedItem == null)
+            if (evaluatedElement == null)
             {
                 throw new Exception($"film-element-note {filmElementUserNote.Type} note for episode {episodeId} for season {seasonId} for movie {seriesId}  does longer exist");
             }
 
 
 
-            var singleObserved = evaluatedItem.Items?.FirstOrDefault(a=>a.Id == noteElementId);
+            var evaluatedItem = evaluatedElement.Items?.FirstOrDefault(a=>a.Id == noteElementId);
 
-            if (singleObserved == null)
+            if (evaluatedItem == null)
             {
                 throw new Exception($"film-element-item-note for {ownerNote}  note for episode {episodeId} for season {seasonId} for movie {seriesId}  not found");
             }
 
-            builder.BuildLike(singleObserved, liker  ,toLike);
+            builder.BuildLike(evaluatedItem, liker  ,toLike);
 
 
 
@@ -457,13 +457,13 @@ namespace Common.Core._Series.Episodes.Notes
             SeriesLiked seriesLiked = Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(commentatorUser))
                  .GetSeries(series);
 
-            SeasonLiked seasonLikeds = Container.Resolve<ISeasonAdderProvider>()
+            SeasonLiked seasonLiked = Container.Resolve<ISeasonAdderProvider>()
                 .GetSeason(seriesLiked, season);
 
 
 
             EpisodeLiked episodeLiked = Container.Resolve<IEpisodeAdderProvider>()
-                .GetEpisode(seasonLikeds, episode);
+                .GetEpisode(seasonLiked, episode);
 
 
 
@@ -475,18 +475,18 @@ namespace Common.Core._Series.Episodes.Notes
             var builder = Container.Resolve<IElementCommentBuilder>();
             
             
-            LocalComment commentInside =
+            LocalComment localComment =
                 Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
             
             
-            builder.AddComment(roleLiked , commentInside);
+            builder.AddComment(roleLiked , localComment);
 
 
             
-            var careInObserved = episode.LocalCritics;
+            var localCritics = episode.LocalCritics;
 
             var evaluatedElement =
-                       careInObserved.EvaluateElements.FirstOrDefault(
+                       localCritics.EvaluateElements.FirstOrDefault(
                            a => a.Type == filmElementUserNote.Type);
 
 
@@ -510,7 +510,7 @@ namespace Common.Core._Series.Episodes.Notes
          
             
 
-            builder.AddComment(evaluatedItem , commentInside);
+            builder.AddComment(evaluatedItem , localComment);
 
             
 
@@ -525,9 +525,9 @@ namespace Common.Core._Series.Episodes.Notes
             Container.Resolve<ISeriesUpdater>().Update(series);
 
             Container.Resolve<ICommentOnEpisodeCategoryNoteUpdater>(GetUserParameter(commentatorUser))
-                .Add(commentInside.Id, seriesId, seasonId, episodeId, noteElementId, commentator, ownerNote);
+                .Add(localComment.Id, seriesId, seasonId, episodeId, noteElementId, commentator, ownerNote);
 
-            return commentInside;
+            return localComment;
         }
 
 
@@ -573,13 +573,13 @@ namespace Common.Core._Series.Episodes.Notes
 
             EvaluatedItem evaluatedItem = null;
 
-            foreach (EvaluatedElement input in episode.LocalCritics?.EvaluateElements)
+            foreach (EvaluatedElement evaluatedElement in episode.LocalCritics?.EvaluateElements)
             {
-                foreach (EvaluatedItem single in input.Items)
+                foreach (EvaluatedItem item in evaluatedElement.Items)
                 {
-                    if (single.Id == noteElementId)
+                    if (item.Id == noteElementId)
                     {
-                        evaluatedItem = single;
+                        evaluatedItem = item;
                         break;
                     }
                 }
@@ -707,10 +707,10 @@ namespace Common.Core._Series.Episodes.Notes
 
 
 
-            var careInObserved = episode.LocalCritics;
+            var localCritics = episode.LocalCritics;
 
             var evaluatedElement =
-                       careInObserved.EvaluateElements.FirstOrDefault(
+                       localCritics.EvaluateElements.FirstOrDefault(
                            a => a.Type == filmElementUserNote.Type);
 
 
@@ -732,9 +732,9 @@ namespace Common.Core._Series.Episodes.Notes
             
             
 
-            var to = evaluatedItem.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
+            var parentComment = evaluatedItem.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
             
-            if (to == null)
+            if (parentComment == null)
             {
                 throw new Exception($"comment {parentCommentId} for episode {episodeId} for season {seasonId} for movie {seriesId}  not found");
             }
@@ -742,23 +742,23 @@ namespace Common.Core._Series.Episodes.Notes
             var builder = Container.Resolve<IElementCommentBuilder>();
 
 
-            LocalComment commentInside =
+            LocalComment localComment =
                 Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
-            builder.AddComment(to, commentInside);
+            builder.AddComment(parentComment, localComment);
 
 
 
             SeriesLiked seriesLiked = Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(commentatorUser))
                 .GetSeries(series);
 
-            SeasonLiked seasonLikeds = Container.Resolve<ISeasonAdderProvider>()
+            SeasonLiked seasonLiked = Container.Resolve<ISeasonAdderProvider>()
                 .GetSeason(seriesLiked, season);
 
 
 
             EpisodeLiked episodeLiked = Container.Resolve<IEpisodeAdderProvider>()
-                .GetEpisode(seasonLikeds, episode);
+                .GetEpisode(seasonLiked, episode);
 
 
 
@@ -770,10 +770,10 @@ namespace Common.Core._Series.Episodes.Notes
 
 
             LocalComment userComment = Container.Resolve<ICommentAdderProvider>()
-                .GetComment(roleLiked, to);
+                .GetComment(roleLiked, parentComment);
 
 
-            builder.AddComment(userComment, commentInside);
+            builder.AddComment(userComment, localComment);
 
             
 
@@ -787,7 +787,7 @@ namespace Common.Core._Series.Episodes.Notes
 
             Container.Resolve<ISeriesUpdater>().Update(series);
 
-            return commentInside;
+            return localComment;
         }
 
 
@@ -847,10 +847,10 @@ namespace Common.Core._Series.Episodes.Notes
 
           
 
-            var careInObserved = episode.LocalCritics;
+            var localCritics = episode.LocalCritics;
 
             var evaluatedElement =
-                       careInObserved.EvaluateElements.FirstOrDefault(
+                       localCritics.EvaluateElements.FirstOrDefault(
                            a => a.Type == filmElementUserNote.Type);
 
 
@@ -872,14 +872,14 @@ namespace Common.Core._Series.Episodes.Notes
 
 
 
-            var to = evaluatedItem.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
+            var parentComment = evaluatedItem.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
 
 
 
 
-            var singlePermissionComment = to?.Comments?.FirstOrDefault(a => a.Id == commentId);
+            var commentToRemove = parentComment?.Comments?.FirstOrDefault(a => a.Id == commentId);
 
-            if (to == null || singlePermissionComment == null)
+            if (parentComment == null || commentToRemove == null)
             {
                 return;
             }
@@ -888,11 +888,11 @@ namespace Common.Core._Series.Episodes.Notes
 
             
 
-            builder.RemoveComment(to , commentId);
+            builder.RemoveComment(parentComment , commentId);
 
 
 
-            var commentatorUser = Container.Resolve<IUserProvider>().GetUserByIdentifier(singlePermissionComment.Commentator);
+            var commentatorUser = Container.Resolve<IUserProvider>().GetUserByIdentifier(commentToRemove.Commentator);
 
 
             var commentatorUserSeriesComments = commentatorUser?.Series.Elements.FirstOrDefault(a => a.Series?.Id == seriesId);
@@ -916,7 +916,7 @@ namespace Common.Core._Series.Episodes.Notes
                             if (commentatorUserFilmElementNoteComment != null)
                             {
                                 builder.RemoveComment(commentatorUserFilmElementNoteComment ,
-                                    singlePermissionComment.Id);
+                                    commentToRemove.Id);
 
 
 
