@@ -120,15 +120,15 @@ namespace Common.Core._Series.Episodes.Notes
                 throw new UserNotExistException(noter);
             }
 
-            var movie = this.Container.Resolve<ISeriesProvider>()
+            var series = this.Container.Resolve<ISeriesProvider>()
                 .GetSeriesId(seriesId);
 
-            if (movie == null)
+            if (series == null)
             {
                 throw new SeriesNotExistExeption(seriesId);
             }
 
-            var season = movie.Seasons?.FirstOrDefault(a => a.Id == seasonId);
+            var season = series.Seasons?.FirstOrDefault(a => a.Id == seasonId);
 
             if (season == null)
             {
@@ -179,7 +179,7 @@ namespace Common.Core._Series.Episodes.Notes
             evaluatedItem.Comment = commentDescription;
 
 
-            this.Container.Resolve<ISeriesUpdater>().Update(movie);
+            this.Container.Resolve<ISeriesUpdater>().Update(series);
 
             this.Container.Resolve<INoteOnEpisodeRoleActivityUpdater>(GetUserParameter(user)).Add(seriesId, seasonId, episodeId, episodeRoleLiked.Id.Value, noter);
            
@@ -510,10 +510,10 @@ namespace Common.Core._Series.Episodes.Notes
 
 
             var elementCommentBuilder = this.Container.Resolve<IElementCommentBuilder>();
-            var commonObject = this.Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
+            var commentObject = this.Container.Resolve<ICommentFactory>().CreateComment(commentator, comment);
 
             //Role film-element-item-comment
-            elementCommentBuilder.AddComment(parentComment, commonObject);
+            elementCommentBuilder.AddComment(parentComment, commentObject);
 
             var seriesLiked = this.Container.Resolve<ISeriesLikedAdderProvider>(GetUserParameter(commentatorUser)).GetSeries(series);
 
@@ -526,13 +526,13 @@ namespace Common.Core._Series.Episodes.Notes
             var commentToComment = this.Container.Resolve<ICommentAdderProvider>()
                 .GetComment(episodeRoleLiked, parentComment);
 
-            elementCommentBuilder.AddComment(commentToComment, commonObject);
+            elementCommentBuilder.AddComment(commentToComment, commentObject);
 
             this.Container.Resolve<IUserUpdater>().UpdateUser(commentatorUser);
 
             this.Container.Resolve<ISeriesUpdater>().Update(series);
 
-            return commonObject;
+            return commentObject;
         }
 
         /// <summary>
@@ -591,14 +591,14 @@ namespace Common.Core._Series.Episodes.Notes
                 throw new Exception($"film-element-item-note for {ownerNote}  note for episode {episodeId} for season {seasonId} for movie {seriesId}  not found");
             }
 
-            var commont = elementItem.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
+            var parentComment = elementItem.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
 
-            if (commont == null)
+            if (parentComment == null)
             {
                 return;
             }
 
-            var comment = commont.Comments?.FirstOrDefault(a => a.Id == commentId);
+            var comment = parentComment.Comments?.FirstOrDefault(a => a.Id == commentId);
 
             if (comment == null)
             {
@@ -607,7 +607,7 @@ namespace Common.Core._Series.Episodes.Notes
 
             var elementCommentBuilder = this.Container.Resolve<IElementCommentBuilder>();
 
-            elementCommentBuilder.RemoveComment(commont, commentId);
+            elementCommentBuilder.RemoveComment(parentComment, commentId);
 
             var user = this.Container.Resolve<IUserProvider>().GetUserByIdentifier(comment.Commentator);
 
@@ -620,11 +620,11 @@ namespace Common.Core._Series.Episodes.Notes
                 var episodeLiked = seasonLiked?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId);
 
                 var roleLiked = episodeLiked?.Roles?.FirstOrDefault(a => a.Actor?.Id == actorId);
-                var commontObject = roleLiked?.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
+                var likedParentComment = roleLiked?.Comments?.FirstOrDefault(a => a.Id == parentCommentId);
 
-                if (commontObject !=null)
+                if (likedParentComment !=null)
                 {
-                    elementCommentBuilder.RemoveComment(commontObject, comment.Id);
+                    elementCommentBuilder.RemoveComment(likedParentComment, comment.Id);
                 }
                 
             }
