@@ -74,11 +74,11 @@ namespace Common.Updaters._Series.Seasons
 
             var localCommentBuilder = Container.Resolve<Notes.IElementCommentBuilder>();
             var commentator = Container.Resolve<Providers.Users.IUserProvider>().GetUserByIdentifier(comment.Commentator);
-            var seriesLikeds = commentator?.Series.Elements.FirstOrDefault(a => a.Series?.Id == entityId);
+            var seriesLiked = commentator?.Series.Elements.FirstOrDefault(a => a.Series?.Id == entityId);
 
-            if (seriesLikeds != null)
+            if (seriesLiked != null)
             {
-                var seasonLiked = seriesLikeds.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId);
+                var seasonLiked = seriesLiked.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId);
 
                 if (seasonLiked != null)
                 {
@@ -143,14 +143,14 @@ namespace Common.Updaters._Series.Seasons
 
             var seriesLiked = Container.Resolve<Factories.ISeriesLikedAdderProvider>( GetUserParameter(parentCommentator)).GetSeries(series);
             var seasonLiked = Container.Resolve<Core.Users.Critics.ISeasonAdderProvider>().GetSeason(seriesLiked, season);
-            var commentChild = seasonLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            var likedParentComment = seasonLiked.Comments.FirstOrDefault(a => a.Id == commentParentId);
 
-            if (commentChild == null)
+            if (likedParentComment == null)
             {
                 return localComment;
             }
 
-            localCommentBuilder.AddComment(commentChild, localComment);
+            localCommentBuilder.AddComment(likedParentComment, localComment);
             Container.Resolve<Users.IUserUpdater>().UpdateUser(parentCommentator);
 
             return localComment;
@@ -172,16 +172,16 @@ namespace Common.Updaters._Series.Seasons
                 throw new Exception($"season with {seasonId} for {entityId} movie's does longer exist");
             }
 
-            var commentToRemove = season.Comments.FirstOrDefault(a => a.Id == commentParentId);
+            var parentComment = season.Comments.FirstOrDefault(a => a.Id == commentParentId);
 
-            if (commentToRemove == null)
+            if (parentComment == null)
             {
                 throw new Exception($"comment with {commentParentId} does longer exist");
             }
 
-            var commentOn = commentToRemove.Comments.FirstOrDefault(a => a.Id == commentId);
+            var commentToRemove = parentComment.Comments.FirstOrDefault(a => a.Id == commentId);
 
-            if (commentOn == null)
+            if (commentToRemove == null)
             {
                 throw new Exception($"comment with {commentParentId} does longer contain comment with {commentId}");
             }
@@ -189,29 +189,29 @@ namespace Common.Updaters._Series.Seasons
             var localCommentBuilder = Container.Resolve<Notes.IElementCommentBuilder>();
             var userProvider = Container.Resolve<Providers.Users.IUserProvider>();
 
-            localCommentBuilder.RemoveComment(commentToRemove, commentId);
+            localCommentBuilder.RemoveComment(parentComment, commentId);
             Container.Resolve<ISeriesUpdater>().Update(series);
 
-            var commentator = userProvider.GetUserByIdentifier(commentToRemove.Commentator);
+            var commentator = userProvider.GetUserByIdentifier(parentComment.Commentator);
 
             if (commentator == null)
             {
-                throw new Exception($"user with {commentToRemove.Commentator} does longer exist");
+                throw new Exception($"user with {parentComment.Commentator} does longer exist");
             }
 
             var comments = Container.Resolve<Factories.ISeriesLikedAdderProvider>( GetUserParameter(commentator)).GetSeries(series).SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId)?.Comments;
 
 
-            var localComment = comments?.FirstOrDefault(a => a.Id == commentParentId);
+            var likedParentComment = comments?.FirstOrDefault(a => a.Id == commentParentId);
 
-            if (localComment == null) return;
+            if (likedParentComment == null) return;
 
-            localCommentBuilder.RemoveComment(localComment, commentId);
+            localCommentBuilder.RemoveComment(likedParentComment, commentId);
             Container.Resolve<Users.IUserUpdater>().UpdateUser(commentator);
 
-            var source = userProvider.GetUserByIdentifier( commentOn.Commentator);
+            var commenter = userProvider.GetUserByIdentifier( commentToRemove.Commentator);
 
-            if (source == null)
+            if (commenter == null)
             {
                 return;
             }
