@@ -68,16 +68,16 @@ namespace Common.Updaters._Series
                 return;
             }
 
-            var universaCommentBuilder = Container.Resolve<IElementCommentBuilder>();
+            var elementCommentBuilder = Container.Resolve<IElementCommentBuilder>();
             var userProvider = Container.Resolve<IUserProvider>();
             var user = userProvider.GetUserByIdentifier(comment.Commentator);
-            var movieLiked = user?.Series.Elements.FirstOrDefault(a => a.Series?.Id == series.Id);
-            if (movieLiked != null)
+            var seriesLiked = user?.Series.Elements.FirstOrDefault(a => a.Series?.Id == series.Id);
+            if (seriesLiked != null)
             {
-                universaCommentBuilder.RemoveComment(movieLiked, id);
+                elementCommentBuilder.RemoveComment(seriesLiked, id);
                 Container.Resolve<IUserUpdater>().UpdateUser(user);
             }
-            universaCommentBuilder.RemoveComment(series, id);
+            elementCommentBuilder.RemoveComment(series, id);
             Container.Resolve<ISeriesUpdater>().Update(series);
 
             if (user == null)
@@ -117,8 +117,8 @@ namespace Common.Updaters._Series
                 throw new Exception(string.Format("user with {0} does longer exist", parentComment.Commentator));
             }
 
-            var commentator2 = userProvider.GetUserByIdentifier(commentator);
-            if (commentator2 == null)
+            var commenter = userProvider.GetUserByIdentifier(commentator);
+            if (commenter == null)
             {
                 throw new Exception(string.Format("user with {0} does longer exist", commentator));
             }
@@ -170,10 +170,10 @@ namespace Common.Updaters._Series
             }
 
             //Remove comment from series
-            var universaCommentBuilder = Container.Resolve<IElementCommentBuilder>();
+            var elementCommentBuilder = Container.Resolve<IElementCommentBuilder>();
             var userProvider = Container.Resolve<IUserProvider>();
 
-            universaCommentBuilder.RemoveComment(commentParent, commentId);
+            elementCommentBuilder.RemoveComment(commentParent, commentId);
             Container.Resolve<ISeriesUpdater>().Update(series);
 
 
@@ -195,7 +195,7 @@ namespace Common.Updaters._Series
                 return;
             }
 
-            universaCommentBuilder.RemoveComment(myContainingComment, commentId);
+            elementCommentBuilder.RemoveComment(myContainingComment, commentId);
             Container.Resolve<IUserUpdater>().UpdateUser(parentCommentor);
 
             var commentor = userProvider.GetUserByIdentifier(comment.Commentator);
