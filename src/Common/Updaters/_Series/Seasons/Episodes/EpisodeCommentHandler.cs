@@ -207,9 +207,9 @@ namespace Common.Updaters._Series.Seasons.Episodes
                 throw new Exception($"user with {parent.Commentator} does longer exist");
             }
 
-            UserConversations conversationsUser = userProvider.GetUserByIdentifier(commentator);
+            UserConversations commenter = userProvider.GetUserByIdentifier(commentator);
 
-            if (conversationsUser == null)
+            if (commenter == null)
             {
                 throw new Exception($"user with {commentator} does longer exist");
             }
@@ -312,9 +312,9 @@ namespace Common.Updaters._Series.Seasons.Episodes
             IUserUpdater userUpdater = this.Container.Resolve<IUserUpdater>();
             userUpdater.UpdateUser(parentUser);
 
-            UserConversations conversationsUser = userProvider.GetUserByIdentifier(commentToRemove.Commentator);
+            UserConversations commenter = userProvider.GetUserByIdentifier(commentToRemove.Commentator);
 
-            if (conversationsUser == null)
+            if (commenter == null)
             {
                 return;
             }
