@@ -83,14 +83,14 @@ namespace Common.Core.PhotoPropagers
                         return;
                     }
 
-                    var foundMovie = _seriesProvider.GetSeriesId(seriesItem.Id);
-                    foreach (var personBase in foundMovie.GetAllParticipantsWithDuplicates().Where(a => a.Link == person.Link))
+                    var foundSeries = _seriesProvider.GetSeriesId(seriesItem.Id);
+                    foreach (var personBase in foundSeries.GetAllParticipantsWithDuplicates().Where(a => a.Link == person.Link))
                     {
                         personBase.Photo = person.Photo;
                     }
 
-                    _seriesUpdater.Update(foundMovie);
-                    Logger.Info($"update {foundMovie.Name} for series {seriesItem.GetName()}");
+                    _seriesUpdater.Update(foundSeries);
+                    Logger.Info($"update {foundSeries.Name} for series {seriesItem.GetName()}");
                 });
 
             _userIds.ForEach(userid =>
