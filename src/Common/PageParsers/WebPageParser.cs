@@ -25,9 +25,9 @@ namespace Common.PageParsers
         protected abstract void WaitAllThingsLoaded(IWebDriver driver);
 
 
-        protected virtual void LoadPage(IWebDriver driver, string ulr)
+        protected virtual void LoadPage(IWebDriver driver, string url)
         {
-            driver.Url = ulr;
+            driver.Url = url;
 
             WaitAllThingsLoaded(driver);
 
