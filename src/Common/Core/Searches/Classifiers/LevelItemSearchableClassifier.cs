@@ -23,7 +23,7 @@ namespace Common.Core.Searches.Classifiers
             {
                 a.SetsearchPertinence(3);
                 return a;
-            }).ToList().ToList();
+            }).ToList();
         }
 
         /// <summary>
