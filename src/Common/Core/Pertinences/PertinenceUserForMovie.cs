@@ -9,12 +9,11 @@ namespace Common.Core.Pertinences
     {
         public int GetPertinence(UserConversations user, Cinema movie)
         {
-            var result = 0;
             var favoritesDegrees = new List<int> {3,4};
             var interestingCategories = movie.Categories.Where(a => user.CategoriesLikedForMovies.GetElements(favoritesDegrees).Any(b => string.Equals(a.Name, b, System.StringComparison.CurrentCultureIgnoreCase))).ToList();
             var interestingTags = movie.Tags.Where(a => user.TagsLikedForMovies.GetElements(favoritesDegrees).Any(b => string.Equals(a, b, System.StringComparison.CurrentCultureIgnoreCase))).ToList();
             var interestingDeepTags = movie.DeepTags.Where(a => user.TagsLikedForMovies.GetElements(favoritesDegrees).Any(b => string.Equals(a.Label, b, System.StringComparison.CurrentCultureIgnoreCase))).ToList();
-            return result + interestingCategories.Count * 100 + interestingTags.Count * 100 + interestingDeepTags.Count * 10 * interestingDeepTags.Sum(a => a.CountIteration);
+            return interestingCategories.Count * 100 + interestingTags.Count * 100 + interestingDeepTags.Count * 10 * interestingDeepTags.Sum(a => a.CountIteration);
         }
     }
 }
