@@ -13,14 +13,14 @@ namespace Common.Updaters.Activities
 
         public void Add(string movieId, Guid categoryNoteId, string likerId, string catategoryNoterId)
         {
-            var activyty = new LikeOnCategoryNoteData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnCategoryNoteData(ActivityFactory.Create(User.Id))
             {
                 MovieId = movieId,
                 CategoryNoteId = categoryNoteId,
                 LikerId = likerId,
                 CategoryNoterId = catategoryNoterId
             };
-            Add(activyty);
+            Add(activity);
         }
     }
 }

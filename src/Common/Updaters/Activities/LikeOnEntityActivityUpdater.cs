@@ -14,8 +14,8 @@ namespace Common.Updaters.Activities
 
         public void Add(string entityId, string likerId)
         {
-            var activyty = GetActivity(entityId, likerId);
-            Add(activyty);
+            var activity = GetActivity(entityId, likerId);
+            Add(activity);
         }
     }
 

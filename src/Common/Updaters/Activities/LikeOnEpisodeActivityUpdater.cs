@@ -17,14 +17,14 @@ namespace Common.Updaters.Activities
 
         public void Add(string seriesId, string seasonId, string episodeId, string likerId)
         {
-            var activyty = new LikeOnEpisodeData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnEpisodeData(ActivityFactory.Create(User.Id))
             {
                 SeriesId = seriesId,
                 SeasonId = seasonId,
                 EpisodeId = episodeId,
                 LikerId = likerId
             };
-            AddActivity(activyty);
+            AddActivity(activity);
         }
     }
 }

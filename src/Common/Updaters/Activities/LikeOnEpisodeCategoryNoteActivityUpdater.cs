@@ -13,7 +13,7 @@ namespace Common.Updaters.Activities
 
         public void Add(string seriesId, string seasonId, string episodeId, Guid categoryId, string likerId, string categoryNoterId)
         {
-            var activyty = new LikeOnEpisodeCategoryNoteData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnEpisodeCategoryNoteData(ActivityFactory.Create(User.Id))
             {
                 SeriesId = seriesId,
                 SeasonId = seasonId,
@@ -22,7 +22,7 @@ namespace Common.Updaters.Activities
                 LikerId = likerId,
                 CategoryNoterId = categoryNoterId
             };
-            Add(activyty);
+            Add(activity);
         }
     }
 }

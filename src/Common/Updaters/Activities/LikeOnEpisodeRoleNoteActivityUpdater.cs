@@ -13,7 +13,7 @@ namespace Common.Updaters.Activities
 
         public void Add(string seriesId, string seasonId, string episodeId, Guid roleNoteId, string likerId, string roleNoterId)
         {
-            var activyty = new LikeOnEpisodeRoleNoteData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnEpisodeRoleNoteData(ActivityFactory.Create(User.Id))
             {
                 SeriesId = seriesId,
                 SeasonId = seasonId,
@@ -22,7 +22,7 @@ namespace Common.Updaters.Activities
                 LikerId = likerId,
                 RoleNoterId = roleNoterId
             };
-            Add(activyty);
+            Add(activity);
         }
     }
 }

@@ -13,14 +13,14 @@ namespace Common.Updaters.Activities
 
         public void Add(string movieId, Guid roleNoteId, string likerId, string roleNoterId)
         {
-            var activyty = new LikeOnMovieRoleNoteData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnMovieRoleNoteData(ActivityFactory.Create(User.Id))
             {
                 MovieId = movieId,
                 RoleNote = roleNoteId,
                 LikerId = likerId,
                 RoleNoterId = roleNoterId
             };
-            Add(activyty);
+            Add(activity);
         }
     }
 }

@@ -17,13 +17,13 @@ namespace Common.Updaters.Activities
 
         public void Add(string seriesId, string seasonId, string likerId)
         {
-            var activyty = new LikeOnSeasonData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnSeasonData(ActivityFactory.Create(User.Id))
             {
                 SeriesId = seriesId,
                 SeasonId = seasonId,
                 LikerId = likerId
             };
-            AddActivity(activyty);
+            AddActivity(activity);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Common.Updaters.Activities
             Guid categoryNoteId,
             string reactionUserId, string commentatorParentId, string categoryNoterId)
         {
-            var activyty = new ReactionOnCommentCategoryData(ActivityFactory.Create(User.Id))
+            var activity = new ReactionOnCommentCategoryData(ActivityFactory.Create(User.Id))
             {
                 ReactionId = reactionId,
                 MovieId = movieId,
@@ -30,9 +30,9 @@ namespace Common.Updaters.Activities
                 CategoryNoterId = categoryNoterId
             };
 
-            User.Activities.Add(activyty);
+            User.Activities.Add(activity);
             UserUpdater.UpdateUser(User);
-            ActivityUpdater.Add(activyty);
+            ActivityUpdater.Add(activity);
         }
 
         public void Remove(Guid reactionId)

@@ -19,7 +19,7 @@ namespace Common.Updaters.Activities
             string parentCommentatorUser,  
             string reactionUserId)
         {
-            var activyty = new ReactionOnCommentMovieData(ActivityFactory.Create(User.Id))
+            var activity = new ReactionOnCommentMovieData(ActivityFactory.Create(User.Id))
             {
                 ReactionId = reactionId,
                 MovieId = movieId,
@@ -28,9 +28,9 @@ namespace Common.Updaters.Activities
                 ReactionUserId = reactionUserId
             };
 
-            User.Activities.Add(activyty);
+            User.Activities.Add(activity);
             UserUpdater.UpdateUser(User);
-            ActivityUpdater.Add(activyty);
+            ActivityUpdater.Add(activity);
         }
 
         public void Remove(Guid reactionId)
