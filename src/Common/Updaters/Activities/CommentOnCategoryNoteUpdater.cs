@@ -10,7 +10,7 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Add(Guid commentId, string movieId, Guid categoryNoteId, string commentatorId, string catategoryNoterId)
+        public void Add(Guid commentId, string movieId, Guid categoryNoteId, string commentatorId, string categoryNoterId)
         {
             var activity = new CommentOnCategoryNoteData(ActivityFactory.Create(User.Id))
             {
@@ -18,7 +18,7 @@ namespace Common.Updaters.Activities
                 MovieId = movieId,
                 CategoryNoteId = categoryNoteId,
                 CommentatorId = commentatorId,
-                CategoryNoterId = catategoryNoterId
+                CategoryNoterId = categoryNoterId
             };
             Add(activity);
         }

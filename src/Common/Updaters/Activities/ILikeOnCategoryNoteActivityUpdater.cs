@@ -4,6 +4,6 @@ namespace Common.Updaters.Activities
 {
     public interface ILikeOnCategoryNoteActivityUpdater : ILikeOnItemNoteActivityUpdater
     {
-        void Add(string movieId, Guid categoryNoteId,string likerId,  string catategoryNoterId);
+        void Add(string movieId, Guid categoryNoteId,string likerId,  string categoryNoterId);
     }
 }

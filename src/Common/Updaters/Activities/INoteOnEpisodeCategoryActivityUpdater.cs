@@ -4,7 +4,7 @@ namespace Common.Updaters.Activities
 {
     public interface INoteOnEpisodeCategoryActivityUpdater
     {
-        void Add(string seriesId, string  seasonId, string episodeId, Guid categoryNoteId, string catategoryNoterId);
+        void Add(string seriesId, string  seasonId, string episodeId, Guid categoryNoteId, string categoryNoterId);
         void Remove(Guid categoryNoteId);
     }
 }

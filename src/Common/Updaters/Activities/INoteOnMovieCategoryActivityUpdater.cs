@@ -5,7 +5,7 @@ namespace Common.Updaters.Activities
 {
     public interface INoteOnMovieCategoryActivityUpdater
     {
-        void Add(string movieId, Guid categoryNoteId, string catategoryNoterId);
+        void Add(string movieId, Guid categoryNoteId, string categoryNoterId);
         void Remove(Guid categoryNoteId);
     }
 }

@@ -11,14 +11,14 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Add(string movieId, Guid categoryNoteId, string likerId, string catategoryNoterId)
+        public void Add(string movieId, Guid categoryNoteId, string likerId, string categoryNoterId)
         {
             var activity = new LikeOnCategoryNoteData(ActivityFactory.Create(User.Id))
             {
                 MovieId = movieId,
                 CategoryNoteId = categoryNoteId,
                 LikerId = likerId,
-                CategoryNoterId = catategoryNoterId
+                CategoryNoterId = categoryNoterId
             };
             Add(activity);
         }

@@ -11,7 +11,7 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Add(string seriesId, string seasonId, string episodeId, Guid categoryNoteId, string catategoryNoterId)
+        public void Add(string seriesId, string seasonId, string episodeId, Guid categoryNoteId, string categoryNoterId)
         {
             var activity = ActivityFinder.Find(User.Activities, categoryNoteId);
             if (activity != null)
@@ -27,7 +27,7 @@ namespace Common.Updaters.Activities
                     SeasonId = seasonId,
                     EpisodeId = episodeId,
                     CategoryNoteId = categoryNoteId,
-                    CategoryNoterId = catategoryNoterId
+                    CategoryNoterId = categoryNoterId
                 };
             }
             Add(activity);

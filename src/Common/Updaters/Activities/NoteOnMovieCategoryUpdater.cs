@@ -11,7 +11,7 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Add(string movieId, Guid categoryNoteId, string catategoryNoterId)
+        public void Add(string movieId, Guid categoryNoteId, string categoryNoterId)
         {
             var activity = ActivityFinder.Find(User.Activities, categoryNoteId);
             if (activity != null)
@@ -25,7 +25,7 @@ namespace Common.Updaters.Activities
                 {
                     MovieId = movieId,
                     CategoryNoteId = categoryNoteId,
-                    CategoryNoterId = catategoryNoterId
+                    CategoryNoterId = categoryNoterId
                 };
             }
             Add(activity);
