@@ -4,7 +4,7 @@ namespace Common.Updaters.Activities
 {
     public interface INoteOnEpisodeRoleUpdater
     {
-        void Add(string seriesId, string seasonId, string epsiodeId, Guid roleNoteId, string roleNoterId);
+        void Add(string seriesId, string seasonId, string episodeId, Guid roleNoteId, string roleNoterId);
         void Remove(Guid roleNoteId);
     }
 }

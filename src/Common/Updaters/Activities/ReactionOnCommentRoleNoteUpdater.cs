@@ -15,10 +15,10 @@ namespace Common.Updaters.Activities
             _activityFinder = UnityContainerCommon.GetContainer().Resolve<IReactionActivityFinder>(ReactionActivityType.RoleNote.ToString());
         }        
 
-        public void Add(Guid reactionid, string movieId, Guid commentParentId, Guid roleNoteId, string reactionUserId, string roleNoterId, string commentatorParentId)
+        public void Add(Guid reactionId, string movieId, Guid commentParentId, Guid roleNoteId, string reactionUserId, string roleNoterId, string commentatorParentId)
         {
             var data = new ReactionOnCommentRoleNoteData(ActivityFactory.Create(User.Id)) {
-                ReactionId = reactionid,
+                ReactionId = reactionId,
                 MovieId = movieId,
                 CommentParentId = commentParentId,
                 RoleNoteId = roleNoteId,

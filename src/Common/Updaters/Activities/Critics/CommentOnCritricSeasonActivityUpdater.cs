@@ -10,7 +10,7 @@ namespace Common.Updaters.Activities.Critics
         {
         }
 
-        public void Add(string filmId, string userCritic,  Guid criticId, Guid commentId,string commenttatorId, string seasonId)
+        public void Add(string filmId, string userCritic,  Guid criticId, Guid commentId,string commentatorId, string seasonId)
         {
             var data = new CommentOnCriticSeasonData(ActivityFactory.Create(User.Id))
             {
@@ -18,7 +18,7 @@ namespace Common.Updaters.Activities.Critics
                 CriticId = criticId,
                 CommentId = commentId,
                 SeasonId = seasonId,
-                CommentatorId = commenttatorId,
+                CommentatorId = commentatorId,
                 UserCritic = userCritic
             };
             Add(data);

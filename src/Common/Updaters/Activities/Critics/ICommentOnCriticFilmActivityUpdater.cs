@@ -22,7 +22,7 @@ namespace Common.Updaters.Activities.Critics
     }
     public interface ICommentOnCritricSeasonActivityUpdater : ICommentActivityUpdater
     {
-        void Add(string filmId, string userCritic, Guid criticId, Guid commentId, string commenttatorId, string seasonId);
+        void Add(string filmId, string userCritic, Guid criticId, Guid commentId, string commentatorId, string seasonId);
     }
     public enum CommentOnCriticFilmType
     {
