@@ -6,7 +6,7 @@ namespace Common.Updaters.Activities.Critics
 {
     public class CommentOnCriticFilmFactory : ICommentOnCriticFilmFactory
     {
-        public ActivityData CreateData(ActivityData element, Guid criticId, string filmId, string userCritic, Guid commentId, string userid, CommentOnCriticFilmType type)
+        public ActivityData CreateData(ActivityData element, Guid criticId, string filmId, string userCritic, Guid commentId, string commentatorId, CommentOnCriticFilmType type)
         {
             switch (type)
             {
@@ -15,7 +15,7 @@ namespace Common.Updaters.Activities.Critics
                     {
                         CriticId = criticId,
                         MovieId = filmId,
-                        CommentatorId = userid,
+                        CommentatorId = commentatorId,
                         CommentId = commentId,
                         UserCritic = userCritic
                     };
@@ -24,7 +24,7 @@ namespace Common.Updaters.Activities.Critics
                     {
                         CriticId = criticId,
                         SeriesId = filmId,
-                        CommentatorId = userid,
+                        CommentatorId = commentatorId,
                         CommentId = commentId,
                         UserCritic = userCritic
                     };

@@ -6,7 +6,7 @@ namespace Common.Updaters.Activities.Critics
     public interface ICommentOnCriticFilmFactory
     {
         ActivityData CreateData(ActivityData element, Guid criticId, string filmId, string criticUser, Guid commentId,
-            string userid, CommentOnCriticFilmType type);
+            string commentatorId, CommentOnCriticFilmType type);
     }
 
     public interface ICommentOnCriticMovieActivityUpdater : ICommentActivityUpdater
