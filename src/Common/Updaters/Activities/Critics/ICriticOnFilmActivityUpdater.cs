@@ -4,6 +4,6 @@ namespace Common.Updaters.Activities.Critics
 {
     public interface ICriticOnFilmActivityUpdater
     {
-        void Add(Guid criticId, string filmId, string noterId, ICriticOnEnityType type);
+        void Add(Guid criticId, string filmId, string userCritic, ICriticOnEnityType type);
     }
 }
