@@ -4,6 +4,6 @@ namespace Common.Updaters.Activities
 {
     public interface ILikeOnEpisodeCategoryNoteActivityUpdater : ILikeOnItemNoteActivityUpdater
     {
-        void Add(string  seriesId, string seasonId, string episodeId, Guid categoryId, string likerId, string categoryNoterId);
+        void Add(string  seriesId, string seasonId, string episodeId, Guid categoryNoteId, string likerId, string categoryNoterId);
     }
 }

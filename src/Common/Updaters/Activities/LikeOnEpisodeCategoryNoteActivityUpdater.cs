@@ -11,14 +11,14 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Add(string seriesId, string seasonId, string episodeId, Guid categoryId, string likerId, string categoryNoterId)
+        public void Add(string seriesId, string seasonId, string episodeId, Guid categoryNoteId, string likerId, string categoryNoterId)
         {
             var activity = new LikeOnEpisodeCategoryNoteData(ActivityFactory.Create(User.Id))
             {
                 SeriesId = seriesId,
                 SeasonId = seasonId,
                 EpisodeId = episodeId,
-                CategoryNoteId =  categoryId,
+                CategoryNoteId =  categoryNoteId,
                 LikerId = likerId,
                 CategoryNoterId = categoryNoterId
             };
