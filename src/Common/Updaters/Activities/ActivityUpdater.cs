@@ -17,8 +17,8 @@ namespace Common.Updaters.Activities
             {
                 throw new System.Exception("Cannot save activity with empty's id");
             }
-            var existen = MongoContext.Instance.Activities.GetCollectionQuery().SingleOrDefault(a => a.Id == activity.Id);
-            if (existen != null)
+            var existing = MongoContext.Instance.Activities.GetCollectionQuery().SingleOrDefault(a => a.Id == activity.Id);
+            if (existing != null)
             {
                 MongoContext.Instance.Activities.UpdateActivity(activity);
             }
