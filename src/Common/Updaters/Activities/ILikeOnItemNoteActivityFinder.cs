@@ -7,6 +7,6 @@ namespace Common.Updaters.Activities
     public interface ILikeOnItemNoteActivityFinder
     {
         ActivityData Find(IEnumerable<ActivityData> activities, Guid itemNoteId, string likerId);
-        bool ActivityPredicate(ActivityData activity, Guid roleNoteId, string likerId);
+        bool ActivityPredicate(ActivityData activity, Guid itemNoteId, string likerId);
     }
 }

@@ -5,6 +5,6 @@ namespace Common.Updaters.Activities
 {
     public interface ILikeOnItemNoteActivityUpdater
     {
-        void Remove(Guid roleNoteId, string likerId, ElementNoterType type);
+        void Remove(Guid itemNoteId, string likerId, ElementNoterType type);
     }
 }

@@ -9,14 +9,14 @@ namespace Common.Updaters.Activities
     {
         public abstract bool ActivityPredicate(ActivityData activity, Guid itemNoteId, string likerId);
 
-        public ActivityData Find(IEnumerable<ActivityData> activities, Guid roleNoteId, string likerId)
+        public ActivityData Find(IEnumerable<ActivityData> activities, Guid itemNoteId, string likerId)
         {
             if (activities == null)
             {
                 return null;
             }
 
-            return activities.FirstOrDefault(a => ActivityPredicate(a, roleNoteId, likerId));
+            return activities.FirstOrDefault(a => ActivityPredicate(a, itemNoteId, likerId));
         }
     }
 }

@@ -13,12 +13,12 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Remove(Guid roleNoteId, string likerId, ElementNoterType type)
+        public void Remove(Guid itemNoteId, string likerId, ElementNoterType type)
         {
             var activityFinder = Container.Resolve<ILikeOnItemNoteActivityFinder>(type.ToString());
 
-            var possibleActivity = activityFinder.Find(User.Activities, roleNoteId, likerId);
-            User.Activities.RemoveAll(a => activityFinder.ActivityPredicate(a, roleNoteId, likerId));
+            var possibleActivity = activityFinder.Find(User.Activities, itemNoteId, likerId);
+            User.Activities.RemoveAll(a => activityFinder.ActivityPredicate(a, itemNoteId, likerId));
             UserUpdater.UpdateUser(User);
 
             if (possibleActivity == null)
