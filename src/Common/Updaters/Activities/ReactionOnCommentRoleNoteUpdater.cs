@@ -33,11 +33,11 @@ namespace Common.Updaters.Activities
 
         public void Remove(Guid reactionId)
         {
-            var tempActivity = _activityFinder.Find(User.Activities, reactionId);
+            var activity = _activityFinder.Find(User.Activities, reactionId);
             User.Activities.RemoveAll(a=>_activityFinder.ActivityPredicate(a, reactionId));
             UserUpdater.UpdateUser(User);
-            if(tempActivity == null) return;
-            ActivityUpdater.Remove(tempActivity.Id);
+            if(activity == null) return;
+            ActivityUpdater.Remove(activity.Id);
         }
     }
 }

@@ -17,11 +17,11 @@ namespace Common.Updaters.Activities.Critics
         
         public void Remove(Guid criticId)
         {
-            var tempActivity = ActivityFinder.Find(User.Activities, criticId);
+            var activity = ActivityFinder.Find(User.Activities, criticId);
             User.Activities.RemoveAll(a=>ActivityFinder.ActivityPredicate(a, criticId));
             UserUpdater.UpdateUser(User);
-            if(tempActivity == null) return;
-            ActivityUpdater.Remove(tempActivity.Id);
+            if(activity == null) return;
+            ActivityUpdater.Remove(activity.Id);
         }
     }
     

@@ -18,11 +18,11 @@ namespace Common.Updaters.Activities.Critics
 
         public void Remove(Guid criticId, string likerId)
         {
-            var tempActivity = _activityFinder.Find(User.Activities, criticId, likerId);
+            var activity = _activityFinder.Find(User.Activities, criticId, likerId);
             User.Activities.RemoveAll(a=>_activityFinder.ActivityPredicate(a, criticId, likerId));
             UserUpdater.UpdateUser(User);
-            if(tempActivity == null) return;
-            ActivityUpdater.Remove(tempActivity.Id);
+            if(activity == null) return;
+            ActivityUpdater.Remove(activity.Id);
         }
     }
 
