@@ -13,10 +13,10 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, string movieId)
         {
-            var result = activity as AddAsFavoriteMovieData;
-            if (result != null)
+            var movieActivity = activity as AddAsFavoriteMovieData;
+            if (movieActivity != null)
             {
-                return result.MovieId == movieId;
+                return movieActivity.MovieId == movieId;
             }
             return false;
         }

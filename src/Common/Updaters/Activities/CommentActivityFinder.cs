@@ -14,10 +14,10 @@ namespace Common.Updaters.Activities
 
         public bool ActivityPredicate(ActivityData activity, Guid commentId)
         {
-            var result = activity as IActivityComment;
-            if (result != null)
+            var comment = activity as IActivityComment;
+            if (comment != null)
             {
-                return result.CommentId == commentId;
+                return comment.CommentId == commentId;
             }
             return false;
         }
