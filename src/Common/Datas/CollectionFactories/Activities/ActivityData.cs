@@ -102,8 +102,8 @@ namespace Common.Datas.CollectionFactories.Activities
             var properties = parent.GetType().GetProperties();
             foreach (var property in properties)
             {
-                var field = GetType().GetProperty(property.Name);
-                field?.SetValue(this,property.GetValue(parent,null),null);
+                var ownProperty = GetType().GetProperty(property.Name);
+                ownProperty?.SetValue(this,property.GetValue(parent,null),null);
             }
         }
 
