@@ -11,16 +11,16 @@ namespace Common.Updaters.Activities
         {
         }
 
-        public void Add(string movieId, Guid categoryNoteId, string likerId, string catategoryNoterId)
+        public void Add(string movieId, Guid categoryNoteId, string likerId, string categoryNoterId)
         {
-            var activyty = new LikeOnCategoryNoteData(ActivityFactory.Create(User.Id))
+            var activity = new LikeOnCategoryNoteData(ActivityFactory.Create(User.Id))
             {
                 MovieId = movieId,
                 CategoryNoteId = categoryNoteId,
                 LikerId = likerId,
-                CategoryNoterId = catategoryNoterId
+                CategoryNoterId = categoryNoterId
             };
-            Add(activyty);
+            Add(activity);
         }
     }
 }

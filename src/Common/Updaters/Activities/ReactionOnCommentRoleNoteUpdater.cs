@@ -15,10 +15,10 @@ namespace Common.Updaters.Activities
             _activityFinder = UnityContainerCommon.GetContainer().Resolve<IReactionActivityFinder>(ReactionActivityType.RoleNote.ToString());
         }        
 
-        public void Add(Guid reactionid, string movieId, Guid commentParentId, Guid roleNoteId, string reactionUserId, string roleNoterId, string commentatorParentId)
+        public void Add(Guid reactionId, string movieId, Guid commentParentId, Guid roleNoteId, string reactionUserId, string roleNoterId, string commentatorParentId)
         {
             var data = new ReactionOnCommentRoleNoteData(ActivityFactory.Create(User.Id)) {
-                ReactionId = reactionid,
+                ReactionId = reactionId,
                 MovieId = movieId,
                 CommentParentId = commentParentId,
                 RoleNoteId = roleNoteId,
@@ -33,11 +33,11 @@ namespace Common.Updaters.Activities
 
         public void Remove(Guid reactionId)
         {
-            var tempActivity = _activityFinder.Find(User.Activities, reactionId);
+            var activity = _activityFinder.Find(User.Activities, reactionId);
             User.Activities.RemoveAll(a=>_activityFinder.ActivityPredicate(a, reactionId));
             UserUpdater.UpdateUser(User);
-            if(tempActivity == null) return;
-            ActivityUpdater.Remove(tempActivity.Id);
+            if(activity == null) return;
+            ActivityUpdater.Remove(activity.Id);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Common.Updaters.Activities.Critics
     public interface ICommentOnCriticFilmFactory
     {
         ActivityData CreateData(ActivityData element, Guid criticId, string filmId, string criticUser, Guid commentId,
-            string userid, CommentOnCriticFilmType type);
+            string commentatorId, CommentOnCriticFilmType type);
     }
 
     public interface ICommentOnCriticMovieActivityUpdater : ICommentActivityUpdater
@@ -22,7 +22,7 @@ namespace Common.Updaters.Activities.Critics
     }
     public interface ICommentOnCritricSeasonActivityUpdater : ICommentActivityUpdater
     {
-        void Add(string filmId, string userCritic, Guid criticId, Guid commentId, string commenttatorId, string seasonId);
+        void Add(string filmId, string userCritic, Guid criticId, Guid commentId, string commentatorId, string seasonId);
     }
     public enum CommentOnCriticFilmType
     {
