@@ -78,13 +78,13 @@ namespace Common.Core.Activities.Models
 
 		protected ActivityResponse(ActivityResponse parent)
 		{
-			var typer = parent.GetType();
+			var parentType = parent.GetType();
 
-			foreach (var prop in typer.GetProperties())
+			foreach (var prop in parentType.GetProperties())
 			{
-				var propType= GetType().GetProperty(prop.Name);
+				var ownProperty= GetType().GetProperty(prop.Name);
 
-				propType?.SetValue(this, prop.GetValue(parent, null), null);
+				ownProperty?.SetValue(this, prop.GetValue(parent, null), null);
 			}
 		}
 		[DataMember]
