@@ -37,8 +37,8 @@ namespace Common.Core.Activities.Builders.Critics
                 throw new Exception($"movie with {localActivity.MovieId} does longer exist");
             }
 
-            var localCommentator = usersLoader.GetEntityItem(localActivity.UserCritic) as UserConversations;
-            if (localCommentator == null)
+            var userCritic = usersLoader.GetEntityItem(localActivity.UserCritic) as UserConversations;
+            if (userCritic == null)
             {
                 throw new Exception($"user with {localActivity.UserCritic} does longer exist");
             }
@@ -51,7 +51,7 @@ namespace Common.Core.Activities.Builders.Critics
                 return new CriticOnMovieResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Movie = MovieDataReducer.GetMovie(localMovie), 
-                    CriticUser = UserDataReducer.GetUser(localCommentator),
+                    CriticUser = UserDataReducer.GetUser(userCritic),
                     Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(localMovie.Photos, 3),
                     Critic = critic
                 };

@@ -37,8 +37,8 @@ namespace Common.Core.Activities.Builders.Critics
                 throw new Exception($"series with {localActivity.SeriesId} does longer exist");
             }
 
-            var localCommentator = usersLoader.GetEntityItem(localActivity.UserCritic) as UserConversations;
-            if (localCommentator == null)
+            var userCritic = usersLoader.GetEntityItem(localActivity.UserCritic) as UserConversations;
+            if (userCritic == null)
             {
                 throw new Exception($"user with {localActivity.UserCritic} does longer exist");
             }
@@ -50,7 +50,7 @@ namespace Common.Core.Activities.Builders.Critics
                 return new CriticOnSeriesResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Series = SeriesDataReducer.GetSeries(localSeries),
-                    CriticUser = UserDataReducer.GetUser(localCommentator),
+                    CriticUser = UserDataReducer.GetUser(userCritic),
                     Critic = critic,
                     Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(photos, 3)
                 };
