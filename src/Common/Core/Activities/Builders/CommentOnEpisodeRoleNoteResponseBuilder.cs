@@ -65,14 +65,14 @@ namespace Common.Core.Activities.Builders
                 return null;
             }
 
-            var rolesComment = Container.Resolve<IEvaluatedRoleFinder>().Find(localEpisode.Actors, localActivity.RoleNote);
+            var roleNote = Container.Resolve<IEvaluatedRoleFinder>().Find(localEpisode.Actors, localActivity.RoleNote);
 
-            if (rolesComment == null)
+            if (roleNote == null)
             {
                 throw new Exception($"user {localActivity.RoleNoterId} has not note on episode {localActivity.EpisodeId} - season {localActivity.SeasonId} - series {localActivity.SeriesId}");
             }
 
-            var comment = rolesComment.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
+            var comment = roleNote.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
 
             if (comment == null)
             {
@@ -89,7 +89,7 @@ namespace Common.Core.Activities.Builders
                 Photos = Container.Resolve<IEpisodeRolePhotosProvider>().GetPhotos(localEpisode, roleResponse.Actor?.Id),
                 RoleNoter = UserDataReducer.GetUser(localRoleNoter),
                 Comment = comment,
-                RoleNote = rolesComment
+                RoleNote = roleNote
             };
         }
     }
