@@ -59,10 +59,10 @@ namespace Common.Core.Activities
 			foreach (ActivityData activity in activities)
 			{
 				var builder = Container.Resolve<IActivityResponseBuilder>(activity.Type.ToString(), new ParameterOverride("logger", Logger), new ParameterOverride("activity", activity), new ParameterOverride("loaders",loaders ));
-				var describerActivity = builder.CreateActivityResponse();
-				if (describerActivity != null)
+				var activityResponse = builder.CreateActivityResponse();
+				if (activityResponse != null)
 				{
-					userLocalActivities.Add(describerActivity);
+					userLocalActivities.Add(activityResponse);
 				}
 			}
 
