@@ -17,8 +17,7 @@ namespace Common.Core.Activities.Builders
             if (photos == null)
                 return null;
 
-            var photosByActorid = photos.Where(a => a.Persons.Any(b => b == actorId)).Cast<Photo>().ToList();
-            return photosByActorid;
+            return photos.Where(a => a.Persons.Any(b => b == actorId)).Cast<Photo>().ToList();
         }
     }
 }

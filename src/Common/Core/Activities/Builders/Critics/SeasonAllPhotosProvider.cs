@@ -16,9 +16,8 @@ namespace Common.Core.Activities.Builders.Critics
 
             var photosInEpisodes = season.Episodes?.SelectMany(a => a.Photos) ?? new List<PhotoWithPersons>(); 
             var userPhotos = season.Photos ?? new List<PhotoWithPersons>();
-            var allPhotos = userPhotos.Union(photosInEpisodes).ToList();
 
-            return allPhotos;
+            return userPhotos.Union(photosInEpisodes).ToList();
         }
     }
 }

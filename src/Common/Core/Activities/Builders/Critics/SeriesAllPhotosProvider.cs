@@ -17,9 +17,8 @@ namespace Common.Core.Activities.Builders.Critics
             var photosInSeasons = series.Seasons?.SelectMany(a => a.Episodes ?? new List<Episode>())?.SelectMany(a => a.Photos ?? new List<PhotoWithPersons>()) ?? new List<PhotoWithPersons>();
             var userPhotos = series.Photos ?? new List<PhotoWithPersons>();
             var photosOfSeasons = series.Seasons?.SelectMany(a => a.Photos ?? new List<PhotoWithPersons>()) ?? new List<PhotoWithPersons>();
-            var alllPhotos = userPhotos.Union(photosOfSeasons).Union(photosInSeasons).ToList();
 
-            return alllPhotos;
+            return userPhotos.Union(photosOfSeasons).Union(photosInSeasons).ToList();
         }
     }
 }
