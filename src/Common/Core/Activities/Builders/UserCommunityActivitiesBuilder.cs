@@ -39,8 +39,7 @@ namespace Common.Core.Activities.Builders
                 subscriptionsUsers = UserProvider.GetUsers(user.Subscribtions?.Users?.Subscriptions);
             else
             {
-                IList<UserConversations> emptylist = new List<UserConversations>();
-                subscriptionsUsers = emptylist;
+                subscriptionsUsers = new List<UserConversations>();
             }
 
             if (user.Subscribtions?.Users?.Subscriptions == null)
