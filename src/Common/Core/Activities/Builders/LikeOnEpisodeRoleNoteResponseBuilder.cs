@@ -63,7 +63,7 @@ namespace Common.Core.Activities.Builders
                 return null;
             }
 
-            var activityResponse = new LikeOnEpisodeRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
+            return new LikeOnEpisodeRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Liker = UserDataReducer.GetUser(liker),
                 Series = SeriesDataReducer.GetSeries(series),
@@ -74,7 +74,6 @@ namespace Common.Core.Activities.Builders
                 Like = like,
                 RoleNote = roleItem
             };
-            return activityResponse;
         }
 
     }

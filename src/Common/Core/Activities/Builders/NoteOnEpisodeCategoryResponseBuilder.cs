@@ -48,7 +48,7 @@ namespace Common.Core.Activities.Builders
             if (filmItem == null)
                 throw new Exception($@"activity with {localActivity.CategoryNoteId} exist but related categoryNote does longer exist");
 
-            var activityResponse = new NoteOnEpisodeCategoryNoteResponse(ActivityResponseFactory.Create(localActivity))
+            return new NoteOnEpisodeCategoryNoteResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Series = SeriesDataReducer.GetSeries(series),
                 Season = SeasonDataReducer.GetSeason(season),
@@ -56,7 +56,6 @@ namespace Common.Core.Activities.Builders
                 CategoryNote = Container.Resolve<IEvaluatedFilmWithImageFactory>().Create(filmItem),
                 CategoryNoter = UserDataReducer.GetUser(categoryNoter)
             };
-            return activityResponse;
         }
     }
 }

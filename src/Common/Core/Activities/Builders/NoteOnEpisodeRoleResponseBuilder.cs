@@ -60,7 +60,7 @@ namespace Common.Core.Activities.Builders
             if (roleItem == null)
                 throw new Exception($@"user {localActivity.RoleNoterId} has not note on episode {localActivity.EpisodeId} - season {localActivity.SeasonId} - series {localActivity.SeriesId}");
 
-            var activityResponse = new NoteOnEpisodeRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
+            return new NoteOnEpisodeRoleNoteResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Series = SeriesDataReducer.GetSeries(series),
                 Season = SeasonDataReducer.GetSeason(season),
@@ -69,7 +69,6 @@ namespace Common.Core.Activities.Builders
                 Photos = Container.Resolve<IEpisodeRolePhotosProvider>().GetPhotos(episode, role.Actor?.Id),
                 RoleNoter = UserDataReducer.GetUser(roleNoter)
             };
-            return activityResponse;
         }
     }
 }

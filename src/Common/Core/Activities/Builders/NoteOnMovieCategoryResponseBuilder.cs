@@ -40,13 +40,12 @@ namespace Common.Core.Activities.Builders
             if (filmItem == null)
                 throw new Exception($@"activity with {localActivity.CategoryNoteId} exist but related categoryNote does longer exist");
 
-            var activityResponse = new NoteOnMovieCategoryResponse(ActivityResponseFactory.Create(localActivity))
+            return new NoteOnMovieCategoryResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieWithUserGlobalNoteBuilder.Create(movie, categoryNoter),
                 CategoryNote = Container.Resolve<IEvaluatedFilmWithImageFactory>().Create(filmItem),
                 CategoryNoter = UserDataReducer.GetUser(categoryNoter)
             };
-            return activityResponse;
         }
     }
 }

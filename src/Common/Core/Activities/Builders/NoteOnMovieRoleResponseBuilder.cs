@@ -39,13 +39,12 @@ namespace Common.Core.Activities.Builders
             if (roleItem == null)
                 throw new Exception($@"user {localActivity.RoleNoterId} has not note on movie {localActivity.MovieId}");
 
-            var activityResponse = new NoteOnMovieRoleResponse(ActivityResponseFactory.Create(localActivity))
+            return new NoteOnMovieRoleResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieWithUserGlobalNoteBuilder.Create(movie, roleNoter),
                 RoleNoter = UserDataReducer.GetUser(roleNoter),
                 RoleNote = roleItem
             };
-            return activityResponse;
         }        
     }
 }

@@ -69,7 +69,7 @@ namespace Common.Core.Activities.Builders.Critics
             var comment = critic.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
             if (comment != null)
             {
-                var response = new CommentOnCriticEpisodeResponse(ActivityResponseFactory.Create(localActivity))
+                return new CommentOnCriticEpisodeResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Series = SeriesDataReducer.GetSeries(series),
                     Commentator = UserDataReducer.GetUser(userCommentator),
@@ -81,8 +81,6 @@ namespace Common.Core.Activities.Builders.Critics
                     Photos = Container.Resolve<IPhotosRandomProvider>()
                         .GetPhotos(episode.Photos, 3)
                 };
-
-                return response;
             }
 
             Logger.Error($"activity with {localActivity.CommentId} related comment does longer exist");

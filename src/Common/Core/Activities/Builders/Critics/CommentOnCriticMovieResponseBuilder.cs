@@ -57,7 +57,7 @@ namespace Common.Core.Activities.Builders.Critics
             var comment = critic.Comments?.FirstOrDefault(a => a.Id == localActivity.CommentId);
             if (comment != null)
             {
-                var response = new CommentOnCriticMovieResponse(ActivityResponseFactory.Create(localActivity))
+                return new CommentOnCriticMovieResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Movie = MovieDataReducer.GetMovie(movie),
                     Commentator = UserDataReducer.GetUser(userCommentator),
@@ -67,8 +67,6 @@ namespace Common.Core.Activities.Builders.Critics
                     Photos = Container.Resolve<IPhotosRandomProvider>()
                         .GetPhotos(movie.Photos, 3)
                 };
-
-                return response;
             }
 
             Logger.Error($"activity with {localActivity.CommentId} related comment does longer exist");

@@ -59,7 +59,7 @@ namespace Common.Core.Activities.Builders.Critics
             var comment = critic.Comments?.FirstOrDefault(a => a.Id == localActivity.CommentId);
             if (comment != null)
             {
-                var response = new CommentOnCriticSeriesResponse(ActivityResponseFactory.Create(localActivity))
+                return new CommentOnCriticSeriesResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Series = SeriesDataReducer.GetSeries(series),
                     Commentator = UserDataReducer.GetUser(userCommentator),
@@ -69,8 +69,6 @@ namespace Common.Core.Activities.Builders.Critics
                     Photos = Container.Resolve<IPhotosRandomProvider>()
                         .GetPhotos(photos, 3)
                 };
-
-                return response;
             }
 
             Logger.Error($"activity with {localActivity.CommentId} related comment does longer exist");

@@ -59,7 +59,7 @@ namespace Common.Core.Activities.Builders.Critics
                 return null;
             }
             
-            var activity = new CriticEpisodeResponse(ActivityResponseFactory.Create(localActivity))
+            return new CriticEpisodeResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Series = SeriesDataReducer.GetSeries(series),
                 CriticUser = UserDataReducer.GetUser(userCritic),
@@ -68,8 +68,6 @@ namespace Common.Core.Activities.Builders.Critics
                 Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(episode.Photos, 3),
                 Critic = critic,
             };
-
-            return activity;
         }
     }
 }

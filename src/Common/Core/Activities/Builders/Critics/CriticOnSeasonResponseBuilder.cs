@@ -54,7 +54,7 @@ namespace Common.Core.Activities.Builders.Critics
             }
 
             var allPhotos = Container.Resolve<ISeasonAllPhotosProvider>().GetPhotos(season);
-            var activity = new CriticOnSeasonResponse(ActivityResponseFactory.Create(localActivity))
+            return new CriticOnSeasonResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Series = SeriesDataReducer.GetSeries(series),
                 CriticUser = UserDataReducer.GetUser(userCritic),
@@ -62,8 +62,6 @@ namespace Common.Core.Activities.Builders.Critics
                 Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(allPhotos, 3),
                 Critic = critic,
             };
-
-            return activity;
         }
     }
 }

@@ -68,7 +68,7 @@ namespace Common.Core.Activities.Builders.Critics
             var like = critic.Likes?.FirstOrDefault(a => a.Liker == localActivity.Liker);
             if (like != null)
             {
-                var activity = new LikeOnCriticEpisodeResponse(ActivityResponseFactory.Create(localActivity))
+                return new LikeOnCriticEpisodeResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Series = SeriesDataReducer.GetSeries(series),
                     Critic = critic,
@@ -79,7 +79,6 @@ namespace Common.Core.Activities.Builders.Critics
                     CriticUser = UserDataReducer.GetUser(userCritic),
                     Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(episode.Photos, 3),
                 };
-                return activity;
             }
             else
             {

@@ -61,7 +61,7 @@ namespace Common.Core.Activities.Builders.Critics
                 return null;
             }
 
-            var activity = new LikeOnCriticMovieResponse(ActivityResponseFactory.Create(localActivity))
+            return new LikeOnCriticMovieResponse(ActivityResponseFactory.Create(localActivity))
             {
                 Movie = MovieDataReducer.GetMovie(movie),
                 Critic = critic,
@@ -70,7 +70,6 @@ namespace Common.Core.Activities.Builders.Critics
                 CriticUser = UserDataReducer.GetUser(userCritic),
                 Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(movie.Photos, 3),
             };
-            return activity;
         }
     }
 }

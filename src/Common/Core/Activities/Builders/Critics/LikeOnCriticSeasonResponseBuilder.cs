@@ -62,7 +62,7 @@ namespace Common.Core.Activities.Builders.Critics
             var like = critic.Likes.FirstOrDefault(a => a.Liker == localActivity.Liker);
             if (like != null)
             {
-                var activity = new LikeOnCriticSeasonResponse(ActivityResponseFactory.Create(localActivity))
+                return new LikeOnCriticSeasonResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Series = SeriesDataReducer.GetSeries(series),
                     Critic = critic,
@@ -72,7 +72,6 @@ namespace Common.Core.Activities.Builders.Critics
                     CriticUser = UserDataReducer.GetUser(userCritic),
                     Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(allPhotos, 3),
                 };
-                return activity;
             }
             else
             {

@@ -55,7 +55,7 @@ namespace Common.Core.Activities.Builders.Critics
             var like = critic.Likes.FirstOrDefault(a => a.Liker == localActivity.Liker);
             if (like != null)
             {
-                var activity = new LikeOnCriticSeriesResponse(ActivityResponseFactory.Create(localActivity))
+                return new LikeOnCriticSeriesResponse(ActivityResponseFactory.Create(localActivity))
                 {
                     Series = SeriesDataReducer.GetSeries(series),
                     Critic = critic,
@@ -64,7 +64,6 @@ namespace Common.Core.Activities.Builders.Critics
                     CriticUser = UserDataReducer.GetUser(userCritic),
                     Photos = Container.Resolve<IPhotosRandomProvider>().GetPhotos(allPhotos, 3),
                 };
-                return activity;
             }
             else
             {
