@@ -58,8 +58,8 @@ namespace Common.Core.Activities.Builders
                 throw new Exception($"episode with {localActivity.EpisodeId} id's of season {localSeason.Id} of series {localSeries.Id} does longer exist");
             }
 
-            var roleResponse = Container.Resolve<IEpisodeRoleItemFinder>().Find(localRoleNoter, localActivity.SeriesId, localActivity.SeasonId, localActivity.EpisodeId, localActivity.RoleNote);
-            if (roleResponse == null)
+            var role = Container.Resolve<IEpisodeRoleItemFinder>().Find(localRoleNoter, localActivity.SeriesId, localActivity.SeasonId, localActivity.EpisodeId, localActivity.RoleNote);
+            if (role == null)
             {
                 Logger.Error($"activity with {localActivity.RoleNote} exist but related roleNote does longer exist");
                 return null;
@@ -86,7 +86,7 @@ namespace Common.Core.Activities.Builders
                 Series = SeriesDataReducer.GetSeries(localSeries),
                 Season = SeasonDataReducer.GetSeason(localSeason),
                 Episode = EpisodeWithGlobalNoteBuilder.Build(localActivity.SeriesId, localActivity.SeasonId, localEpisode, localRoleNoter),
-                Photos = Container.Resolve<IEpisodeRolePhotosProvider>().GetPhotos(localEpisode, roleResponse.Actor?.Id),
+                Photos = Container.Resolve<IEpisodeRolePhotosProvider>().GetPhotos(localEpisode, role.Actor?.Id),
                 RoleNoter = UserDataReducer.GetUser(localRoleNoter),
                 Comment = comment,
                 RoleNote = roleNote
