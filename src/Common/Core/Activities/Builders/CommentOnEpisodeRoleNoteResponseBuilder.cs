@@ -58,21 +58,21 @@ namespace Common.Core.Activities.Builders
                 throw new Exception($"episode with {localActivity.EpisodeId} id's of season {localSeason.Id} of series {localSeries.Id} does longer exist");
             }
 
-            var roleResponse = Container.Resolve<IEpisodeRoleItemFinder>().Find(localRoleNoter, localActivity.SeriesId, localActivity.SeasonId, localActivity.EpisodeId, localActivity.RoleNote);
-            if (roleResponse == null)
+            var role = Container.Resolve<IEpisodeRoleItemFinder>().Find(localRoleNoter, localActivity.SeriesId, localActivity.SeasonId, localActivity.EpisodeId, localActivity.RoleNote);
+            if (role == null)
             {
                 Logger.Error($"activity with {localActivity.RoleNote} exist but related roleNote does longer exist");
                 return null;
             }
 
-            var rolesComment = Container.Resolve<IEvaluatedRoleFinder>().Find(localEpisode.Actors, localActivity.RoleNote);
+            var roleNote = Container.Resolve<IEvaluatedRoleFinder>().Find(localEpisode.Actors, localActivity.RoleNote);
 
-            if (rolesComment == null)
+            if (roleNote == null)
             {
                 throw new Exception($"user {localActivity.RoleNoterId} has not note on episode {localActivity.EpisodeId} - season {localActivity.SeasonId} - series {localActivity.SeriesId}");
             }
 
-            var comment = rolesComment.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
+            var comment = roleNote.Comments.FirstOrDefault(a => a.Id == localActivity.CommentId);
 
             if (comment == null)
             {
@@ -86,10 +86,10 @@ namespace Common.Core.Activities.Builders
                 Series = SeriesDataReducer.GetSeries(localSeries),
                 Season = SeasonDataReducer.GetSeason(localSeason),
                 Episode = EpisodeWithGlobalNoteBuilder.Build(localActivity.SeriesId, localActivity.SeasonId, localEpisode, localRoleNoter),
-                Photos = Container.Resolve<IEpisodeRolePhotosProvider>().GetPhotos(localEpisode, roleResponse.Actor?.Id),
+                Photos = Container.Resolve<IEpisodeRolePhotosProvider>().GetPhotos(localEpisode, role.Actor?.Id),
                 RoleNoter = UserDataReducer.GetUser(localRoleNoter),
                 Comment = comment,
-                RoleNote = rolesComment
+                RoleNote = roleNote
             };
         }
     }
