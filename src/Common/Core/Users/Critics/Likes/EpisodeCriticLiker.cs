@@ -74,11 +74,7 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
-            var episodeCritic = episode.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
+            var episodeCritic = episode.Critics?.FirstOrDefault(a => a.Id == criticId);
             if (episodeCritic == null)
                 throw new Exception($"critic {criticId} for  episode {episodeId} for season {seasonId} for series {filmId}  does longer exist");
 

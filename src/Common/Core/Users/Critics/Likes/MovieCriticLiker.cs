@@ -45,11 +45,7 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
-            var movieCritic = movie.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
+            var movieCritic = movie.Critics?.FirstOrDefault(a => a.Id == criticId);
             if (movieCritic == null)
                 throw new Exception($"critic {criticId} for movie {movie.Id} does longer exist");
 

@@ -62,11 +62,7 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
-            var seasonCritic = season.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
+            var seasonCritic = season.Critics?.FirstOrDefault(a => a.Id == criticId);
             if (seasonCritic == null)
                 throw new Exception($"critic {criticId} for season {seasonId} for movie {filmId} does longer exist");
 

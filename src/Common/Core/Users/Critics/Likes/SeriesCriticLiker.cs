@@ -46,11 +46,7 @@ namespace Common.Core.Users.Critics.Likes
 
             #endregion
 
-            var seriesCritic = series.Critics?.FirstOrDefault(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
+            var seriesCritic = series.Critics?.FirstOrDefault(a => a.Id == criticId);
             if (seriesCritic == null)
                 throw new Exception($"critic {criticId} for movie {series.Id} does longer exist");
 
