@@ -11,12 +11,7 @@ namespace Common.Core.Users.Critics
 
             if (user == null)
                 throw new ArgumentNullException(nameof(user));
-            var elementBaseLiked = user.Series?.Elements?.FirstOrDefault(a => a.Series?.Id == filmId)?.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId)?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId)?.Critics?.Find(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            return elementBaseLiked;
+            return user.Series?.Elements?.FirstOrDefault(a => a.Series?.Id == filmId)?.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId)?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId)?.Critics?.Find(a => a.Id == criticId);
         }
     }
 }

@@ -9,12 +9,7 @@ namespace Common.Core.Users.Critics
         public ElementBaseLiked Find(UserConversations user, string filmId, Guid criticId)
         {
             if (user == null) throw new ArgumentNullException("user");
-            var elementBaseLiked = user.Movies?.Elements?.FirstOrDefault(a => a.Movie?.Id == filmId)?.Critics?.Find(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            return elementBaseLiked;
+            return user.Movies?.Elements?.FirstOrDefault(a => a.Movie?.Id == filmId)?.Critics?.Find(a => a.Id == criticId);
         }
     }
 }

@@ -11,12 +11,7 @@ namespace Common.Core.Users.Critics
             if (user == null) throw new ArgumentNullException("user");
 
             var critics = user.Series?.Elements?.FirstOrDefault(a => a.Series?.Id == filmId)?.SeasonLikeds?.FirstOrDefault(a => a.Season?.Id == seasonId)?.Critics;
-           var elementBaseLiked = critics?.Find(a =>
-            {
-                var id = criticId;
-                return a.Id == id;
-            });
-            return elementBaseLiked;
+           return critics?.Find(a => a.Id == criticId);
         }
     }
 }
