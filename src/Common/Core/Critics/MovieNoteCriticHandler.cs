@@ -33,9 +33,9 @@ namespace Common.Core.Critics
       if (filmId.IsNullOrEmpty())
         throw new ArgumentNullException("filmId");
 
-      var series = _moviesProvider.GetMovieById(filmId);
+      var movie = _moviesProvider.GetMovieById(filmId);
 
-      if (series == null)
+      if (movie == null)
         throw new MovieNotExistException(filmId);
 
       var user = UserProvider.GetUserByIdentifier(noter);
@@ -50,7 +50,7 @@ namespace Common.Core.Critics
 
       if (movieLiked == null)
       {
-        movieLiked = _movieLikedFactory.Create(series);
+        movieLiked = _movieLikedFactory.Create(movie);
         user.Movies.Elements.Add(movieLiked);
       }
         
@@ -59,9 +59,9 @@ namespace Common.Core.Critics
 
       UserUpdater.UpdateUser(user);
 
-      var evaluatedItem = CriticsBuilder.Build(series, noter, userElementLiked.Id.Value, value, comment);
+      var evaluatedItem = CriticsBuilder.Build(movie, noter, userElementLiked.Id.Value, value, comment);
 
-      _movieUpdater.Update(series);
+      _movieUpdater.Update(movie);
 
       Container.Resolve<ICriticOnFilmActivityUpdater>(GetUserParameter(user)).Add(userElementLiked.Id.Value, filmId, noter, ICriticOnEnityType.CriticOnMovie);
 
