@@ -28,14 +28,14 @@ namespace Common.Updaters.Notes
                 actor.EvaluateElement.Items = new System.Collections.Generic.List<EvaluatedItem>();
 
             actor.EvaluateElement.Type = EvaluateElementType.ActorGames;
-            var episodeElementNote = actor.EvaluateElement?.Items?
+            var roleNote = actor.EvaluateElement?.Items?
                     .FirstOrDefault(a => a.Noter == noter) ?? _container.Resolve<IEvaluatedRoleFactory>().Create(noteItemId, degree, noter, actor.Id);
-            episodeElementNote.Note = degree;
+            roleNote.Note = degree;
 
             if (actor.EvaluateElement.Items == null)
                 actor.EvaluateElement.Items = new System.Collections.Generic.List<EvaluatedItem>();
-            if (actor.EvaluateElement.Items.All(a => a.Noter != episodeElementNote.Noter))
-                actor.EvaluateElement.Items.Add(episodeElementNote);
+            if (actor.EvaluateElement.Items.All(a => a.Noter != roleNote.Noter))
+                actor.EvaluateElement.Items.Add(roleNote);
         }
     }
 }

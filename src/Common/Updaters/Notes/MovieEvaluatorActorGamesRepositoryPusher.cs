@@ -36,16 +36,16 @@ namespace Common.Updaters.Notes
             if (actor.EvaluateElement.Items == null)
                 actor.EvaluateElement.Items = new System.Collections.Generic.List<EvaluatedItem>();
 
-            var episodeElementNote = actor.EvaluateElement.Items
+            var roleNote = actor.EvaluateElement.Items
                     .SingleOrDefault(a => a.Id == _roleLiked.Id.Value);
-            if (episodeElementNote == null)
+            if (roleNote == null)
             {
                 actor.EvaluateElement.Items.Add((EvaluatedItem)Container.Resolve<IEvaluatedRoleFactory>().
                     Create(_roleLiked.Id.Value, _roleLiked.Degree, User.Id, actor.Id, _roleLiked.Comment));
             }
             else
             {
-                episodeElementNote.Note = _roleLiked.Degree;
+                roleNote.Note = _roleLiked.Degree;
             }
 
             Commit();
