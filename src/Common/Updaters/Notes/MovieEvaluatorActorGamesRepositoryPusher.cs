@@ -40,7 +40,7 @@ namespace Common.Updaters.Notes
                     .SingleOrDefault(a => a.Id == _roleLiked.Id.Value);
             if (roleNote == null)
             {
-                actor.EvaluateElement.Items.Add((EvaluatedItem)Container.Resolve<IEvaluatedRoleFactory>().
+                actor.EvaluateElement.Items.Add(Container.Resolve<IEvaluatedRoleFactory>().
                     Create(_roleLiked.Id.Value, _roleLiked.Degree, User.Id, actor.Id, _roleLiked.Comment));
             }
             else
