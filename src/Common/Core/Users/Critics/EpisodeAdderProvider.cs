@@ -11,14 +11,14 @@ namespace Common.Core.Users.Critics
     {
         public EpisodeLiked GetEpisode(SeasonLiked season, Episode episode)
         {
-            var eliked = season.EpisodeLikeds?.FirstOrDefault(a=>a.Episode?.Id == episode.Id);
-            if (eliked == null)
+            var episodeLiked = season.EpisodeLikeds?.FirstOrDefault(a=>a.Episode?.Id == episode.Id);
+            if (episodeLiked == null)
             {
                 season.EpisodeLikeds = season.EpisodeLikeds ?? new System.Collections.Generic.List<EpisodeLiked>();
-                eliked = Container.Resolve<IEpisodeLikedFactory>().Create(episode);
-                season.EpisodeLikeds.Add(eliked);
+                episodeLiked = Container.Resolve<IEpisodeLikedFactory>().Create(episode);
+                season.EpisodeLikeds.Add(episodeLiked);
             }
-            return eliked;
+            return episodeLiked;
         }
     }
 }
