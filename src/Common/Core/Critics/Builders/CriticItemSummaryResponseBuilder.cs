@@ -15,20 +15,20 @@ namespace Common.Core.Critics.Builders
             if (critics == null)
                 throw new ArgumentNullException(nameof(critics));
 
-            var critic =
+            var criticsInRange =
                 critics.DistinctBy(a => a.Noter)
                     .Where(a => a.Note > min && a.Note <= max).ToList();
 
-            if (!critic.Any())
+            if (!criticsInRange.Any())
             {
                 return null;
             }
 
             return new CriticItemSummaryResponse
             {
-                Note = (type == MetricType.Average) ? Math.Round(critic.Sum(a => a.Note) / critic.Count, 1) : max,
-                CriticsCount = critic.Count(a => !a.Comment.IsNullOrEmpty() && a.Comment != "null"),
-                NotersCount = critic.Count
+                Note = (type == MetricType.Average) ? Math.Round(criticsInRange.Sum(a => a.Note) / criticsInRange.Count, 1) : max,
+                CriticsCount = criticsInRange.Count(a => !a.Comment.IsNullOrEmpty() && a.Comment != "null"),
+                NotersCount = criticsInRange.Count
             };
         }
     }
