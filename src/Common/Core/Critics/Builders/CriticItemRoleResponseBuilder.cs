@@ -15,12 +15,12 @@ namespace Common.Core.Critics.Builders
             if (actors == null) return results;
             foreach (var actor in actors)
             {
-                var general = actor.EvaluateElement?.Items?.FirstOrDefault(a => a.Noter == userId);
-                if (general != null)
+                var roleNote = actor.EvaluateElement?.Items?.FirstOrDefault(a => a.Noter == userId);
+                if (roleNote != null)
                 {
                     results.Add(new CriticItemResponse()
                     {
-                        Critic = new RolEvaluatedItemResponse(general)
+                        Critic = new RolEvaluatedItemResponse(roleNote)
                         {
                             Person = new ActorBase(actor)
                         },
