@@ -68,7 +68,7 @@ namespace Common.Core.Users.Critics.Comments
             return comm;
         }
 
-        public void Remove(Guid id, string filmId, string seasonId, string episodeid, Guid criticId)
+        public void Remove(Guid id, string filmId, string seasonId, string episodeId, Guid criticId)
         {
             var series = Container.Resolve<Providers._Series.ISeriesProvider>().GetSeriesId(filmId);
 
@@ -84,11 +84,11 @@ namespace Common.Core.Users.Critics.Comments
                 throw new Exception($"season with {seasonId} for {filmId} movie's does longer exist");
             }
 
-            var episode = season.Episodes?.FirstOrDefault(a => a.Id == episodeid);
+            var episode = season.Episodes?.FirstOrDefault(a => a.Id == episodeId);
 
             if (episode == null)
             {
-                throw new Exception($"episode {episodeid} for season {seasonId} for {filmId} movie's does longer exist");
+                throw new Exception($"episode {episodeId} for season {seasonId} for {filmId} movie's does longer exist");
             }
 
             var evalutedItem = episode.Critics?.FirstOrDefault(a => a.Id == criticId);
@@ -112,7 +112,7 @@ namespace Common.Core.Users.Critics.Comments
             var user = Container.Resolve<Providers.Users.IUserProvider>().GetUserByIdentifier(comment.Commentator);
 
             var like = user?.Series.Elements.FirstOrDefault(a => a.Series.Id == series.Id)?.SeasonLikeds
-                ?.FirstOrDefault(a => a.Season?.Id == seasonId)?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeid)?.Critics?.FirstOrDefault(a => a.Id == criticId);
+                ?.FirstOrDefault(a => a.Season?.Id == seasonId)?.EpisodeLikeds?.FirstOrDefault(a => a.Episode?.Id == episodeId)?.Critics?.FirstOrDefault(a => a.Id == criticId);
 
             if (like != null)
             {
