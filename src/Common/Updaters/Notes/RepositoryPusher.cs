@@ -14,10 +14,10 @@ namespace Common.Updaters.Notes
         {
             User = user;
         }
-        protected RepositoryPusher(UserConversations user,IAddableToUserElements result)
+        protected RepositoryPusher(UserConversations user,IAddableToUserElements element)
             : this(user)
         {
-            ElementToAdd = result;
+            ElementToAdd = element;
         }
 
         protected RepositoryPusher(UserConversations user, string element)
