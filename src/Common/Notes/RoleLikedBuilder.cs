@@ -47,13 +47,13 @@ namespace Common.Notes
             if (!movieLiked.Roles.Any(a => a.Person.Link == actorLink))
             {
                 movieLiked.Roles.Add(personLiked as RoleLiked);
-                var tmpPersonLiked = personLiked as RoleLiked;
-                if (tmpPersonLiked != null && tmpPersonLiked.Person != null && tmpPersonLiked.Person.Id.IsNullOrEmpty())
+                var roleLiked = personLiked as RoleLiked;
+                if (roleLiked != null && roleLiked.Person != null && roleLiked.Person.Id.IsNullOrEmpty())
                 {
-                    var p = _personsProvider.GetPersonByLink(tmpPersonLiked.Person.Link);
-                    if (p != null)
+                    var personByLink = _personsProvider.GetPersonByLink(roleLiked.Person.Link);
+                    if (personByLink != null)
                     {
-                        tmpPersonLiked.Person.Id = p.Id ;
+                        roleLiked.Person.Id = personByLink.Id ;
                     }
                 }
             }
