@@ -244,19 +244,19 @@ namespace Common.Core.Note.Builders
         {
             if (user.Movies == null)
             {
-                _message = $"{"Movies"} for user {user.Id} is null";
+                _message = $"{nameof(user.Movies)} for user {user.Id} is null";
                 return false;
             }
 
             if (user.Movies.Elements == null)
             {
-                _message = $"{"Elements"} for user {user.Id} is null";
+                _message = $"{nameof(user.Movies.Elements)} for user {user.Id} is null";
                 return false;
             }
 
             if (user.Movies.Elements.Any(a => a == null))
             {
-                _message = $"{"Elements"} has some element to null";
+                _message = $"{nameof(user.Movies.Elements)} has some element to null";
                 return false;
             }
             return true;
