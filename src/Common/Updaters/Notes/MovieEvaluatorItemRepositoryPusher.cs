@@ -9,12 +9,12 @@ namespace Common.Updaters.Notes
 {
     public class MovieEvaluatorItemRepositoryPusher : MovieEvaluatorRepositoryPusher
     {
-        private readonly FilmItemLiked _localModel;
+        private readonly FilmItemLiked _filmItemLiked;
 
         public MovieEvaluatorItemRepositoryPusher(UserConversations user, ElementBaseLiked element, Cinema cinema)
             : base(user, element, cinema)
         {
-            _localModel = ElementLiked as FilmItemLiked;
+            _filmItemLiked = ElementLiked as FilmItemLiked;
 
             ElementToEvaluate = GetItemToEvaluate();
             if (ElementToEvaluate == null)
@@ -27,27 +27,27 @@ namespace Common.Updaters.Notes
         public override void Push()
         {
             var repositoryEvaluateElement = Movie.LocalCritics.EvaluateElements
-                .SingleOrDefault(a => a.Type == _localModel.Type);
+                .SingleOrDefault(a => a.Type == _filmItemLiked.Type);
             if (repositoryEvaluateElement == null)
             {
                 repositoryEvaluateElement = new EvaluatedElement()
                 {
-                    Type = _localModel.Type
+                    Type = _filmItemLiked.Type
                 };
                 Movie.LocalCritics.EvaluateElements.Add(repositoryEvaluateElement);
             }
 
-            if (!repositoryEvaluateElement.Items.Any() || repositoryEvaluateElement.Items.All(a => a.Id != _localModel.Id.Value))
+            if (!repositoryEvaluateElement.Items.Any() || repositoryEvaluateElement.Items.All(a => a.Id != _filmItemLiked.Id.Value))
                 repositoryEvaluateElement.Items.Add(EvaluateItemFactory
-                    .Create(_localModel.Id.Value, _localModel.Degree, User.Id, _localModel.Comment));
+                    .Create(_filmItemLiked.Id.Value, _filmItemLiked.Degree, User.Id, _filmItemLiked.Comment));
             else
             {
                 var alreadyExistsItem = repositoryEvaluateElement.Items
-                    .SingleOrDefault(a => a.Id == _localModel.Id.Value);
+                    .SingleOrDefault(a => a.Id == _filmItemLiked.Id.Value);
                 if (alreadyExistsItem != null)
                 {
-                    alreadyExistsItem.Note = _localModel.Degree;
-                    alreadyExistsItem.Comment = _localModel.Comment;
+                    alreadyExistsItem.Note = _filmItemLiked.Degree;
+                    alreadyExistsItem.Comment = _filmItemLiked.Comment;
                     alreadyExistsItem.Noter = User.Id;
                 }
             }
@@ -58,10 +58,10 @@ namespace Common.Updaters.Notes
         protected sealed override EvaluatedItem GetItemToEvaluate()
         {
             var repositoryEvaluateElement = Movie.LocalCritics.EvaluateElements
-                .SingleOrDefault(a => a.Type == _localModel.Type);
+                .SingleOrDefault(a => a.Type == _filmItemLiked.Type);
             return repositoryEvaluateElement == null
                 ? null
-                : repositoryEvaluateElement.Items.SingleOrDefault(a => a.Id == _localModel.Id);
+                : repositoryEvaluateElement.Items.SingleOrDefault(a => a.Id == _filmItemLiked.Id);
         }
     }
 }
