@@ -23,215 +23,215 @@ namespace Common.Core.Activities.Extractors
                 switch (item.Type)
                 {
                     case Core.Activities.Models.ActivityModelType.CommentOnMovie:
-                        var c1 = item as CommentOnMovieData;
-                        if (c1 == null) throw new InvalidCastException("item");
-                        ids.Add(c1.CommentatorId);
+                        var commentOnMovie = item as CommentOnMovieData;
+                        if (commentOnMovie == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnMovie.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnCategoryNote:
-                        var c2 = item as CommentOnCategoryNoteData;
-                        if (c2 == null) throw new InvalidCastException("item");
-                        ids.Add(c2.CategoryNoterId);
-                        ids.Add(c2.CommentatorId);
+                        var commentOnCategoryNote = item as CommentOnCategoryNoteData;
+                        if (commentOnCategoryNote == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnCategoryNote.CategoryNoterId);
+                        ids.Add(commentOnCategoryNote.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnRoleNote:
-                        var c3 = item as CommentOnMovieRoleNoteData;
-                        if (c3 == null) throw new InvalidCastException("item");
-                        ids.Add(c3.RoleNoterId);
-                        ids.Add(c3.CommentatorId);
+                        var commentOnMovieRoleNote = item as CommentOnMovieRoleNoteData;
+                        if (commentOnMovieRoleNote == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnMovieRoleNote.RoleNoterId);
+                        ids.Add(commentOnMovieRoleNote.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.ReactionOnCommentCategoryNote:
-                        var c4 = item as ReactionOnCommentCategoryData;
-                        if (c4 == null) throw new InvalidCastException("item");
-                        ids.Add(c4.CategoryNoterId);
-                        ids.Add(c4.CommentatorParentId);
-                        ids.Add(c4.ReactionUserId);
+                        var reactionOnCommentCategory = item as ReactionOnCommentCategoryData;
+                        if (reactionOnCommentCategory == null) throw new InvalidCastException("item");
+                        ids.Add(reactionOnCommentCategory.CategoryNoterId);
+                        ids.Add(reactionOnCommentCategory.CommentatorParentId);
+                        ids.Add(reactionOnCommentCategory.ReactionUserId);
                         break;
                     case Core.Activities.Models.ActivityModelType.ReactionOnCommentMovie:
-                        var c5 = item as ReactionOnCommentMovieData;
-                        if (c5 == null) throw new InvalidCastException("item");
-                        ids.Add(c5.CommentatorParentId);
-                        ids.Add(c5.ReactionUserId);
+                        var reactionOnCommentMovie = item as ReactionOnCommentMovieData;
+                        if (reactionOnCommentMovie == null) throw new InvalidCastException("item");
+                        ids.Add(reactionOnCommentMovie.CommentatorParentId);
+                        ids.Add(reactionOnCommentMovie.ReactionUserId);
                         break;
                     case Core.Activities.Models.ActivityModelType.ReactionOnCommentRoleNote:
-                        var c6 = item as ReactionOnCommentRoleNoteData;
-                        if (c6 == null) throw new InvalidCastException("item");
-                        ids.Add(c6.CommentatorParentId);
-                        ids.Add(c6.ReactionUserId);
-                        ids.Add(c6.RoleNoterId);
+                        var reactionOnCommentRoleNote = item as ReactionOnCommentRoleNoteData;
+                        if (reactionOnCommentRoleNote == null) throw new InvalidCastException("item");
+                        ids.Add(reactionOnCommentRoleNote.CommentatorParentId);
+                        ids.Add(reactionOnCommentRoleNote.ReactionUserId);
+                        ids.Add(reactionOnCommentRoleNote.RoleNoterId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnMovie:
-                        var c7 = item as LikeOnMovieData;
-                        if (c7 == null) throw new InvalidCastException("item");
-                        ids.Add(c7.LikerId);
+                        var likeOnMovie = item as LikeOnMovieData;
+                        if (likeOnMovie == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnMovie.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnCategoryNote:
-                        var c8 = item as LikeOnCategoryNoteData;
-                        if (c8 == null) throw new InvalidCastException("item");
-                        ids.Add(c8.CategoryNoterId);
-                        ids.Add(c8.LikerId);
+                        var likeOnCategoryNote = item as LikeOnCategoryNoteData;
+                        if (likeOnCategoryNote == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnCategoryNote.CategoryNoterId);
+                        ids.Add(likeOnCategoryNote.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnRoleNote:
-                        var c9 = item as LikeOnMovieRoleNoteData;
-                        if (c9 == null) throw new InvalidCastException("item");
-                        ids.Add(c9.RoleNoterId);
-                        ids.Add(c9.LikerId);
+                        var likeOnMovieRoleNote = item as LikeOnMovieRoleNoteData;
+                        if (likeOnMovieRoleNote == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnMovieRoleNote.RoleNoterId);
+                        ids.Add(likeOnMovieRoleNote.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.NoteOnMovieCategory:
-                        var c10 = item as NoteOnMovieCategoryData;
-                        if (c10 == null) throw new InvalidCastException("item");
-                        ids.Add(c10.CategoryNoterId);
+                        var noteOnMovieCategory = item as NoteOnMovieCategoryData;
+                        if (noteOnMovieCategory == null) throw new InvalidCastException("item");
+                        ids.Add(noteOnMovieCategory.CategoryNoterId);
                         break;
                     case Core.Activities.Models.ActivityModelType.NoteOnMovieRole:
-                        var c11 = item as NoteOnMovieRoleData;
-                        if (c11 == null) throw new InvalidCastException("item");
-                        ids.Add(c11.RoleNoterId);
+                        var noteOnMovieRole = item as NoteOnMovieRoleData;
+                        if (noteOnMovieRole == null) throw new InvalidCastException("item");
+                        ids.Add(noteOnMovieRole.RoleNoterId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnNews:
-                        var c18 = item as CommentOnNewsData;
-                        if (c18 == null) throw new InvalidCastException("item");
-                        ids.Add(c18.CommentatorId);
+                        var commentOnNews = item as CommentOnNewsData;
+                        if (commentOnNews == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnNews.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnNews:
-                        var c19 = item as LikeOnNewsData;
-                        if (c19 == null) throw new InvalidCastException("item");
-                        ids.Add(c19.LikerId);
+                        var likeOnNews = item as LikeOnNewsData;
+                        if (likeOnNews == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnNews.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CriticOnMovie:
                         //movie critic
-                        var c20 = item as CriticOnMovieData;
-                        if (c20 == null) throw new InvalidCastException("item");
-                        ids.Add(c20.UserCritic);
+                        var criticOnMovie = item as CriticOnMovieData;
+                        if (criticOnMovie == null) throw new InvalidCastException("item");
+                        ids.Add(criticOnMovie.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnCriticMovie:
-                        var c21 = item as LikeOnCriticMovieData;
-                        if (c21 == null) throw new InvalidCastException("item");
-                        ids.Add(c21.Liker);
-                        ids.Add(c21.UserCritic);
+                        var likeOnCriticMovie = item as LikeOnCriticMovieData;
+                        if (likeOnCriticMovie == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnCriticMovie.Liker);
+                        ids.Add(likeOnCriticMovie.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnCriticMovie:
-                        var c22 = item as CommentOnCriticMovieData;
-                        if (c22 == null) throw new InvalidCastException("item");
-                        ids.Add(c22.CommentatorId);
-                        ids.Add(c22.UserCritic);
+                        var commentOnCriticMovie = item as CommentOnCriticMovieData;
+                        if (commentOnCriticMovie == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnCriticMovie.CommentatorId);
+                        ids.Add(commentOnCriticMovie.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CriticOnSeries:
                         //series critic
-                        var c23 = item as CriticOnSeriesData;
-                        if (c23 == null) throw new InvalidCastException("item");
-                        ids.Add(c23.UserCritic);
+                        var criticOnSeries = item as CriticOnSeriesData;
+                        if (criticOnSeries == null) throw new InvalidCastException("item");
+                        ids.Add(criticOnSeries.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnCriticSeries:
-                        var c24 = item as LikeOnCriticSeriesData;
-                        if (c24 == null) throw new InvalidCastException("item");
-                        ids.Add(c24.Liker);
-                        ids.Add(c24.UserCritic);
+                        var likeOnCriticSeries = item as LikeOnCriticSeriesData;
+                        if (likeOnCriticSeries == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnCriticSeries.Liker);
+                        ids.Add(likeOnCriticSeries.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnCriticSeries:
-                        var c25 = item as CommentOnCriticSeriesData;
-                        if (c25 == null) throw new InvalidCastException("item");
-                        ids.Add(c25.CommentatorId);
-                        ids.Add(c25.UserCritic);
+                        var commentOnCriticSeries = item as CommentOnCriticSeriesData;
+                        if (commentOnCriticSeries == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnCriticSeries.CommentatorId);
+                        ids.Add(commentOnCriticSeries.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CriticOnSeason:
                         //season critic
-                        var c26 = item as CriticOnSeasonData;
-                        if (c26 == null) throw new InvalidCastException("item");
-                        ids.Add(c26.UserCritic);
+                        var criticOnSeason = item as CriticOnSeasonData;
+                        if (criticOnSeason == null) throw new InvalidCastException("item");
+                        ids.Add(criticOnSeason.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnCriticSeason:
-                        var c27 = item as LikeOnCriticSeasonData;
-                        if (c27 == null) throw new InvalidCastException("item");
-                        ids.Add(c27.Liker);
-                        ids.Add(c27.UserCritic);
+                        var likeOnCriticSeason = item as LikeOnCriticSeasonData;
+                        if (likeOnCriticSeason == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnCriticSeason.Liker);
+                        ids.Add(likeOnCriticSeason.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnCriticSeason:
-                        var c28 = item as CommentOnCriticSeasonData;
-                        if (c28 == null) throw new InvalidCastException("item");
-                        ids.Add(c28.CommentatorId);
-                        ids.Add(c28.UserCritic);
+                        var commentOnCriticSeason = item as CommentOnCriticSeasonData;
+                        if (commentOnCriticSeason == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnCriticSeason.CommentatorId);
+                        ids.Add(commentOnCriticSeason.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CriticOnEpisode:
                         //episode critic
-                        var c29 = item as CriticOnEpisodeData;
-                        if (c29 == null) throw new InvalidCastException("item");
-                        ids.Add(c29.UserCritic);
+                        var criticOnEpisode = item as CriticOnEpisodeData;
+                        if (criticOnEpisode == null) throw new InvalidCastException("item");
+                        ids.Add(criticOnEpisode.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnCriticEpisode:
-                        var c30 = item as LikeOnCriticEpisodeData;
-                        if (c30 == null) throw new InvalidCastException("item");
-                        ids.Add(c30.Liker);
-                        ids.Add(c30.UserCritic);
+                        var likeOnCriticEpisode = item as LikeOnCriticEpisodeData;
+                        if (likeOnCriticEpisode == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnCriticEpisode.Liker);
+                        ids.Add(likeOnCriticEpisode.UserCritic);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnCriticEpisode:
-                        var c31 = item as CommentOnCriticEpisodeData;
-                        if (c31 == null) throw new InvalidCastException("item");
-                        ids.Add(c31.CommentatorId);
-                        ids.Add(c31.UserCritic);
+                        var commentOnCriticEpisode = item as CommentOnCriticEpisodeData;
+                        if (commentOnCriticEpisode == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnCriticEpisode.CommentatorId);
+                        ids.Add(commentOnCriticEpisode.UserCritic);
                         break;
                     //series
                     case Core.Activities.Models.ActivityModelType.LikeOnSeries:
-                        var c35 = item as LikeOnSeriesData;
-                        if (c35 == null) throw new InvalidCastException("item");
-                        ids.Add(c35.LikerId);
+                        var likeOnSeries = item as LikeOnSeriesData;
+                        if (likeOnSeries == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnSeries.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnSeason:
-                        var c36 = item as LikeOnSeasonData;
-                        if (c36 == null) throw new InvalidCastException("item");
-                        ids.Add(c36.LikerId);
+                        var likeOnSeason = item as LikeOnSeasonData;
+                        if (likeOnSeason == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnSeason.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnEpisode:
-                        var c37 = item as LikeOnEpisodeData;
-                        if (c37 == null) throw new InvalidCastException("item");
-                        ids.Add(c37.LikerId);
+                        var likeOnEpisode = item as LikeOnEpisodeData;
+                        if (likeOnEpisode == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnEpisode.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnSeries:
-                        var c38 = item as CommentOnSeriesData;
-                        if (c38 == null) throw new InvalidCastException("item");
-                        ids.Add(c38.CommentatorId);
+                        var commentOnSeries = item as CommentOnSeriesData;
+                        if (commentOnSeries == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnSeries.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnSeason:
-                        var c39 = item as CommentOnSeasonData;
-                        if (c39 == null) throw new InvalidCastException("item");
-                        ids.Add(c39.CommentatorId);
+                        var commentOnSeason = item as CommentOnSeasonData;
+                        if (commentOnSeason == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnSeason.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnEpisode:
-                        var c40 = item as CommentOnEpisodeData;
-                        if (c40 == null) throw new InvalidCastException("item");
-                        ids.Add(c40.CommentatorId);
+                        var commentOnEpisode = item as CommentOnEpisodeData;
+                        if (commentOnEpisode == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnEpisode.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.NoteOnEpisodeCategory:
-                        var c41 = item as NoteOnEpisodeCategoryData;
-                        if (c41 == null) throw new InvalidCastException("item");
-                        ids.Add(c41.CategoryNoterId);
+                        var noteOnEpisodeCategory = item as NoteOnEpisodeCategoryData;
+                        if (noteOnEpisodeCategory == null) throw new InvalidCastException("item");
+                        ids.Add(noteOnEpisodeCategory.CategoryNoterId);
                         break;
                     case Core.Activities.Models.ActivityModelType.NoteOnEpisodeRole:
-                        var c42 = item as NoteOnEpisodeRoleData;
-                        if (c42 == null) throw new InvalidCastException("item");
-                        ids.Add(c42.RoleNoterId);
+                        var noteOnEpisodeRole = item as NoteOnEpisodeRoleData;
+                        if (noteOnEpisodeRole == null) throw new InvalidCastException("item");
+                        ids.Add(noteOnEpisodeRole.RoleNoterId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnEpisodeRole:
-                        var c43 = item as LikeOnEpisodeRoleNoteData;
-                        if (c43 == null) throw new InvalidCastException("item");
-                        ids.Add(c43.RoleNoterId);
-                        ids.Add(c43.LikerId);
+                        var likeOnEpisodeRoleNote = item as LikeOnEpisodeRoleNoteData;
+                        if (likeOnEpisodeRoleNote == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnEpisodeRoleNote.RoleNoterId);
+                        ids.Add(likeOnEpisodeRoleNote.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.LikeOnEpisodeCategory:
-                        var c44 = item as LikeOnEpisodeCategoryNoteData;
-                        if (c44 == null) throw new InvalidCastException("item");
-                        ids.Add(c44.CategoryNoterId);
-                        ids.Add(c44.LikerId);
+                        var likeOnEpisodeCategoryNote = item as LikeOnEpisodeCategoryNoteData;
+                        if (likeOnEpisodeCategoryNote == null) throw new InvalidCastException("item");
+                        ids.Add(likeOnEpisodeCategoryNote.CategoryNoterId);
+                        ids.Add(likeOnEpisodeCategoryNote.LikerId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnEpisodeRole:
-                        var c45 = item as CommentOnEpisodeRoleNoteData;
-                        if (c45 == null) throw new InvalidCastException("item");
-                        ids.Add(c45.RoleNoterId);
-                        ids.Add(c45.CommentatorId);
+                        var commentOnEpisodeRoleNote = item as CommentOnEpisodeRoleNoteData;
+                        if (commentOnEpisodeRoleNote == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnEpisodeRoleNote.RoleNoterId);
+                        ids.Add(commentOnEpisodeRoleNote.CommentatorId);
                         break;
                     case Core.Activities.Models.ActivityModelType.CommentOnEpisodeCategory:
-                        var c46 = item as CommentOnEpisodeCategoryNoteData;
-                        if (c46 == null) throw new InvalidCastException("item");
-                        ids.Add(c46.CategoryNoterId);
-                        ids.Add(c46.CommentatorId);
+                        var commentOnEpisodeCategoryNote = item as CommentOnEpisodeCategoryNoteData;
+                        if (commentOnEpisodeCategoryNote == null) throw new InvalidCastException("item");
+                        ids.Add(commentOnEpisodeCategoryNote.CategoryNoterId);
+                        ids.Add(commentOnEpisodeCategoryNote.CommentatorId);
                         break;
                     default:
                         break;
