@@ -16,8 +16,7 @@ namespace Common.Providers.Tags
     {
         public IEnumerable<QuestionOnTagMovies> GetTags(int start, int offset)
         {
-            var result = Datas.MongoContext.Instance.QuestionTagMoviesCollectionFactory.GetItems(start, offset);
-            return result;
+            return Datas.MongoContext.Instance.QuestionTagMoviesCollectionFactory.GetItems(start, offset);
         }
 
         public IEnumerable<QuestionOnTagMovies> GetOtherTags(List<string> tags, int start, int offset)
