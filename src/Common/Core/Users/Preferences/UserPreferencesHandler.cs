@@ -13,13 +13,13 @@ namespace Common.Core.Users.Preferences
     {
         private readonly IUserProvider _userProvider;
         private readonly IUserUpdater _userUpdater;
-        private readonly IUserPreferenceBuilder _categeoryPreferenceBuilder;
+        private readonly IUserPreferenceBuilder _preferenceBuilder;
 
         public UserPreferencesHandler(PreferenceType type)
         {
             _userProvider = UnityContainerCommon.GetContainer().Resolve<IUserProvider>();
             _userUpdater = UnityContainerCommon.GetContainer().Resolve<IUserUpdater>();
-            _categeoryPreferenceBuilder =
+            _preferenceBuilder =
                 UnityContainerCommon.GetContainer().Resolve<IUserPreferenceBuilder>(type.ToString());
         }
 
@@ -41,7 +41,7 @@ namespace Common.Core.Users.Preferences
                 throw new UserNotExistException(userid);
             #endregion
 
-            _categeoryPreferenceBuilder.Build(user, categoryLabel, degree);
+            _preferenceBuilder.Build(user, categoryLabel, degree);
             _userUpdater.UpdateUser(user);
         }
     }
