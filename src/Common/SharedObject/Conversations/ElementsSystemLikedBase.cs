@@ -25,13 +25,13 @@ namespace Common.SharedObject.Conversations
                 .ToList();
         }
 
-        public List<string> GetElements(List<int> degree)
+        public List<string> GetElements(List<int> degrees)
         {
-            if (degree == null)
+            if (degrees == null)
                 return new List<string>();
 
             return GetValidElements()
-                .Where(a => degree.Any(a.HasThisDegree))
+                .Where(a => degrees.Any(a.HasThisDegree))
                 .Select(a => a.GetName())
                 .Where(a => !string.IsNullOrEmpty(a))
                 .Distinct(StringComparer.CurrentCultureIgnoreCase)

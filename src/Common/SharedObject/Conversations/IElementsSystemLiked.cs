@@ -8,7 +8,7 @@ namespace Common.SharedObject.Conversations
 
         List<string> GetElements(int degree, List<string> tagsToRemoves = null);
 
-        List<string> GetElements(List<int> degree);
+        List<string> GetElements(List<int> degrees);
 
     }
 }
