@@ -5,6 +5,6 @@ namespace Common.Core.Users.Preferences
 {
 	public interface IUserPreferenceBuilder
     {
-        void Build(UserConversations user, string categoryLabel, int degree);
+        void Build(UserConversations user, string label, int degree);
     }
 }

@@ -15,16 +15,16 @@ namespace Common.Core.Users.Preferences.Tags
             _elementLikedEntityFactory = UnityContainerCommon.GetContainer().Resolve<IElementLikedEntityFactory>();
         }
 
-        public void Build(UserConversations user, string categoryLabel, int degree)
+        public void Build(UserConversations user, string tagLabel, int degree)
         {
             if (user.TagsLikedForMovies == null)
                 user.TagsLikedForMovies = new ElementLikedEntities();
 
             var element =
-                user.TagsLikedForMovies.Elements.FirstOrDefault(a => a.Name.ToLower().Equals(categoryLabel.ToLower()));
+                user.TagsLikedForMovies.Elements.FirstOrDefault(a => a.Name.ToLower().Equals(tagLabel.ToLower()));
             if (element == null)
             {
-                element = _elementLikedEntityFactory.Create(categoryLabel);
+                element = _elementLikedEntityFactory.Create(tagLabel);
                 user.TagsLikedForMovies.Elements.Add(element);
             }
 
