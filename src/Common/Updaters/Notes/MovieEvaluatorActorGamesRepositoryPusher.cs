@@ -24,7 +24,7 @@ namespace Common.Updaters.Notes
 
             if (ElementToEvaluate == null) return;
             LocalCommentProvider = Container
-                .Resolve<ILocalCommentProvider>(new ParameterOverride("commentables", (ICommentables)ElementToEvaluate));
+                .Resolve<ILocalCommentProvider>(new ParameterOverride("commentables", ElementToEvaluate));
         }
 
         public override void Push()

@@ -21,7 +21,7 @@ namespace Common.Updaters.Notes
                 return;
 
             LocalCommentProvider = Container
-                .Resolve<ILocalCommentProvider>(new Unity.Resolution.ParameterOverride("commentables", (ICommentables)ElementToEvaluate));
+                .Resolve<ILocalCommentProvider>(new Unity.Resolution.ParameterOverride("commentables", ElementToEvaluate));
         }
 
         public override void Push()
